@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class CoinsMove : MonoBehaviour {
+	GameObject player;
+	// Use this for initialization
+	void Start () {
+		player = GameObject.Find ("Player");
+	}
+	void Update () {
+		if ((int)GameInfoManager._instance.gamestate == 0) {
+			// Moves only when the player is within 4 units vertically, so coins on other floors
+			// stay put.
+			if(Mathf.Abs(transform.position.y-player.transform.position.y)<4){
+				transform.Translate(Vector2.right*1.5f*Time.deltaTime);
+			}
+		}
+	}
+}

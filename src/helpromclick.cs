@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class helpromclick : MonoBehaviour
+{
+	private GameObject selectroleui;
+
+	private void Start()
+	{
+		this.selectroleui = Gamemanager._instance.Romhelp;
+	}
+
+	private void Update()
+	{
+		// Hides this object whenever Romhelp is active in the hierarchy.
+		if (this.selectroleui.activeInHierarchy)
+		{
+			base.gameObject.SetActive(false);
+		}
+	}
+}

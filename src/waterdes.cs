@@ -1,0 +1,18 @@
+using Spine;
+using System;
+using UnityEngine;
+
+public class waterdes : MonoBehaviour
+{
+	private void Start()
+	{
+		// Complete fires at the end of every loop on any track, so the first completion destroys
+		// the object.
+		base.GetComponent<SkeletonAnimation>().state.Complete += new Spine.AnimationState.CompleteDelegate(this.State_Complete);
+	}
+
+	private void State_Complete(Spine.AnimationState state, int trackIndex, int loopCount)
+	{
+		UnityEngine.Object.Destroy(base.gameObject);
+	}
+}
