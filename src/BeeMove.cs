@@ -35,7 +35,7 @@ public class BeeMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Play)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // The bee patrols local x from -5.3 to 5.6. Flipping the scale makes it face the new
             // direction, and clamping keeps it from flipping again on the next frame.

@@ -38,7 +38,7 @@ public class CaskMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (GameInfoManager._instance.gamestate == GameInfoManager.GameState.run)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
 		if (gameObject.tag == "Cask1")
         {

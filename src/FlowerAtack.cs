@@ -39,7 +39,7 @@ public class FlowerAtack : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // The timer only runs while the game is in the Start state, so pausing holds back
             // shots.

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using AssemblyCSharp;
 using UnityEngine;
 
 //控制游戏场景里面UI显示与游戏状态
@@ -576,3 +575,5 @@ public class GameInfoManager : MonoBehaviour
         }
     }   
 }
+
+public enum GameState { Playing, Pause, Revive, End, Slskill }

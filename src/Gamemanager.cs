@@ -2039,3 +2039,7 @@ public class Gamemanager : MonoBehaviour {
     }
 	
 }
+
+public enum SceneType { Main, Rom, Newrole }
+
+public enum _type { one, two, three, four, five, six }

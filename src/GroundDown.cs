@@ -16,7 +16,7 @@ public class GroundDown : MonoBehaviour
     void Update()
     {
 
-        if (GameInfoManager._instance.gamestate == GameInfoManager.Gamestate.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // Lowers the platform at 0.5 units per second until it reaches -2.39.
             if (transform.localPosition.y > -2.39f)

@@ -30,7 +30,7 @@ public class Ladertips : MonoBehaviour
     {
         if (tips.activeInHierarchy)
         {
-            if (GameInfoManager._instance.gamestate == GameInfoManager.GameState.NORMAL)
+            if (GameInfoManager._instance.gamestate == GameState.Playing)
             {
                 // Timer counts down from 0 and only while the game state is NORMAL, so a paused
                 // game does not use up the four seconds.

@@ -19,7 +19,7 @@ public class Level1Groundmove: MonoBehaviour
     void Update()
     {
 
-        if (GameInfoManager._instance.gamestate == GameInfoManager.Gamestate.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Joystick1Button0))
             {

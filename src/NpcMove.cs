@@ -12,7 +12,7 @@ public class NpcMove : MonoBehaviour {
 
 	void Update () 
 	{
-        if (GameInfoManager._instance.gamestate == GAMESTATE.MENU)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // Each room takes three units of romnum. Example: romnum 7 gives 7/3 = 2, so rooms 0
             // and 1 bob.

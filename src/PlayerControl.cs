@@ -19,7 +19,7 @@ public class PlayerControl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Play)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             //按下 屏幕,手柄,回车 进行二段跳跃
             if (jump < 2)

@@ -16,7 +16,7 @@ public class PlayerControlLevel3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate==GameState.Start)
+        if (GameInfoManager._instance.gamestate==GameState.Playing)
         {
             if (Input.GetKeyDown(KeyCode.JoystickButton0)||Input.GetKeyDown(KeyCode.Return) || Input.GetMouseButtonDown(0)|| Input.GetKeyDown(KeyCode.Joystick1Button0))
             {

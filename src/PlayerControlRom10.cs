@@ -16,7 +16,7 @@ public class PlayerControlRom10 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // Enter, the left mouse button and joystick button 0 all count as the same tap.
             if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton0)|| Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Joystick1Button0))

@@ -14,7 +14,7 @@ public class PlayerControlRom11 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate==GameState.Start)
+        if (GameInfoManager._instance.gamestate==GameState.Playing)
         {
             if (Input.GetKeyDown(KeyCode.Return)|| Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetMouseButtonDown(0)|| Input.GetKeyDown(KeyCode.Joystick1Button0))
             {

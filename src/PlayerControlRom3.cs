@@ -43,7 +43,7 @@ public class PlayerControlRom3 : MonoBehaviour
             car.GetComponent<Rigidbody2D>().velocity = pauseve;
             car.GetComponent<Rigidbody2D>().gravityScale = ismove;
         }
-        if (GameInfoManager._instance.gamestate == GameState.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             // Integer division: romnum 0 to 2 gives speed 4, 3 to 5 gives 4.5, and 6 or more gives
             // 5. The speed is only set before the jump.

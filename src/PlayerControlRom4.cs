@@ -16,7 +16,7 @@ public class PlayerControlRom4 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (GameInfoManager._instance.gamestate == GameInfoManager.GameState.run)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
 
             if (isready)

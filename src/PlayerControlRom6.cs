@@ -22,7 +22,7 @@ public class PlayerControlRom6 : MonoBehaviour
     void Update()
     {
         //监听，按下 屏幕 手柄 回车，开始飞行，切动画
-        if (GameInfoManager._instance.gamestate == GameState.Play)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Joystick1Button0))
             {

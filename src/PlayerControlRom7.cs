@@ -22,7 +22,7 @@ public class PlayerControlRom7 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(GameInfoManager._instance.gamestate == GameState.Play)
+        if(GameInfoManager._instance.gamestate == GameState.Playing)
         {
             //摄像机跟随，重力逐渐变为向上，通过平移来模拟游泳
             if (player.transform.position.x > camera1.transform.position.x)

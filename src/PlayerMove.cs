@@ -18,7 +18,7 @@ public class PlayerMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(GameInfoManager._instance.gamestate==GameState.Running)
+		if(GameInfoManager._instance.gamestate==GameState.Playing)
 		{
 		     // Setting velocity directly every frame overrides any horizontal forces or friction.
 		     GetComponent<Rigidbody2D>().velocity=Vector3.right* movespeed;

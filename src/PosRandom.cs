@@ -58,7 +58,7 @@ public class PosRandom : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(GameInfoManager._instance.gamestate==GameState.Running)
+		if(GameInfoManager._instance.gamestate==GameState.Playing)
 		{
 			if(GameInfoManager._instance.romnum / 3==2||GameInfoManager._instance.romnum / 3>2)
 			{

@@ -32,7 +32,7 @@ public class SadRomdem : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Gaming)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             if (GameInfoManager._instance.romnum / 3 > 2 && gameObject.tag == "u")
             {

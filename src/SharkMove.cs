@@ -25,7 +25,7 @@ public class SharkMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate == GameState.Gaming)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             timer1 -= Time.deltaTime;
             // After the cruise delay, climb or dive for timer2 seconds, then redraw delays and

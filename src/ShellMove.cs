@@ -21,7 +21,7 @@ public class ShellMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfoManager._instance.gamestate==GameState.Start)
+        if (GameInfoManager._instance.gamestate==GameState.Playing)
         {
             transform.Translate(Vector2.right * speed * Time.deltaTime);
             // The shell is removed once it leaves the room, past 5.7 on the right or -6.5 on the

@@ -45,7 +45,7 @@ public class SledgeMove : MonoBehaviour
     void Update()
     {
 
-        if (GameInfoManager._instance.gamestate == GameInfoManager.Gamestate.Start)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
 
             if (transform.localPosition.x > 11.6f)

@@ -35,7 +35,7 @@ public class TriggerEnterRom8Bhome : MonoBehaviour
             GetComponent<Rigidbody2D>().gravityScale = 0;
            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         }
-        if (GameInfoManager._instance.gamestate == GameState.Gaming)
+        if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
             if (isinto && !istop)
             {

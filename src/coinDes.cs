@@ -21,7 +21,7 @@ public class coinDes : MonoBehaviour
 
 	private void Update()
 	{
-		if (GameInfoManager._instance.gamestate == GameState.stageSelect)
+		if (GameInfoManager._instance.gamestate == GameState.Playing)
 		{
 			// The pull works only with the CTPX skeleton, only inside a 5 by 5 box centred on the
 			// coin, and only when the parent isn't tagged "4". The coin's z is kept.

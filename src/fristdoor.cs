@@ -20,7 +20,7 @@ public class fristdoor : MonoBehaviour
 
 	private void Update()
 	{
-		if (this.isindoor && GameInfoManager._instance.gamestate == GameState.stageSelect)
+		if (this.isindoor && GameInfoManager._instance.gamestate == GameState.Playing)
 		{
 			this.timer -= Time.deltaTime;
 			// GameInfoManager.isindoor is held true until this timer falls below -1.

@@ -1,0 +1,483 @@
+// The scenes that Unity would load from disk. The scene files are not in the repository, so
+// these builders put in place the objects, scripts and inspector values that the scripts look up.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Spine.Unity;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Scenes
+{
+    // The skeleton names of the 28 roles. The scripts name the pets with skills (roles 15-27,
+    // Roles[24] being XMDS) and DSBB, the form XMDS takes (Roles[27]). R5 and R14 are placeholders.
+    public static readonly string[] Skeletons =
+    {
+        "FTY", "MZM", "SXJ", "XGRZ", "R5", "RG", "NYBJL", "MWJ", "LJQE", "KLMNY", "NLS", "CHY", "XR", "R14",
+        "GKT", "HCXS", "XXF", "SRS", "CCXRZ", "DSWN", "SL", "CTPX", "ZZCQG", "YPL", "XMDS", "BLFL", "FLKBB", "DSBB",
+    };
+
+    private static List<Component> pending;
+    private static int depth;
+
+    public static void Install()
+    {
+        SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);
+        Engine.ComponentAdded = c =>
+        {
+            if (pending != null) pending.Add(c);
+            else Fill(c);
+        };
+    }
+
+    private static void Build(string scene)
+    {
+        pending = new List<Component>();
+        try
+        {
+            if (scene == "Loading") BuildLoading();
+            if (scene == "Game") BuildGame();
+            if (scene == "Playing") BuildPlaying();
+            for (int i = 0; i < pending.Count; i++) Fill(pending[i]);
+        }
+        finally
+        {
+            pending = null;
+        }
+    }
+
+    // An inspector reference that the scene leaves to this script alone: a blank child named
+    // after the field, holding the type the field asks for. Arrays get ten such entries.
+    public static void Fill(Component c)
+    {
+        if (c.GetType().Assembly != typeof(Gamemanager).Assembly || depth > 3) return;
+        depth++;
+        try
+        {
+            foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(c) != null) continue;
+                var type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type) && type != typeof(AudioClip)) continue;
+                if (!f.FieldType.IsArray) f.SetValue(c, Blank(c.transform, f.Name, type));
+                else
+                {
+                    var array = Array.CreateInstance(type, 10);
+                    for (int i = 0; i < 10; i++) array.SetValue(Blank(c.transform, f.Name + i, type), i);
+                    f.SetValue(c, array);
+                }
+            }
+        }
+        finally
+        {
+            depth--;
+        }
+    }
+
+    private static object Blank(Transform parent, string name, Type type)
+    {
+        if (type == typeof(AudioClip)) return new AudioClip { name = name };
+        var g = parent.Find(name).gameObject;
+        return type == typeof(GameObject) ? g : Get(g, type);
+    }
+
+    private static Component Get(GameObject g, Type type)
+        => g.GetType().GetMethod("GetComponent").MakeGenericMethod(type).Invoke(g, null) as Component;
+
+    public static GameObject Find(GameObject root, string path) => root.transform.Find(path).gameObject;
+
+    public static T Find<T>(GameObject root, string path) where T : Component => Find(root, path).GetComponent<T>();
+
+    private static GameObject Inactive(GameObject g)
+    {
+        g.SetActive(false);
+        return g;
+    }
+
+    // A button whose click runs a handler, as the scene's EventDelegate would.
+    public static GameObject Button(GameObject g, MonoBehaviour target, string method)
+    {
+        g.GetComponent<UIButton>().onClick = new List<EventDelegate> { new EventDelegate(target, method) };
+        return g;
+    }
+
+    // A popup's scale tween: it grows from nothing to full size, and its end calls the handler.
+    public static TweenScale Popup(GameObject g, MonoBehaviour target, string method)
+    {
+        var t = g.GetComponent<TweenScale>();
+        t.from = Vector3.zero;
+        t.duration = 0.2f;
+        t.onFinished.Add(new EventDelegate(target, method));
+        return t;
+    }
+
+    // A keyboard cursor: its rows of buttons, and Return to click the selected one.
+    private static void Cursor<T>(GameObject g, params GameObject[][] rows) where T : MonoBehaviour
+    {
+        var cursor = g.GetComponent<T>();
+        for (int i = 0; i < 5; i++)
+            typeof(T).GetField("tappos" + (i + 1)).SetValue(cursor, i < rows.Length ? rows[i] : new GameObject[0]);
+        g.GetComponent<UIKeyBinding>().keyCode = KeyCode.Return;
+    }
+
+    private static GameObject[] Row(GameObject panel, MonoBehaviour target, params string[] handlers)
+    {
+        var row = new GameObject[handlers.Length];
+        for (int i = 0; i < handlers.Length; i++)
+        {
+            row[i] = Button(Find(panel, handlers[i]), target, handlers[i]);
+            row[i].transform.localPosition = new Vector3(-100 * i, 0, 0);
+        }
+        return row;
+    }
+
+    private static LoadInfos Data(GameObject g)
+    {
+        var data = g.AddComponent<LoadInfos>();
+        data.rolelist = new int[27];
+        data.uurolelist = new int[27];
+        data.romlist = new int[11];
+        g.AddComponent<FixRoleInfo>();
+        return data;
+    }
+
+    private static GameObject Camera(params Type[] scripts)
+    {
+        var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+        cam.AddComponent<Camera>();
+        cam.AddComponent<AudioSource>();
+        cam.transform.position = new Vector3(0, 0, -10);
+        foreach (var t in scripts) cam.AddComponent(t);
+        return cam;
+    }
+
+    private static AudioClip[] Sounds()
+    {
+        var clips = new AudioClip[7];
+        for (int i = 0; i < clips.Length; i++) clips[i] = new AudioClip { name = "UIsound" + i };
+        return clips;
+    }
+
+    // The loading screen: a hint and a spinning icon.
+    private static void Loader(GameObject panel)
+    {
+        Find(panel, "tips").AddComponent<loadtaps>();
+        Find(panel, "icon").AddComponent<loadiconroat>().speed = -180;
+    }
+
+    private static void BuildLoading()
+    {
+        var g = new GameObject("Loading");
+        g.AddComponent<AudioSource>();
+        var loading = g.AddComponent<Loading>();
+        Data(g);
+        Fill(loading);
+        foreach (var panel in new[] { loading.Settingui, loading.loadingsprite, loading.Startui, loading.bg, loading.a1, loading.a2,
+                     loading.a3, loading.a4, loading.a5, loading.a6, loading.a7, loading.a8, loading.a9 })
+            panel.SetActive(false);
+        Cursor<TapPoint>(Find(loading.Startui, "Sprite1"),
+            new[] { Button(Find(loading.Startui, "Start"), loading, "OnStartBtnClick"), Button(Find(loading.Startui, "Seting"), loading, "OnSetingButtonClick") });
+        Cursor<TapPoint>(Find(loading.Settingui, "Sprite1"),
+            new[] { Button(Find(loading.Settingui, "Del"), loading, "OnDelButtonClick"), Button(Find(loading.Settingui, "Cancel"), loading, "OnCancelSetingButtonClick") });
+    }
+
+    private static void BuildGame()
+    {
+        var root = new GameObject("Gamemanager");
+        var gm = root.AddComponent<Gamemanager>();
+        var sound = root.AddComponent<AudioSource>();
+        var finish = root.AddComponent<TweenFinish>();
+        var data = Data(root);
+        root.AddComponent<AudioCon>().uisound = sound;
+        Camera();
+        new GameObject("SbyPort").AddComponent<SbyPort>();
+
+        gm.UIsounds = Sounds();
+        gm.role = new GameObject[28];
+        gm.rom = new GameObject[11];
+        gm.uprolelist = new GameObject[28];
+        gm.roletops = new GameObject[28];
+        for (int i = 0; i < 28; i++)
+        {
+            var prefab = gm.uprolelist[i] = Engine.Asset("role" + (i + 1));
+            var loop = prefab.AddComponent<LoopMove>();
+            loop.index = i + 1;
+            loop.clock = Find(prefab, "clock");
+            (loop.mins, loop.maxs, loop.offset) = (-28, 28, 56);
+            gm.roletops[i] = Engine.Asset("roletop" + (i + 1));
+            gm.roletops[i].GetComponent<UISprite>().spriteName = Skeletons[i];
+        }
+        gm.upRomlist = new GameObject[11];
+        gm.Romhelps = new GameObject[11];
+        var digits = new GameObject[10];
+        for (int i = 0; i < 10; i++) digits[i] = Engine.Asset(i.ToString());
+        for (int i = 0; i < 11; i++)
+        {
+            // The room list shows room 29 + (k + 9) % 11 in place k, as Gei's rom[a + 2] reads it.
+            int id = 29 + (i + 9) % 11;
+            var prefab = gm.upRomlist[i] = Engine.Asset("rom" + id);
+            var loop = prefab.AddComponent<LoopMove>();
+            loop.index = id;
+            loop.clock = Find(prefab, "clock");
+            (loop.mins, loop.maxs, loop.offset) = (-19.25f, 19.25f, 38.5f);
+            var exp = prefab.AddComponent<RomExpnumber>();
+            exp.index = id;
+            exp.Allscore = (id - 29) * 1000;
+            exp.numbers = digits;
+            exp.score = new GameObject[6];
+            exp.pscore = Find(prefab, "pscore");
+            exp.Expbar1 = Find(prefab, "Expbar1");
+            gm.Romhelps[i] = Engine.Asset("romhelp" + id);
+        }
+        gm.levelupeffect = Engine.Asset("levelupeffect");
+        Fill(gm);
+
+        var select = gm.Selectromui;
+        gm.Coinnum = Find<UILabel>(gm.others, "Coinnum");
+        gm.SelectCoin = Find<UILabel>(select, "SelectCoin");
+        gm.eggp = Find<UILabel>(select, "sroleui/eggp");
+        gm.eggnum = Find<UILabel>(select, "sroleui/eggnum");
+        gm.levelnum = Find<UILabel>(select, "sroleui/levelnum");
+        gm.PayCoins = Find<UILabel>(select, "sroleui/PayCoins");
+        gm.BuyRolep = Find(select, "BuyRolep");
+        gm.leveltop = Find(select, "leveltop");
+        gm.Surepanel = Find(gm.Storeui, "Surepanel");
+        gm.Suretips = Find<UILabel>(gm.Surepanel, "Suretips");
+        gm.VIPbuy = Find(gm.VIPui, "VIPbuy");
+        gm.Systemtap = Find(gm.Signinui, "Systemtap");
+        foreach (var label in new[] { "Name", "Level", "Skill", "Addscore", "eggp", "fristeggp", "Roleup", "showss", "CorR", "price" })
+            typeof(LoadInfos).GetField(label).SetValue(data, Find<UILabel>(select, "sroleui/" + label));
+        data.addscoreicon = Find(select, "sroleui/addscoreicon");
+
+        finish.Quitp = gm.Quitpanel;
+        finish.Taskp = gm.Taskui;
+        finish.Storep = gm.Storeui;
+        finish.LuckP = gm.LuckyRolerui;
+        finish.VIP = gm.VIPui;
+        finish.Giftp = gm.Giftui;
+        finish.Onlinep = gm.Onlineui;
+        finish.Achp = gm.Achievementui;
+        finish.Storebuyp = gm.Surepanel;
+        finish.Buyvip = gm.VIPbuy;
+        finish.rewardvip = Find(gm.VIPui, "rewardVIP");
+        finish.Giftbuy = Find(gm.Giftui, "BuyGift");
+        finish.Luck5buy = Find(gm.LuckyRolerui, "Buytap");
+        finish.Lucktapbuy = Find(gm.LuckyRolerui, "Buytap1");
+        finish.Signtap = gm.Systemtap;
+        finish.Buyrole = gm.BuyRolep;
+        finish.Buyroleway = Find(select, "BuyWaytap");
+        finish.Buyegg = Find(select, "Buyegg");
+        finish.Leveltop = gm.leveltop;
+        finish.Leveltap = Find(select, "Buytap");
+        finish.SelectromStore = Find(select, "Store1");
+        finish.leadp = gm.leadpanel;
+        foreach (var (panel, method) in new (GameObject, string)[]
+                 {
+                     (finish.Quitp, "OnQuitTFinished"), (finish.Taskp, "OnTaskTFinished"), (finish.Storep, "OnStoreTFinished"),
+                     (finish.LuckP, "OnLuckTFinished"), (finish.VIP, "OnVIPTFinished"), (finish.Giftp, "OnGiftTFinished"),
+                     (finish.Onlinep, "OnOnlineTFinished"), (finish.Achp, "OnAchTFinished"), (finish.Storebuyp, "OnStorebuyTFinished"),
+                     (finish.Buyvip, "OnBuyvipTFinished"), (finish.rewardvip, "OnrewardvipTFinished"), (finish.Giftbuy, "OnGiftBuyTFinished"),
+                     (finish.Luck5buy, "OnLuck5TFinished"), (finish.Lucktapbuy, "OnLuckCoinLowTFinished"), (finish.Signtap, "OnSigntapTFinished"),
+                     (finish.Buyrole, "OnBuyroleTFinished"), (finish.Buyroleway, "OnBuyrolewayTFinished"), (finish.Buyegg, "OnBuyeggTFinished"),
+                     (finish.Leveltop, "OnLeveltopTFinished"), (finish.Leveltap, "OnLevelCoinLowTFinished"),
+                     (finish.SelectromStore, "OnSelectromStoreTFinished"), (finish.leadp, "OnleadpanelTFinished"),
+                 })
+            Popup(Inactive(panel), finish, method);
+        Popup(Inactive(gm.Signinui), gm, "OnSigninTFinshed");
+        foreach (var panel in new[] { gm.Selectromui, gm.Settingui, gm.Romhelp, gm.loading, gm.leadpanel1, gm.leadpanel2, gm.leadpanel3 })
+            panel.SetActive(false);
+        foreach (var slide in new[] { gm.MainbgUPui, gm.RomselectbgUPui, gm.RomselectbgUP })
+            slide.onFinished.Add(new EventDelegate(gm, "OnTweenPositionFinished"));
+
+        // The popups that pay out close themselves through Rewardui.
+        var rewards = new List<GameObject>();
+        foreach (var path in new[] { "GetReward", "GetReward1", "GetReward2", "Store1/GetReward1", "Store1/GetReward2", "Store1/GetReward3", "Store1/GetReward4" })
+            rewards.Add(Find(select, path));
+        for (int i = 1; i <= 4; i++) rewards.Add(Find(gm.Storeui, "GetReward" + i));
+        rewards.Add(Find(gm.VIPui, "GetReward"));
+        rewards.Add(Find(gm.Giftui, "GetReward"));
+        rewards.Add(Find(gm.LuckyRolerui, "GetReward5"));
+
+        // Start screen and main menu, each with its keyboard cursor.
+        Cursor<TapPoint>(Find(gm.Startui, "Sprite1"), Row(gm.Startui, gm, "OnStartBtnClick", "OnSoundButtonClick", "OnSetingButtonClick", "OnQuitClick"));
+        Cursor<TapPoint>(Find(gm.Mainui, "Sprite1"),
+            Row(gm.Mainui, gm, "OnSelectromButtonClick", "OnTaskButtonClick", "OnStoreButtonClick", "OnSigninButtonClick"),
+            Row(gm.Mainui, gm, "OnLuckyRolerButtonClick", "OnOnlineButtonClick", "OnVIPButtonClick", "OnGiftButtonClick", "OnAchievementButtonClick"));
+        Cursor<TapPoint>(Find(gm.Quitpanel, "Sprite1"), Row(gm.Quitpanel, gm, "OnQuitpanelSureButtonClcik", "OnQuitpanelCancelButtonClcik"));
+        Cursor<TapPoint>(Find(gm.Storeui, "Sprite1"),
+            Row(gm.Storeui, gm, "OnBuyCoinButtonClick1", "OnBuyCoinButtonClick2", "OnBuyCoinButtonClick3", "OnBuyCoinButtonClick4"));
+
+        // The role and room chooser.
+        var chooser = select.AddComponent<SelectUI>();
+        chooser.Romname = new[] { "房间1", "房间2", "房间3", "房间4", "房间5", "房间6", "房间7", "房间8", "房间9", "房间10", "房间11" };
+        chooser.tappoint = Find(select, "Sprite1");
+        foreach (var (field, method, key) in new[]
+                 {
+                     ("roleforward", "OnForwardButtonClick", KeyCode.RightArrow), ("rolebackward", "OnBackwardButtonClick", KeyCode.LeftArrow),
+                     ("romforward", "OnRomForwardButtonClick", KeyCode.RightArrow), ("rombackward", "OnRomBackwardButtonClick", KeyCode.LeftArrow),
+                 })
+        {
+            var arrow = Button(Find(select, field), gm, method);
+            arrow.GetComponent<UIKeyBinding>().keyCode = key;
+            typeof(SelectUI).GetField(field).SetValue(chooser, arrow);
+        }
+        var createRow = Row(select, gm, "OnCreatenewroleButtonClick");
+        createRow[0].transform.localPosition = new Vector3(0, -100, 0);
+        var startRow = Row(select, gm, "OnStartButtonClick", "OnRomhelpButtonClick");
+        foreach (var b in startRow) b.transform.localPosition = new Vector3(b.transform.localPosition.x, 150, 0);
+        Cursor<SelectRomtappoint>(chooser.tappoint, createRow, startRow);
+
+        // Daily tasks.
+        var tasks = Find(gm.Taskui, "Sprite").AddComponent<TaskUI>();
+        tasks.tappoint = Find(gm.Taskui, "Sprite1");
+        tasks.signui = gm.Signinui;
+        tasks.luckui = gm.LuckyRolerui;
+        tasks.tasks = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+            tasks.tasks[i] = Button(Find(gm.Taskui, "Sprite/task" + (i + 1) + "/Button"), tasks, "OnTask" + (i + 1) + "ButtonClick");
+        tasks.reward = Inactive(Find(gm.Taskui, "reward"));
+        Popup(tasks.reward, tasks.reward.AddComponent<Rewardui>(), "OnTweenfinish");
+        var close = Button(Find(gm.Taskui, "Close_btn"), gm, "OnTaskCloseButtonClick");
+        Cursor<TapPoint>(tasks.tappoint, new[] { tasks.tasks[0] }, new[] { close }, new[] { tasks.tasks[2] }, new[] { tasks.tasks[1] });
+
+        // Daily sign-in: the roulette's eight cells and what each pays (eggs, coins or spins).
+        var signin = Find(gm.Signinui, "Sprite").AddComponent<Signin>();
+        signin.enabled = false;
+        signin.icons = new UISprite[8];
+        signin.rewards = new GameObject[8];
+        string[] amounts = { "1", "2000", "200", "5", "1000", "1", "5000", "3" };
+        for (int i = 0; i < 8; i++)
+        {
+            signin.icons[i] = Find<UISprite>(gm.Signinui, "Sprite/icon" + i);
+            signin.rewards[i] = Find(gm.Signinui, "Sprite/cell" + i);
+            Find<UILabel>(signin.rewards[i], "Label").text = amounts[i];
+        }
+        signin.Getreward = Inactive(Find(gm.Signinui, "Getreward"));
+        signin.reward = Find(signin.Getreward, "reward");
+        Popup(signin.Getreward, signin.Getreward.AddComponent<Rewardui>(), "OnTweenfinish");
+        gm.Signinui.AddComponent<SignUI>().tappoint = Find(gm.Signinui, "Sprite1");
+        gm.VIPui.AddComponent<vipUI>().tappoint = Find(gm.VIPui, "Sprite1");
+        gm.Giftui.AddComponent<GiftUI>().tappoint = Find(gm.Giftui, "Sprite1");
+        foreach (var (panel, tag) in new[] { (gm.Systemtap, "sign"), (finish.rewardvip, "vip"), (gm.leveltop, "level") })
+        {
+            panel.tag = tag;
+            panel.AddComponent<Paneldes>();
+        }
+
+        // Online-time rewards.
+        var online = Find(gm.Onlineui, "Sprite").AddComponent<Online>();
+        Fill(online);
+        foreach (var b in new[] { online.getrewardbtn1, online.getrewardbtn2, online.getrewardbtn3, online.geted1, online.geted2, online.geted3 })
+            b.SetActive(false);
+        Popup(Inactive(online.Reward), online.Reward.AddComponent<Rewardui>(), "OnTweenfinish");
+        online.rewardlabel = Find<UILabel>(online.Reward, "Label");
+
+        // The lucky wheel: eight sectors, each icon labelled with what it pays.
+        var wheel = Find(gm.LuckyRolerui, "Roler").AddComponent<RolerStart>();
+        wheel.icons = new GameObject[8];
+        string[] prizes = { "X 5000", "X 9", "X 5", "X 3000", "X 3", "", "X 1", "X 10000" };
+        for (int i = 0; i < 8; i++)
+        {
+            wheel.icons[i] = Find(gm.LuckyRolerui, "icons/icon" + i);
+            Find<UILabel>(wheel.icons[i], "Label").text = prizes[i];
+        }
+        wheel.icon5 = new GameObject[5];
+        for (int i = 0; i < 5; i++) wheel.icon5[i] = Find(gm.LuckyRolerui, "GetReward5/icon" + i);
+        wheel.reward = Inactive(Find(gm.LuckyRolerui, "reward"));
+        wheel.icon = Find(wheel.reward, "icon");
+        wheel.pointtap = Find(gm.LuckyRolerui, "Sprite1");
+        wheel.once = Find<UILabel>(gm.LuckyRolerui, "once");
+        wheel.reward.tag = "2";
+        rewards.Add(wheel.reward);
+
+        // Achievements: rooms opened, coins spent, pets owned, each a list of rows 117 apart.
+        var ach = Find(gm.Achievementui, "Sprite").AddComponent<Achievementui>();
+        var achReward = Inactive(Find(gm.Achievementui, "reward"));
+        rewards.Add(achReward);
+        foreach (var (tab, type, count) in new[] { ("Rom1", typeof(Getach), 8), ("Buy1", typeof(GetachB), 4), ("Role1", typeof(GetachR), 6) })
+        {
+            var list = (MonoBehaviour)Find(gm.Achievementui, "Sprite/" + tab).AddComponent(type);
+            var taps = new GameObject[count];
+            for (int i = 0; i < count; i++)
+            {
+                var row = Find(list.gameObject, "Scroll View/taps/row" + i);
+                row.transform.localPosition = new Vector3(0, 117 - 117 * i, 0);
+                taps[i] = Button(Find(row, "tap"), list, "Onach" + (i + 1) + "BtnClick");
+            }
+            var cursor = Find(list.gameObject, "Panel/Sprite1");
+            Cursor<AchievementuiTap>(cursor, new GameObject[Math.Min(count, 5)]);
+            type.GetField("taps").SetValue(list, taps);
+            type.GetField("tappoint").SetValue(list, cursor);
+            type.GetField("redpoint").SetValue(list, root);
+            type.GetField("reward").SetValue(list, achReward);
+        }
+        ach.Romli = Find(gm.Achievementui, "Sprite/Rom1");
+        ach.Buyli = Find(gm.Achievementui, "Sprite/Buy1");
+        ach.Roleli = Find(gm.Achievementui, "Sprite/Role1");
+        ach.list = new GameObject[3];
+        for (int i = 0; i < 3; i++) ach.list[i] = Find(gm.Achievementui, "Sprite/tab" + i);
+
+        foreach (var popup in rewards)
+        {
+            var r = popup.GetComponent<Rewardui>();
+            r.uisound = sound;
+            Popup(Inactive(popup), r, "OnTweenfinish");
+        }
+        gm.Storeui.AddComponent<OtherCoins>();
+        Loader(gm.loading);
+    }
+
+    private static void BuildPlaying()
+    {
+        var control = new GameObject("GameControler");
+        control.AddComponent<AudioSource>();
+        Data(control);
+        var info = control.AddComponent<GameInfoManager>();
+        info.Playingui = Find(control, "Playingui");
+        info.Playingscore = Find<UILabel>(info.Playingui, "Playingscore");
+        info.Playingcoin = Find<UILabel>(info.Playingui, "Playingcoin");
+        info.Endui = Find(control, "Endui");
+        info.endscore = Find<UILabel>(info.Endui, "endscore");
+        info.endcoin = Find<UILabel>(info.Endui, "endcoin");
+        info.explabel = Find<UILabel>(info.Endui, "explabel");
+        control.AddComponent<audioconp>().uisound = control.GetComponent<AudioSource>();
+        new GameObject("SbyPort").AddComponent<SbyPort>();
+
+        var player = new GameObject("Player") { tag = "Player" };
+        player.AddComponent<Rigidbody2D>().gravityScale = 2;
+        player.AddComponent<BoxCollider2D>();
+        player.AddComponent<SkeletonAnimation>();
+        player.AddComponent<PlayerMove>().enabled = false;
+        var cam = Camera(typeof(FollowTarage));
+        var follow = cam.GetComponent<FollowTarage>();
+        follow.player = player;
+        follow.enabled = false;
+        follow.SRroler = Engine.Asset("SRroler");
+        new GameObject("GameStartTrigger").AddComponent<GameStartTrigger>();
+
+        info.player = player;
+        info.UIsounds = Sounds();
+        info.Roles = new GameObject[Skeletons.Length];
+        for (int i = 0; i < Skeletons.Length; i++)
+        {
+            info.Roles[i] = Engine.Asset(Skeletons[i]);
+            info.Roles[i].GetComponent<SkeletonAnimation>().skeletonDataAsset = new SkeletonDataAsset { name = Skeletons[i] };
+        }
+        info.coinrom = Engine.Asset("coinrom");
+        info.desf = Engine.Asset("desf");
+        Fill(info);
+        Popup(Inactive(info.Pauseui), info, "OnPauseTfinish");
+        Popup(Inactive(Find(info.Reviveui, "Buytap")), info, "OnReviveTFinished");
+        var slide = Find<TweenPosition>(info.Reviveui, "Sprite");
+        slide.from = new Vector3(0, 600, 0);
+        slide.duration = 0.3f;
+        slide.onFinished.Add(new EventDelegate(info, "OnReviveTFinished"));
+        Popup(info.coincc, info, "Oncointfinish");
+        foreach (var panel in new[] { info.Reviveui, info.Endui, info.loading, info.vipcoin, info.addscoin })
+            panel.SetActive(false);
+        info.Endui.AddComponent<AudioSource>();
+        Loader(info.loading);
+        var pause = Find(info.Pauseui, "Sprite1");
+        Cursor<PlayingTappoint>(pause, Row(info.Pauseui, info, "OnContinueButtonClick", "OnEndgameButtonClick"));
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh start of the game for each test: an empty data folder, no objects, and the
+/// scripts' static state as a new process has it. Scenes are built by the host's builders.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+    static GameTest() => Scenes.Install();
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        foreach (var f in typeof(SaveInfo).GetFields(BindingFlags.Static | BindingFlags.Public))
+            f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        typeof(SaveInfo).TypeInitializer.Invoke(null, null);
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+    }
+
+    protected string SavePath => Path.Combine(dir, "Roleinfo.xml");
+
+    protected static void Load(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        Engine.Frame();
+    }
+
+    /// <summary>Writes the default save with changes, as an earlier session would have left it.</summary>
+    protected void Saved(params (string id, string attribute, string value)[] changes)
+    {
+        Directory.CreateDirectory(dir);
+        var doc = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Roleinfo.xml"));
+        foreach (var (id, attribute, value) in changes) Element(doc, id).SetAttributeValue(attribute, value);
+        doc.Save(SavePath);
+    }
+
+    protected string Read(string id, string attribute) => Element(XDocument.Load(SavePath), id).Attribute(attribute).Value;
+
+    protected int ReadInt(string id, string attribute) => int.Parse(Read(id, attribute));
+
+    private static XElement Element(XDocument doc, string id) => doc.Root.Elements().First(e => (string)e.Attribute("id") == id);
+
+    protected static string Run(params string[] lines)
+    {
+        var output = new StringWriter();
+        foreach (var line in lines) Commands.Run(line, output);
+        return output.ToString();
+    }
+
+    protected static GameObject Object(string path) => Engine.Objects().First(o => o.path == path).obj;
+
+    protected static T Script<T>() where T : Component
+        => Engine.Objects().SelectMany(o => Engine.Components(o.obj)).OfType<T>().First();
+}
