@@ -23,9 +23,11 @@ public abstract class GameTest : IDisposable
     {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
+        // SaveInfo's statics as a new process starts them.
         foreach (var f in typeof(SaveInfo).GetFields(BindingFlags.Static | BindingFlags.Public))
-            f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-        typeof(SaveInfo).TypeInitializer.Invoke(null, null);
+            f.SetValue(null, f.FieldType.IsArray ? Array.CreateInstance(typeof(bool), ((Array)f.GetValue(null)).Length)
+                : f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        SaveInfo.isfirststart = SaveInfo.firstopen = true;
     }
 
     public void Dispose()
@@ -36,9 +38,11 @@ public abstract class GameTest : IDisposable
 
     protected string SavePath => Path.Combine(dir, "Roleinfo.xml");
 
+    /// <summary>Loads a scene, as the host does, and runs its first frame.</summary>
     protected static void Load(string scene)
     {
         SceneManager.LoadScene(scene);
+        Engine.Frame();
         Engine.Frame();
     }
 
