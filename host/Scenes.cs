@@ -356,8 +356,16 @@ public static class Scenes
         signin.reward = Find(signin.Getreward, "reward");
         Popup(signin.Getreward, signin.Getreward.AddComponent<Rewardui>(), "OnTweenfinish");
         gm.Signinui.AddComponent<SignUI>().tappoint = Find(gm.Signinui, "Sprite1");
-        gm.VIPui.AddComponent<vipUI>().tappoint = Find(gm.VIPui, "Sprite1");
         gm.Giftui.AddComponent<GiftUI>().tappoint = Find(gm.Giftui, "Sprite1");
+
+        // VIP: buying it, and the gift, whose button vipUI puts under the cursor when it can be taken.
+        var vip = gm.VIPui.AddComponent<vipUI>();
+        vip.tappoint = Find(gm.VIPui, "Sprite1");
+        vip.buyvip = Button(Find(gm.VIPui, "buyvip"), gm, "OnVIPBuyButtonClick");
+        vip.getgif = Button(Find(gm.VIPui, "getgif"), gm, "OnVIPgiftButtonClick");
+        vip.ungetgift = Find(gm.VIPui, "ungetgift");
+        Cursor<TapPoint>(vip.tappoint, new[] { vip.buyvip }, new[] { Button(Find(gm.VIPui, "Close_btn"), gm, "OnVIPCloseButtonClick") }, new[] { vip.ungetgift });
+        Cursor<TapPoint>(Find(gm.VIPbuy, "Sprite1"), Row(gm.VIPbuy, gm, "OnVIPBuySureButtonClick", "OnVIPBuyCancelButtonClick"));
         foreach (var (panel, tag) in new[] { (gm.Systemtap, "sign"), (finish.rewardvip, "vip"), (gm.leveltop, "level") })
         {
             panel.tag = tag;

@@ -647,7 +647,7 @@ public class Gamemanager : MonoBehaviour {
 		}
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentactivityobject = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		if (i < 16) {
+		if (i < 15) {
 			currentactivityobject.Call ("pay", 11.ToString ());
 		}else{
 			currentactivityobject.Call ("pay", 12.ToString ());
