@@ -413,7 +413,7 @@ public static class Scenes
                 taps[i] = Button(Find(row, "tap"), list, "Onach" + (i + 1) + "BtnClick");
             }
             var cursor = Find(list.gameObject, "Panel/Sprite1");
-            Cursor<AchievementuiTap>(cursor, new GameObject[Math.Min(count, 5)]);
+            Cursor<AchievementuiTap>(cursor, new GameObject[count]);
             type.GetField("taps").SetValue(list, taps);
             type.GetField("tappoint").SetValue(list, cursor);
             type.GetField("redpoint").SetValue(list, root);

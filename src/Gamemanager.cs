@@ -1356,7 +1356,7 @@ public class Gamemanager : MonoBehaviour {
 			LuckyRolerui.transform.Find("Roler").GetComponent<RolerStart>().isok = true;
 			LuckyRolerui.transform.Find("Sprite1").gameObject.SetActive(false);
 			LuckyRolerui.transform.Find("Close_btn").gameObject.SetActive(false);
-			FixRoleInfo._instance.updatetaskisget("43");
+			if (!LoadInfos._instance.getXmltaskisget("43")) FixRoleInfo._instance.updatetaskisget("43");
 			SaveInfo.isgettask3 = LoadInfos._instance.getXmltaskisget("43");
 
 		}
@@ -1373,7 +1373,7 @@ public class Gamemanager : MonoBehaviour {
 				LuckyRolerui.transform.Find("Roler").GetComponent<RolerStart>().isok = true;
 				LuckyRolerui.transform.Find("Sprite1").gameObject.SetActive(false);
 				LuckyRolerui.transform.Find("Close_btn").gameObject.SetActive(false);
-				FixRoleInfo._instance.updatetaskisget("43");
+				if (!LoadInfos._instance.getXmltaskisget("43")) FixRoleInfo._instance.updatetaskisget("43");
 				SaveInfo.isgettask3 = LoadInfos._instance.getXmltaskisget("43");
 				FixRoleInfo._instance.updateusecoin(3000);
 				SaveInfo.usecoin = LoadInfos._instance.getXmlusecoin();

@@ -33,6 +33,7 @@ namespace UnityEngine
         internal static string activeScene = "";
         internal static double time;
         internal static int frame;
+        internal static bool fixedStep;
         internal static readonly System.Random random = new System.Random();
 
         /// <summary>Called for each component added, before it wakes: the host fills its scene data.</summary>
@@ -61,10 +62,12 @@ namespace UnityEngine
                 }
             foreach (var message in new[] { "Update", "FixedUpdate", null, "LateUpdate" })
             {
+                fixedStep = message == "FixedUpdate";
                 if (message == null) Move(live);
                 else
                     foreach (var c in live)
                         if (Ready(c) && c.started) Call(c, message);
+                fixedStep = false;
             }
             for (int i = 0; i < invokes.Count; i++)
             {

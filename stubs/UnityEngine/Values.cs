@@ -149,7 +149,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 1 / 60f;
+        // Each frame lasts 1/60 s; inside FixedUpdate the step is Unity's fixed 0.02 s.
+        public static float deltaTime => Engine.fixedStep ? 0.02f : 1 / 60f;
 
         public static float fixedTime => (float)Engine.time;
     }

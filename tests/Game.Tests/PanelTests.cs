@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The menu's panels that pay out: sign-in, daily tasks, online time, wheel, achievements.</summary>
+public class PanelTests : GameTest
+{
+    private Gamemanager Menu(params (string, string, string)[] save)
+    {
+        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
+        Load("Game");
+        return Gamemanager._instance;
+    }
+
+    private (int coin, int eggs, int spins) Counters() => (ReadInt("41", "coin"), ReadInt("28", "level"), ReadInt("41", "rolers"));
+
+    // The shown "X n" (or "n") was paid into exactly the counter that the prize names.
+    private void AssertPaid((int coin, int eggs, int spins) before, string label)
+    {
+        int amount = int.Parse(label.Replace("X ", ""));
+        var now = Counters();
+        var deltas = new[] { now.coin - before.coin, now.eggs - before.eggs, now.spins - before.spins };
+        Assert.Contains(amount, deltas);
+        Assert.Equal(1, deltas.Count(d => d != 0));
+    }
+
+    [Fact]
+    public void SignInPaysTheRouletteCellOnceADay()
+    {
+        var gm = Menu();
+        var before = Counters();
+        Run("click Gamemanager.OnSigninButtonClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
+        var label = gm.Signinui.transform.Find("Getreward/reward/Label").GetComponent<UILabel>().text;
+        AssertPaid(before, label);
+        Assert.Equal(("True", "False"), (Read("40", "isget"), Read("41", "isfirstsign")));
+
+        var paid = Counters();
+        Run("click Gamemanager.OnSigninSignButtonClick");
+        Assert.True(gm.Systemtap.activeInHierarchy);
+        Run("wait 5");
+        Assert.Equal(paid, Counters());
+        Assert.False(gm.Signinui.activeInHierarchy);
+        Assert.True(gm.Mainui.activeInHierarchy);
+    }
+
+    [Fact]
+    public void SignInPaysVipTwice()
+    {
+        var gm = Menu(("41", "vip", "True"));
+        var before = Counters();
+        Run("click Gamemanager.OnSigninButtonClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
+        var signin = gm.Signinui.transform.Find("Sprite").GetComponent<Signin>();
+        var label = gm.Signinui.transform.Find("Getreward/reward/Label").GetComponent<UILabel>().text;
+        Assert.Contains(label, signin.rewards.Select(r => (int.Parse(r.transform.Find("Label").GetComponent<UILabel>().text) * 2).ToString()));
+        AssertPaid(before, label);
+    }
+
+    [Fact]
+    public void DoneTaskPaysOnceAndAnUndoneTaskLeadsToItsScreen()
+    {
+        var gm = Menu(("40", "isget", "True"), ("43", "isget", "True"));
+        Run("click Gamemanager.OnTaskButtonClick", "wait 0.3", "click TaskUI.OnTask1ButtonClick");
+        Assert.Equal((100, "True"), (ReadInt("41", "coin"), Read("40", "geted")));
+        Run("click TaskUI.OnRewardButtonClick", "click TaskUI.OnTask1ButtonClick", "click TaskUI.OnTask3ButtonClick");
+        Assert.Equal((600, "True"), (ReadInt("41", "coin"), Read("43", "geted")));
+
+        Run("click TaskUI.OnTask2ButtonClick");
+        Assert.Equal(600, ReadInt("41", "coin"));
+        Assert.True(gm.Selectromui.activeInHierarchy);
+        Assert.False(gm.Taskui.activeInHierarchy);
+    }
+
+    [Fact]
+    public void UndoneSignInAndWheelTasksOpenTheirPanels()
+    {
+        var gm = Menu();
+        Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask1ButtonClick");
+        Assert.True(gm.Signinui.activeInHierarchy);
+        Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask3ButtonClick");
+        Assert.True(gm.LuckyRolerui.activeInHierarchy);
+        Assert.Equal(0, ReadInt("41", "coin"));
+    }
+
+    [Fact]
+    public void OnlineRewardsOpenWithTimeAndPayOnce()
+    {
+        var gm = Menu(("41", "onlinetime", "1000"));
+        Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
+        var online = gm.Onlineui.transform.Find("Sprite").GetComponent<Online>();
+        Assert.True(online.getrewardbtn1.activeInHierarchy && online.getrewardbtn2.activeInHierarchy);
+        Assert.False(online.getrewardbtn3.activeInHierarchy);
+        Run("click Online.OnReward2ButtonClick", "click Online.OnGetRewardBtnClick", "click Online.OnReward1ButtonClick");
+        Assert.Equal((2000, "True", "True", "False"), (ReadInt("41", "coin"), Read("62", "geted"), Read("63", "geted"), Read("64", "geted")));
+        Assert.False(online.getrewardbtn1.activeInHierarchy || online.getrewardbtn2.activeInHierarchy);
+        Assert.StartsWith("累计在线：00:16:", online.onlinetime.text);
+
+        Engine.Reset();
+        Load("Game");
+        Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
+        online = Gamemanager._instance.Onlineui.transform.Find("Sprite").GetComponent<Online>();
+        Assert.True(online.geted1.activeInHierarchy && online.geted2.activeInHierarchy);
+        Assert.False(online.getrewardbtn1.activeInHierarchy || online.getrewardbtn2.activeInHierarchy);
+    }
+
+    [Fact]
+    public void OnlineRewardsWaitForFiveMinutes()
+    {
+        var gm = Menu(("41", "onlinetime", "200"));
+        Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
+        var online = gm.Onlineui.transform.Find("Sprite").GetComponent<Online>();
+        Assert.False(online.getrewardbtn1.activeInHierarchy);
+        Assert.True(online.laterbtn1.activeInHierarchy);
+    }
+
+    [Fact]
+    public void WheelSpinsForAFreeSpinThenForCoinsAndPaysItsSector()
+    {
+        var gm = Menu(("41", "rolers", "1"), ("41", "coin", "3000"));
+        Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLuckyRolerFreeButtonClick");
+        Assert.Equal((0, "True"), (ReadInt("41", "rolers"), Read("43", "isget")));
+        var before = Counters();
+        Run("wait 8");
+        var wheel = gm.LuckyRolerui.transform.Find("Roler").GetComponent<RolerStart>();
+        AssertPaid(before, wheel.icon.transform.Find("Label").GetComponent<UILabel>().text);
+
+        Saved(("41", "systemtime", DateTime.Now.DayOfYear.ToString()), ("41", "coin", "3000"), ("43", "isget", "True"));
+        Run("click RolerStart.OnenterClick", "click Gamemanager.OnLuckyRolerFreeButtonClick");
+        Assert.Equal((0, 3000, "True"), (ReadInt("41", "coin"), ReadInt("41", "usecoin"), Read("43", "isget")));
+        before = Counters();
+        Run("wait 8");
+        AssertPaid(before, wheel.icon.transform.Find("Label").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void WheelWithoutSpinsOrCoinsOffersTheStore()
+    {
+        var gm = Menu(("41", "coin", "2999"));
+        Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLuckyRolerFreeButtonClick", "wait 6");
+        Assert.True(gm.LuckyRolerui.transform.Find("Buytap1").gameObject.activeInHierarchy);
+        Assert.Equal((2999, "False"), (ReadInt("41", "coin"), Read("43", "isget")));
+    }
+
+    [Fact]
+    public void AchievementsPayOnceWhenReached()
+    {
+        var open = Enumerable.Range(29, 4).Select(id => (id.ToString(), "romisclock", "True"));
+        var roles = new[] { ("2", "isclock", "True"), ("3", "isclock", "True"), ("41", "usecoin", "5000") };
+        var gm = Menu(open.Concat(roles).ToArray());
+        Run("click Gamemanager.OnAchievementButtonClick", "wait 0.3", "click Getach.Onach1BtnClick", "click Getach.Onach2BtnClick");
+        Assert.Equal((1000, "True", "False"), (ReadInt("41", "coin"), Read("44", "geted"), Read("45", "geted")));
+        Run("wait 0.1", "click Getach.Onach1BtnClick");
+        Assert.Equal(1000, ReadInt("41", "coin"));
+        Assert.Equal("已领取", Script<Getach>().taps[0].GetComponent<UISprite>().spriteName);
+
+        Run("click GetachB.Onach1BtnClick", "click GetachB.Onach2BtnClick", "click GetachR.Onach1BtnClick", "click GetachR.Onach2BtnClick");
+        Assert.Equal((3000, "True", "True"), (ReadInt("41", "coin"), Read("52", "geted"), Read("56", "geted")));
+        Assert.Equal(("False", "False"), (Read("53", "geted"), Read("57", "geted")));
+    }
+
+    [Fact]
+    public void AchievementTabsSwitchWithTheArrowKeys()
+    {
+        var gm = Menu();
+        Run("click Gamemanager.OnAchievementButtonClick", "wait 0.3");
+        var ach = Script<Achievementui>();
+        Assert.True(ach.Romli.activeInHierarchy);
+        Run("key RightArrow");
+        Assert.True(ach.Buyli.activeInHierarchy);
+        Assert.False(ach.Romli.activeInHierarchy);
+        Run("key LeftArrow", "key LeftArrow");
+        Assert.True(ach.Roleli.activeInHierarchy);
+    }
+}
