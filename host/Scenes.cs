@@ -304,8 +304,18 @@ public static class Scenes
             Row(gm.Mainui, gm, "OnSelectromButtonClick", "OnTaskButtonClick", "OnStoreButtonClick", "OnSigninButtonClick"),
             Row(gm.Mainui, gm, "OnLuckyRolerButtonClick", "OnOnlineButtonClick", "OnVIPButtonClick", "OnGiftButtonClick", "OnAchievementButtonClick"));
         Cursor<TapPoint>(Find(gm.Quitpanel, "Sprite1"), Row(gm.Quitpanel, gm, "OnQuitpanelSureButtonClcik", "OnQuitpanelCancelButtonClcik"));
-        Cursor<TapPoint>(Find(gm.Storeui, "Sprite1"),
-            Row(gm.Storeui, gm, "OnBuyCoinButtonClick1", "OnBuyCoinButtonClick2", "OnBuyCoinButtonClick3", "OnBuyCoinButtonClick4"));
+        // The store's coin packs, one a row in a list that tapMove scrolls after the cursor.
+        var packs = Find(gm.Storeui, "list");
+        var rows = new GameObject[4][];
+        for (int i = 0; i < 4; i++)
+        {
+            rows[i] = Row(packs, gm, "OnBuyCoinButtonClick" + (i + 1));
+            rows[i][0].transform.localPosition = new Vector3(0, 100 - 117 * i, 0);
+        }
+        Cursor<TapPoint>(Find(gm.Storeui, "Sprite1"), rows);
+        var scroll = gm.Storeui.AddComponent<tapMove>();
+        scroll.pointtap = Find(gm.Storeui, "Sprite1");
+        scroll.listss = packs;
 
         // The role and room chooser.
         var chooser = select.AddComponent<SelectUI>();
@@ -334,7 +344,10 @@ public static class Scenes
         tasks.luckui = gm.LuckyRolerui;
         tasks.tasks = new GameObject[3];
         for (int i = 0; i < 3; i++)
+        {
             tasks.tasks[i] = Button(Find(gm.Taskui, "Sprite/task" + (i + 1) + "/Button"), tasks, "OnTask" + (i + 1) + "ButtonClick");
+            tasks.tasks[i].transform.parent.localPosition = new Vector3(0, new[] { 141, 3, -137 }[i], 0);
+        }
         tasks.reward = Inactive(Find(gm.Taskui, "reward"));
         Popup(tasks.reward, tasks.reward.AddComponent<Rewardui>(), "OnTweenfinish");
         var close = Button(Find(gm.Taskui, "Close_btn"), gm, "OnTaskCloseButtonClick");

@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Popups that tweens open and close, panels that close themselves, menu dressing.</summary>
+public class PopupTests : GameTest
+{
+    private Gamemanager Menu(params (string, string, string)[] save)
+    {
+        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
+        Load("Game");
+        return Gamemanager._instance;
+    }
+
+    private static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
+
+    [Fact]
+    public void RedDotsFollowTheSaveAndAPanelHidesOnceItsTweenShrinksItToNothing()
+    {
+        var open = Enumerable.Range(29, 4).Select(id => (id.ToString(), "romisclock", "True"));
+        var gm = Menu(open.Append(("41", "rolers", "1")).ToArray());
+        var finish = gm.GetComponent<TweenFinish>();
+        Run("wait 0.1");
+        Assert.True(finish.achRed.activeInHierarchy && finish.LuckRed.activeInHierarchy && finish.SignRed.activeInHierarchy);
+        Assert.False(finish.OnlineRed.activeInHierarchy);
+
+        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnStoreButtonClick", "wait 0.5");
+        Assert.True(gm.Storeui.activeInHierarchy);
+        Assert.Equal(1, gm.Storeui.transform.localScale.x);
+        Run("click Gamemanager.OnStoreCloseButtonClick", "wait 0.5");
+        Assert.False(gm.Storeui.activeInHierarchy);
+        Assert.True(gm.Mainui.activeInHierarchy);
+    }
+
+    [Fact]
+    public void RedDotsStayOffWhenNothingWaits()
+    {
+        var gm = Menu(("41", "isfirstsign", "False"));
+        Run("wait 0.1");
+        var finish = gm.GetComponent<TweenFinish>();
+        Assert.False(finish.achRed.activeInHierarchy || finish.LuckRed.activeInHierarchy || finish.SignRed.activeInHierarchy);
+    }
+
+    [Fact]
+    public void RewardPopupClosesItselfAfterTwoSeconds()
+    {
+        var gm = Menu(("40", "isget", "True"));
+        Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask1ButtonClick", "wait 1.5");
+        var reward = gm.Taskui.transform.Find("reward").gameObject;
+        Assert.True(reward.activeInHierarchy);
+        Run("wait 1.5");
+        Assert.False(reward.activeInHierarchy);
+    }
+
+    [Fact]
+    public void ConfirmPanelsAndVipPanelCloseThemselves()
+    {
+        var gm = Menu(("41", "coin", "5000"), ("1", "level", "10"), ("41", "vip", "True"));
+        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnCreatenewroleButtonClick", "wait 0.5");
+        Assert.True(gm.leveltop.activeInHierarchy);
+        Run("wait 1.5");
+        Assert.False(gm.leveltop.activeInHierarchy);
+        Assert.True(Shown(gm.Selectromui, "Sprite1"));
+
+        Run("click Gamemanager.OnVIPButtonClick", "wait 1");
+        Assert.True(gm.VIPui.activeInHierarchy);
+        Run("wait 1.5");
+        Assert.False(gm.VIPui.activeInHierarchy);
+        Assert.True(gm.Mainui.activeInHierarchy);
+    }
+
+    [Fact]
+    public void RoleAndRoomListsShowLocksAndTheRoomExperienceBar()
+    {
+        var gm = Menu(("41", "exp", "500"), ("3", "isclock", "True"));
+        Run("wait 0.1");
+        Assert.Equal(new[] { false, true, false, true }, gm.role.Take(4).Select(r => r.GetComponent<LoopMove>().clock.activeInHierarchy));
+        var rooms = gm.rom.Select(r => r.GetComponent<RomExpnumber>()).ToArray();
+        Assert.False(rooms.Single(r => r.index == 29).GetComponent<LoopMove>().clock.activeInHierarchy);
+        var next = rooms.Single(r => r.index == 30);
+        Assert.True(next.GetComponent<LoopMove>().clock.activeInHierarchy);
+        Assert.Equal(0.5f, next.Expbar1.transform.localScale.x);
+        // Digit sprites: 500 of 1000.
+        Assert.Equal(7, Engine.Objects().Count(o => o.obj.transform.parent == next.pscore.transform));
+    }
+
+    [Fact]
+    public void StoreMirrorsTheCoinsAndTheLoaderShowsAHintAndSpins()
+    {
+        var gm = Menu(("41", "coin", "1234"));
+        Run("click Gamemanager.OnStoreButtonClick");
+        Assert.Equal("1234", gm.Storeui.transform.Find("CoinNumber").GetComponent<UILabel>().text);
+
+        gm.loading.SetActive(true);
+        Run("wait 0.5");
+        Assert.StartsWith("温馨提示：", gm.loading.transform.Find("tips").GetComponent<UILabel>().text);
+        Assert.Equal(270, gm.loading.transform.Find("icon").eulerAngles.z, 1);
+    }
+}
