@@ -208,7 +208,7 @@ public class GameInfoManager : MonoBehaviour
 	            // example, 2350 points gives 23.5.
 	            tempscore = ((float) endscorenum /100);
 	            SaveInfo.endscore=(int)endscorenum;
-                FixRoleInfo._instance.updatetaskisget("42");
+                if (!LoadInfos._instance.getXmltaskisget("42")) FixRoleInfo._instance.updatetaskisget("42");
 	           
 
                 SaveInfo.isgettask2= LoadInfos._instance.getXmltaskisget("42");

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    private bool scale, local, done;
+    private bool scale, local, done, moveX, moveY;
     private Vector3 from, to;
     private float time, elapsed;
 
@@ -34,6 +34,8 @@ public class iTween : MonoBehaviour
         tween.scale = scale;
         tween.local = args["islocal"] is bool b && b;
         tween.from = tween.Current;
+        tween.moveX = args.ContainsKey("x");
+        tween.moveY = args.ContainsKey("y");
         tween.to = scale ? (Vector3)args["scale"]
             : new Vector3(args.ContainsKey("x") ? Convert.ToSingle(args["x"]) : tween.from.x,
                           args.ContainsKey("y") ? Convert.ToSingle(args["y"]) : tween.from.y, tween.from.z);
@@ -45,9 +47,16 @@ public class iTween : MonoBehaviour
         get => scale ? transform.localScale : local ? transform.localPosition : transform.position;
         set
         {
-            if (scale) transform.localScale = value;
-            else if (local) transform.localPosition = value;
-            else transform.position = value;
+            if (scale)
+            {
+                transform.localScale = value;
+                return;
+            }
+            // Only the axes that the call named move; the others stay where they are now.
+            var p = local ? transform.localPosition : transform.position;
+            p = new Vector3(moveX ? value.x : p.x, moveY ? value.y : p.y, p.z);
+            if (local) transform.localPosition = p;
+            else transform.position = p;
         }
     }
 
