@@ -474,6 +474,7 @@ public static class Scenes
         follow.player = player;
         follow.enabled = false;
         follow.SRroler = Engine.Asset("SRroler");
+        Find(follow.SRroler, "roler").AddComponent<SRroler>();
         new GameObject("GameStartTrigger").AddComponent<GameStartTrigger>();
 
         info.player = player;

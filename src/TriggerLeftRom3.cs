@@ -49,7 +49,7 @@ public class TriggerLeftRom3 : MonoBehaviour {
             isjump = true;
             camera1.GetComponent<FollowTarage>().enabled = true;
             camera1.GetComponent<FollowTarage>().CameraSet("x", 0);
-            GameInfoManager._instance.isrom3 = true;
+            GameInfoManager._instance.isrom3 = false;
         }
         // Lowercase "player" takes a separate path: it only marks the room for destruction and
         // sets a heavier gravity of 4.

@@ -90,7 +90,8 @@ namespace UnityEngine
             for (int i = 0; i < (int)Math.Round(seconds / Time.deltaTime); i++) Frame();
         }
 
-        public static void Press(KeyCode key) => Input.Press(key);
+        /// <summary>Holds the key down for the given number of frames, one by default.</summary>
+        public static void Press(KeyCode key, int frames = 1) => Input.Press(key, frames);
 
         public static void PressMouse(int button) => Input.PressMouse(button);
 
@@ -397,11 +398,13 @@ namespace UnityEngine
             return g;
         }
 
+        // The copied state: public fields, and the values that the stand-in components keep.
         private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
-            if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
-            foreach (var f in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-                f.SetValue(to, Remap(f.GetValue(from), map));
+            for (var t = from.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.IsPublic || t.Assembly == typeof(Engine).Assembly && !f.IsInitOnly && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+                        f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
         private static object Remap(object value, Dictionary<Object, Object> map)

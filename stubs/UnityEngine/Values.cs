@@ -160,10 +160,11 @@ namespace UnityEngine
         A, DownArrow, Escape, Joystick1Button0, JoystickButton0, KeypadEnter, LeftArrow, Return, RightArrow, Space, UpArrow
     }
 
-    // A key pressed by the host is down for one frame and up on the next.
+    // A key pressed by the host goes down in the next frame and comes up once it has been held.
     public static class Input
     {
-        private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        private static readonly Dictionary<KeyCode, int> held = new Dictionary<KeyCode, int>();
         private static readonly HashSet<int> mouseDown = new HashSet<int>(), mouseUp = new HashSet<int>(), mousePressed = new HashSet<int>();
 
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
@@ -171,17 +172,24 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => mouseDown.Contains(button);
         public static bool GetMouseButtonUp(int button) => mouseUp.Contains(button);
 
-        internal static void Press(KeyCode key) => down.Add(key);
+        internal static void Press(KeyCode key, int frames)
+        {
+            down.Add(key);
+            held[key] = frames;
+        }
 
         internal static void PressMouse(int button) => mouseDown.Add(button);
 
         internal static void EndFrame()
         {
-            up.Clear();
-            up.UnionWith(pressed);
-            pressed.Clear();
-            pressed.UnionWith(down);
             down.Clear();
+            up.Clear();
+            foreach (var key in new List<KeyCode>(held.Keys))
+                if (--held[key] <= 0)
+                {
+                    held.Remove(key);
+                    up.Add(key);
+                }
             mouseUp.Clear();
             mouseUp.UnionWith(mousePressed);
             mousePressed.Clear();
@@ -193,7 +201,7 @@ namespace UnityEngine
         {
             down.Clear();
             up.Clear();
-            pressed.Clear();
+            held.Clear();
             mouseDown.Clear();
             mouseUp.Clear();
             mousePressed.Clear();

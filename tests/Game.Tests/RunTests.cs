@@ -42,7 +42,9 @@ public class RunTests : GameTest
         return root;
     }
 
-    protected static T Part<T>(GameObject room, string path) where T : Component => room.transform.Find("rom/" + path).GetComponent<T>();
+    /// <summary>A script on the room's "rom", or on an object under it.</summary>
+    protected static T Part<T>(GameObject room, string path = null) where T : Component
+        => room.transform.Find(path == null ? "rom" : "rom/" + path).GetComponent<T>();
 
     protected static void Enter(Component trigger, GameObject who = null)
         => trigger.gameObject.SendMessage("OnTriggerEnter2D", (who ?? Player).GetComponent<BoxCollider2D>());
