@@ -11,7 +11,7 @@ public static class Scenes
 {
     // The skeleton names of the 28 roles. The scripts name the pets with skills (roles 15-27,
     // Roles[24] being XMDS) and DSBB, the form XMDS takes (Roles[27]). R5 and R14 are placeholders.
-    public static readonly string[] Skeletons =
+    private static readonly string[] Skeletons =
     {
         "FTY", "MZM", "SXJ", "XGRZ", "R5", "RG", "NYBJL", "MWJ", "LJQE", "KLMNY", "NLS", "CHY", "XR", "R14",
         "GKT", "HCXS", "XXF", "SRS", "CCXRZ", "DSWN", "SL", "CTPX", "ZZCQG", "YPL", "XMDS", "BLFL", "FLKBB", "DSBB",
@@ -48,7 +48,7 @@ public static class Scenes
 
     // An inspector reference that the scene leaves to this script alone: a blank child named
     // after the field, holding the type the field asks for. Arrays get ten such entries.
-    public static void Fill(Component c)
+    private static void Fill(Component c)
     {
         if (c.GetType().Assembly != typeof(Gamemanager).Assembly || depth > 3) return;
         depth++;
@@ -84,9 +84,9 @@ public static class Scenes
     private static Component Get(GameObject g, Type type)
         => g.GetType().GetMethod("GetComponent").MakeGenericMethod(type).Invoke(g, null) as Component;
 
-    public static GameObject Find(GameObject root, string path) => root.transform.Find(path).gameObject;
+    private static GameObject Find(GameObject root, string path) => root.transform.Find(path).gameObject;
 
-    public static T Find<T>(GameObject root, string path) where T : Component => Find(root, path).GetComponent<T>();
+    private static T Find<T>(GameObject root, string path) where T : Component => Find(root, path).GetComponent<T>();
 
     private static GameObject Inactive(GameObject g)
     {
@@ -95,20 +95,19 @@ public static class Scenes
     }
 
     // A button whose click runs a handler, as the scene's EventDelegate would.
-    public static GameObject Button(GameObject g, MonoBehaviour target, string method)
+    private static GameObject Button(GameObject g, MonoBehaviour target, string method)
     {
         g.GetComponent<UIButton>().onClick = new List<EventDelegate> { new EventDelegate(target, method) };
         return g;
     }
 
     // A popup's scale tween: it grows from nothing to full size, and its end calls the handler.
-    public static TweenScale Popup(GameObject g, MonoBehaviour target, string method)
+    private static void Popup(GameObject g, MonoBehaviour target, string method)
     {
         var t = g.GetComponent<TweenScale>();
         t.from = Vector3.zero;
         t.duration = 0.2f;
         t.onFinished.Add(new EventDelegate(target, method));
-        return t;
     }
 
     // A keyboard cursor: its rows of buttons, and Return to click the selected one.
@@ -286,8 +285,7 @@ public static class Scenes
         Popup(Inactive(gm.Signinui), gm, "OnSigninTFinshed");
         foreach (var panel in new[] { gm.Selectromui, gm.Settingui, gm.Romhelp, gm.loading, gm.leadpanel1, gm.leadpanel2, gm.leadpanel3 })
             panel.SetActive(false);
-        foreach (var slide in new[] { gm.MainbgUPui, gm.RomselectbgUPui, gm.RomselectbgUP })
-            slide.onFinished.Add(new EventDelegate(gm, "OnTweenPositionFinished"));
+        gm.MainbgUPui.onFinished.Add(new EventDelegate(gm, "OnTweenPositionFinished"));
 
         // The popups that pay out close themselves through Rewardui.
         var rewards = new List<GameObject>();

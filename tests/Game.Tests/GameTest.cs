@@ -30,10 +30,13 @@ public abstract class GameTest : IDisposable
         SaveInfo.isfirststart = SaveInfo.firstopen = true;
     }
 
+    // Unity logs what a script throws and carries on; here it fails the job that threw.
     public void Dispose()
     {
+        var errors = Engine.Errors.ToList();
         Engine.Reset();
         if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        Assert.Empty(errors);
     }
 
     protected string SavePath => Path.Combine(dir, "Roleinfo.xml");
