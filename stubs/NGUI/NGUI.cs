@@ -131,7 +131,7 @@ public class TweenAlpha : UITweener
 {
     public float from = 1;
     public float to = 1;
-    public float alpha = 1;
+    internal float alpha = 1;
 
     protected override void Sample(float t) => alpha = from + (to - from) * t;
 }

@@ -167,7 +167,7 @@ public class MenuTests : GameTest
         Assert.InRange(ReadInt("41", "eggp"), 7, 10);
 
         Run("click Gamemanager.OneggRewardButtonClick", "click Gamemanager.OnBuyeggRewardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
-        Assert.Single(Enumerable.Range(2, 26).Where(id => Read(id.ToString(), "isclock") == "True"));
+        Assert.Single(Enumerable.Range(2, 26), id => Read(id.ToString(), "isclock") == "True");
         Assert.Equal((0, 0), (ReadInt("41", "useeggcoin"), ReadInt("28", "level")));
     }
 

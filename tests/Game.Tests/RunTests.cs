@@ -162,7 +162,7 @@ public class RunSceneTests : RunTests
         Assert.True(near.position.y < 1);
         Assert.Equal(2, far.position.y);
         Assert.Equal(20.75f, rolling.position.x, 2);
-        Assert.Single(spread.coins.Take(5).Where(c => c.activeInHierarchy));
+        Assert.Single(spread.coins.Take(5), c => c.activeInHierarchy);
     }
 
     [Fact]

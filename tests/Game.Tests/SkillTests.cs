@@ -55,9 +55,9 @@ public class SkillTests : RunTests
         var ground = Part<GroundRandem>(Room("3"), "ground");
         foreach (var g in npcs.Npcs.Concat(ground.s1)) g.SetActive(false);
         Frames(0.1f);
-        Assert.Single(npcs.Npcs.Where(n => n.activeInHierarchy));
+        Assert.Single(npcs.Npcs, n => n.activeInHierarchy);
         Assert.Contains(npcs.Npcs.Take(4), n => n.activeInHierarchy);
-        Assert.Single(ground.s1.Where(n => n.activeInHierarchy));
+        Assert.Single(ground.s1, n => n.activeInHierarchy);
         Assert.False(ground.bgs.activeInHierarchy);
     }
 
