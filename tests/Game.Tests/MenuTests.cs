@@ -50,9 +50,10 @@ public class MenuTests : GameTest
     {
         var gm = Menu(("41", "isfirstsign", "False"));
         Assert.True(gm.Startui.activeInHierarchy);
-        Run("click Gamemanager.OnSoundButtonClick");
+        Run("click Gamemanager.OnSoundButtonClick", "wait 0.05");
         Assert.Equal("False", Read("41", "issoundopen"));
         Assert.Equal("sound2", gm.Startui.transform.Find("sound").GetComponent<UISprite>().spriteName);
+        Assert.False(gm.GetComponent<AudioSource>().enabled);
         Run("click Gamemanager.OnSoundButtonClick");
         Assert.Equal("True", Read("41", "issoundopen"));
 

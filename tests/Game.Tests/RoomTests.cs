@@ -469,3 +469,118 @@ public class RoomTests : RunTests
         Assert.Equal("RUN", Animation);
     }
 }
+
+/// <summary>The rooms' side parts: hazards on the car's road, the cask room's doors, and the
+/// exits that hand the player back.</summary>
+public class RoomPartTests : RunTests
+{
+    private static GameObject Rom(GameObject room) => room.transform.Find("rom").gameObject;
+
+    [Fact]
+    public void Rom3RoadLowersGravityTossesTheCarOnAHazardAndEndsTheJumps()
+    {
+        Run();
+        var room = Room("3");
+        var drive = Part<PlayerControlRom3>(room);
+        var wheel = room.transform.Find("rom/car/whell").gameObject;
+        wheel.tag = "whell";
+        var slope = Part<UpGravityDown>(room, "slope");
+        var hazard = Part<SadRomdem>(room, "hazard");
+        var end = Part<TriggerLeftRom31>(room, "end");
+        (slope.rom3, hazard.rom3, end.rom3, end.Rom3) = (Rom(room), Rom(room), Rom(room), Rom(room));
+        Frames(0.1f);
+        Enter(slope, wheel);
+        Assert.Equal((0.5f, 5f, true), (drive.car.GetComponent<Rigidbody2D>().gravityScale, drive.speed, drive.isup));
+        Frames(0.05f);
+        Assert.Null(GameObject.Find("slope"));
+
+        Enter(end, wheel);
+        Assert.False(drive.isjump || Rom(room).GetComponent<BoxCollider2D>().enabled);
+        Enter(hazard, wheel);
+        Assert.False(drive.enabled || hazard.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal((36f, 4f), (drive.car.transform.eulerAngles.z, drive.car.GetComponent<Rigidbody2D>().velocity.y));
+    }
+
+    [Fact]
+    public void Rom4DoorSpawnsTheNextRoomSizesThePetAndTheCameraFollows()
+    {
+        var info = Run();
+        Land();
+        Skeleton("RG");
+        var room = Room("4");
+        var door = Part<TriggerEnterRom4>(room, "door");
+        var into = Part<EnterRom4>(room, "into");
+        into.rom4 = Rom(room);
+        var bouncing = Part<Caskmove3s>(room, "cask");
+        Frames(0.1f);
+        Enter(door);
+        Enter(into);
+        Assert.Equal((2, 0.65f), (info.romnum, Player.transform.localScale.x));
+        Assert.True(Part<PlayerControlRom4>(room).enabled);
+        Frames(0.2f);
+        var camera = GameObject.Find("Main Camera").transform.position;
+        Assert.InRange(Player.transform.position.x - camera.x, 0, 0.1f);
+        Assert.Equal(Player.transform.position.y, camera.y);
+        Assert.Equal(0, bouncing.transform.localPosition.y);
+        info.romnum = 12;
+        Frames(0.5f);
+        Assert.Equal(1.5f, bouncing.transform.localPosition.y, 2);
+    }
+
+    [Fact]
+    public void Rom5PictureStopsAtTheWallAndWhenThePlayerArrives()
+    {
+        Run();
+        var room = Room("5");
+        var wall = Part<TriggerLeft>(room, "wall");
+        var picture = wall.picture.GetComponent<PictureMove>();
+        picture.GetComponent<Rigidbody2D>().gravityScale = 0;
+        picture.GetComponent<Rigidbody2D>().velocity = new Vector2(5, 0);
+        wall.picture.transform.localPosition = new Vector3(36, 2.76f, 0);
+        Frames(0.2f);
+        Assert.Equal(36.5f, wall.picture.transform.localPosition.x);
+        Enter(wall);
+        Assert.False(picture.enabled);
+    }
+
+    [Fact]
+    public void ExitsHandThePlayerBackAfterSwimmingAndTheLift()
+    {
+        Run();
+        Land();
+        var swim = Room("9");
+        var exit9 = Part<TriggerLeftRom9>(swim, "exit");
+        (exit9.rom7, exit9.R9) = (Rom(swim), swim);
+        var follow = Part<bgFollowRom7>(Room("7"), "bg");
+        follow.bg.transform.position = new Vector3(-1, 0, 0);
+        var lift = Room("8");
+        var exit8 = Part<TriggerLeftRom8>(lift, "exit");
+        (exit8.rom8, exit8.R8) = (Part<TriggerEnterRom8Bhome>(lift, "lift").gameObject, lift);
+        Frames(0.1f);
+        Assert.Same(GameObject.Find("Main Camera").transform, follow.bg.transform.parent);
+
+        Enter(exit9);
+        Assert.Equal(-2, Body.gravityScale);
+        Frames(0.6f);
+        Assert.Equal(2, Body.gravityScale);
+        Enter(exit8);
+        Assert.False(exit8.rom8.GetComponent<TriggerEnterRom8Bhome>().enabled);
+        Assert.True(lift.GetComponent<DestoryItself>().isdes && swim.GetComponent<DestoryItself>().isdes);
+    }
+
+    [Fact]
+    public void Rom11ExitClearsTheJamAndJumpsOut()
+    {
+        var info = Run();
+        Land();
+        var room = Room("11");
+        var exit = Part<TriggerEnterRom11>(room, "exit");
+        var jam = exit.jam = new GameObject("jam");
+        Frames(0.1f);
+        Enter(exit);
+        Frames(0.05f);
+        Assert.True(jam == null);
+        Assert.Equal(("JUMP", 2), (Animation, info.romnum));
+        Assert.True(exit.coins.GetComponent<CoinsMove>().enabled);
+    }
+}
