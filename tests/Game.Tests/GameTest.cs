@@ -49,6 +49,19 @@ public abstract class GameTest : IDisposable
         Engine.Frame();
     }
 
+    /// <summary>Opens a scene on the default save with changes, already reset for today.</summary>
+    protected void Open(string scene, (string, string, string)[] save)
+    {
+        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
+        Load(scene);
+    }
+
+    protected Gamemanager Menu(params (string, string, string)[] save)
+    {
+        Open("Game", save);
+        return Gamemanager._instance;
+    }
+
     /// <summary>Writes the default save with changes, as an earlier session would have left it.</summary>
     protected void Saved(params (string id, string attribute, string value)[] changes)
     {

@@ -7,13 +7,6 @@ using Xunit;
 /// <summary>The menu scene's own jobs, pressed through Gamemanager's handlers.</summary>
 public class MenuTests : GameTest
 {
-    private Gamemanager Menu(params (string, string, string)[] save)
-    {
-        Saved(save.Concat(new[] { ("41", "systemtime", DateTime.Now.DayOfYear.ToString()) }).ToArray());
-        Load("Game");
-        return Gamemanager._instance;
-    }
-
     private static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
 
     [Fact]

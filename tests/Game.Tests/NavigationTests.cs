@@ -6,18 +6,18 @@ using Xunit;
 /// <summary>The remote: arrow keys move a panel's cursor over its buttons, Return clicks.</summary>
 public class NavigationTests : GameTest
 {
-    private Gamemanager Menu(params (string, string, string)[] save)
+    // The main menu, past the start screen, on a day already signed in.
+    private Gamemanager Started(params (string, string, string)[] save)
     {
-        Saved(save.Concat(new[] { ("41", "systemtime", DateTime.Now.DayOfYear.ToString()), ("41", "isfirstsign", "False") }).ToArray());
-        Load("Game");
+        var gm = Menu(save.Append(("41", "isfirstsign", "False")).ToArray());
         Run("click Gamemanager.OnStartBtnClick", "wait 0.1");
-        return Gamemanager._instance;
+        return gm;
     }
 
     [Fact]
     public void KeysOpenTheTaskPanelAndClaimADoneTask()
     {
-        var gm = Menu(("40", "isget", "True"));
+        var gm = Started(("40", "isget", "True"));
         Run("key LeftArrow", "key Return", "wait 0.3");
         Assert.True(gm.Taskui.activeInHierarchy);
         Assert.False(gm.Mainui.activeInHierarchy);
@@ -28,7 +28,7 @@ public class NavigationTests : GameTest
     [Fact]
     public void MovingPastTheEndOfARowWrapsToTheNextRow()
     {
-        var gm = Menu();
+        var gm = Started();
         Run("key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key Return");
         Assert.True(gm.LuckyRolerui.activeInHierarchy);
     }
@@ -36,7 +36,7 @@ public class NavigationTests : GameTest
     [Fact]
     public void RoomChooserArrowsBrowseRolesOnTheRoleRowAndRoomsOnTheRoomRow()
     {
-        var gm = Menu(("30", "romisclock", "True"));
+        var gm = Started(("30", "romisclock", "True"));
         Run("click Gamemanager.OnSelectromButtonClick", "wait 0.1", "key RightArrow");
         Assert.Contains("sroleui/Name: 猫中猫", Run("show"));
         Assert.Equal(0, SaveInfo.fristRom);
@@ -50,7 +50,7 @@ public class NavigationTests : GameTest
     [Fact]
     public void StoreListScrollsToKeepTheCursorInView()
     {
-        var gm = Menu();
+        var gm = Started();
         Run("click Gamemanager.OnStoreButtonClick", "wait 0.3", "key UpArrow", "key UpArrow", "key UpArrow", "wait 0.1");
         Assert.Equal(117, gm.Storeui.transform.Find("list").localPosition.y);
         Run("key Return");
@@ -61,7 +61,7 @@ public class NavigationTests : GameTest
     public void AchievementCursorWalksTheListAndClaims()
     {
         var open = Enumerable.Range(29, 4).Select(id => (id.ToString(), "romisclock", "True")).ToArray();
-        Menu(open);
+        Started(open);
         Run("key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow",
             "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3", "key DownArrow", "key Return");
         Assert.Equal(("False", 0), (Read("45", "geted"), ReadInt("41", "coin")));

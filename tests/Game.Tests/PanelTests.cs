@@ -6,13 +6,6 @@ using Xunit;
 /// <summary>The menu's panels that pay out: sign-in, daily tasks, online time, wheel, achievements.</summary>
 public class PanelTests : GameTest
 {
-    private Gamemanager Menu(params (string, string, string)[] save)
-    {
-        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
-        Load("Game");
-        return Gamemanager._instance;
-    }
-
     private (int coin, int eggs, int spins) Counters() => (ReadInt("41", "coin"), ReadInt("28", "level"), ReadInt("41", "rolers"));
 
     // The shown "X n" (or "n") was paid into exactly the counter that the prize names.

@@ -6,13 +6,6 @@ using Xunit;
 /// <summary>Popups that tweens open and close, panels that close themselves, menu dressing.</summary>
 public class PopupTests : GameTest
 {
-    private Gamemanager Menu(params (string, string, string)[] save)
-    {
-        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
-        Load("Game");
-        return Gamemanager._instance;
-    }
-
     private static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
 
     [Fact]

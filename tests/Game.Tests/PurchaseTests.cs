@@ -7,13 +7,6 @@ using Xunit;
 /// test's own successPay, sent to SbyPort as the store would, grants them.</summary>
 public class PurchaseTests : GameTest
 {
-    private Gamemanager Menu(params (string, string, string)[] save)
-    {
-        Saved(save.Append(("41", "systemtime", System.DateTime.Now.DayOfYear.ToString())).ToArray());
-        Load("Game");
-        return Gamemanager._instance;
-    }
-
     private static void Paid() => Object("SbyPort").SendMessage("successPay", "");
 
     [Fact]

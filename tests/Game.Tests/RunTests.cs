@@ -11,8 +11,7 @@ public class RunTests : GameTest
 {
     protected GameInfoManager Run(params (string, string, string)[] save)
     {
-        Saved(save.Append(("41", "systemtime", DateTime.Now.DayOfYear.ToString())).ToArray());
-        Load("Playing");
+        Open("Playing", save);
         return GameInfoManager._instance;
     }
 
