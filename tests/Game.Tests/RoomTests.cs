@@ -7,8 +7,6 @@ using Xunit;
 /// frames. Each test builds only the objects that the room's scripts look up.</summary>
 public class RoomTests : RunTests
 {
-    private static GameObject Rom(GameObject room) => room.transform.Find("rom").gameObject;
-
     private static GameObject Prefab<T>(string name) where T : Component
     {
         var prefab = Engine.Asset(name);
@@ -474,8 +472,6 @@ public class RoomTests : RunTests
 /// exits that hand the player back.</summary>
 public class RoomPartTests : RunTests
 {
-    private static GameObject Rom(GameObject room) => room.transform.Find("rom").gameObject;
-
     [Fact]
     public void Rom3RoadLowersGravityTossesTheCarOnAHazardAndEndsTheJumps()
     {

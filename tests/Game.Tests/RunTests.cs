@@ -45,6 +45,19 @@ public class RunTests : GameTest
     protected static T Part<T>(GameObject room, string path = null) where T : Component
         => room.transform.Find(path == null ? "rom" : "rom/" + path).GetComponent<T>();
 
+    /// <summary>An obstacle in a room of its own, which it removes; the revive point is at (50, 2).</summary>
+    protected static HitPlayer Obstacle(string tag = "2")
+    {
+        var room = Room("2");
+        var hit = Part<HitPlayer>(room, "hit");
+        hit.tag = tag;
+        hit.Startpoint = room;
+        hit.RevivePoint.transform.position = new Vector3(50, 2, 0);
+        return hit;
+    }
+
+    protected static GameObject Rom(GameObject room) => room.transform.Find("rom").gameObject;
+
     protected static void Enter(Component trigger, GameObject who = null)
         => trigger.gameObject.SendMessage("OnTriggerEnter2D", (who ?? Player).GetComponent<BoxCollider2D>());
 
@@ -195,20 +208,12 @@ public class RunSceneTests : RunTests
         Assert.Equal(GameState.End, info.gamestate);
     }
 
-    private static HitPlayer Obstacle(GameObject room)
-    {
-        var hit = Part<HitPlayer>(room, "hit");
-        hit.Startpoint = room;
-        hit.RevivePoint.transform.position = new Vector3(50, 2, 0);
-        return hit;
-    }
-
     [Fact]
     public void HitKillsThePlayerAndTheFirstReviveIsFree()
     {
         var info = Run();
         Land();
-        var hit = Obstacle(Room("2"));
+        var hit = Obstacle();
         Frames(1);
         Enter(hit);
         Assert.Equal(GameState.Revive, info.gamestate);
@@ -232,7 +237,7 @@ public class RunSceneTests : RunTests
         var info = Run();
         Land();
         info.Revivenum = 1;
-        var hit = Obstacle(Room("2"));
+        var hit = Obstacle();
         Frames(0.1f);
         Enter(hit);
         Frames(2);
@@ -253,7 +258,7 @@ public class RunSceneTests : RunTests
     private static GameInfoManager Die(GameInfoManager info)
     {
         Land();
-        var hit = Obstacle(Room("2"));
+        var hit = Obstacle();
         Frames(1);
         Enter(hit);
         info.playingcoin = 30;

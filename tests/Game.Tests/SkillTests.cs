@@ -150,16 +150,6 @@ public class SkillTests : RunTests
         Assert.Equal("Player", Player.tag);
     }
 
-    private static HitPlayer Obstacle(string tag = "2")
-    {
-        var room = Room("2");
-        var hit = Part<HitPlayer>(room, "hit");
-        hit.tag = tag;
-        hit.Startpoint = room;
-        hit.RevivePoint.transform.position = new Vector3(50, 2, 0);
-        return hit;
-    }
-
     [Fact]
     public void DswnShieldTakesOneHit()
     {
