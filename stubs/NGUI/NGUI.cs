@@ -79,9 +79,16 @@ public abstract class UITweener : MonoBehaviour
     private float factor;
     private int direction;
 
-    public void PlayForward() => direction = 1;
+    // Playing enables the tween, so it runs from its next frame.
+    public void PlayForward() => Play(1);
 
-    public void PlayReverse() => direction = -1;
+    public void PlayReverse() => Play(-1);
+
+    private void Play(int way)
+    {
+        direction = way;
+        enabled = true;
+    }
 
     public void ResetToBeginning()
     {

@@ -28,6 +28,7 @@ namespace UnityEngine
         private static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         private const float Gravity = -9.81f;
         private static string pendingScene;
+        private static double loadAt;
         private static AsyncOperation pendingLoad;
         private static int loading;
         internal static string activeScene = "";
@@ -80,7 +81,7 @@ namespace UnityEngine
             RunRoutines(true);
             foreach (var obj in doomed.ToArray()) DestroyNow(obj);
             doomed.Clear();
-            if (pendingScene != null) LoadNow();
+            if (pendingScene != null && time >= loadAt) LoadNow();
             Input.EndFrame();
         }
 
@@ -324,9 +325,12 @@ namespace UnityEngine
             return (Camera)live.Find(c => c is Camera && c.go.tag == tag && c.go.activeInHierarchy);
         }
 
-        internal static AsyncOperation RequestLoad(string scene)
+        // The load comes at the end of the frame that is due after the delay; until then the
+        // asking scene runs on.
+        internal static AsyncOperation RequestLoad(string scene, float delay)
         {
             pendingScene = scene;
+            loadAt = time + delay;
             pendingLoad = new AsyncOperation();
             return pendingLoad;
         }

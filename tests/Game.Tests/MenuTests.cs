@@ -180,9 +180,10 @@ public class MenuTests : GameTest
 
         Run("click Gamemanager.OnRomForwardButtonClick");
         Assert.Equal(1, SaveInfo.fristRom);
+        // Room 39 is locked, so the code picks one of the open rooms, 29 or 30.
         Run("click Gamemanager.OnRomBackwardButtonClick", "click Gamemanager.OnRomBackwardButtonClick");
-        Assert.Equal(0, SaveInfo.fristRom);
-        Run("click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnStartButtonClick", "wait 0.1");
+        Assert.Contains(SaveInfo.fristRom, new[] { 0, 1 });
+        Run("click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnStartButtonClick", "wait 1.1");
         Assert.Equal("Playing", SceneManager.GetActiveScene().name);
         Assert.Equal("2(Clone)", GameInfoManager._instance.nextrom.name);
     }

@@ -43,7 +43,7 @@ public class NavigationTests : GameTest
         Run("key UpArrow", "wait 0.1", "key RightArrow");
         Assert.Equal(1, SaveInfo.fristRom);
         Assert.Contains("sroleui/Name: 猫中猫", Run("show"));
-        Run("key Return", "wait 0.1");
+        Run("key Return", "wait 1.1");
         Assert.Equal("Playing", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 

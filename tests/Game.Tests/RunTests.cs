@@ -275,12 +275,12 @@ public class RunSceneTests : RunTests
         Assert.Equal("False", Read("30", "romisclock"));
         Assert.True(info.Endui.activeInHierarchy);
 
-        Run("click GameInfoManager.OnReStartButtonClick", "wait 0.1");
+        Run("click GameInfoManager.OnReStartButtonClick", "wait 1.1");
         Assert.NotSame(info, GameInfoManager._instance);
         Die(GameInfoManager._instance);
         Run("click GameInfoManager.OnReviveCancelButtonClick", "wait 0.5");
         Assert.Equal((65, "True"), (ReadInt("41", "coin"), Read("42", "isget")));
-        Run("click GameInfoManager.OnBackButtonClick", "wait 0.1");
+        Run("click GameInfoManager.OnBackButtonClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
     }
 

@@ -11,7 +11,7 @@ public class StartTests : GameTest
     {
         Load("Loading");
         Assert.True(File.Exists(SavePath));
-        Engine.Run(12.5f);
+        Engine.Run(13.5f);
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(1, ReadInt("28", "level"));
         Assert.Equal("False", Read("41", "firstopen"));
@@ -21,18 +21,20 @@ public class StartTests : GameTest
         Engine.Reset();
         Saved(("28", "level", "1"), ("41", "firstopen", "False"), ("41", "coin", "700"));
         Load("Loading");
-        Engine.Run(3.5f);
+        Engine.Run(4.5f);
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(1, ReadInt("28", "level"));
         Assert.Contains("Gamemanager/others/Coinnum: 700", Run("show"));
     }
 
     [Fact]
-    public void SettingsPanelDeletesTheSaveAndTheNextStartCopiesTheDefault()
+    public void StartScreenDeletesTheSaveWhileGameLoadsAndGameCopiesTheDefault()
     {
-        Saved(("41", "coin", "500"));
+        Saved(("41", "firstopen", "False"), ("41", "coin", "500"));
         Load("Loading");
         var loading = Script<Loading>();
+        Run("wait 3.1");
+        Assert.True(loading.Startui.activeInHierarchy);
         Run("click Loading.OnSetingButtonClick");
         Assert.True(loading.Settingui.activeInHierarchy);
         Run("click Loading.OnCancelSetingButtonClick");
@@ -42,10 +44,9 @@ public class StartTests : GameTest
 
         Run("click Loading.OnSetingButtonClick", "click Loading.OnDelButtonClick");
         Assert.False(File.Exists(SavePath));
-        Assert.False(loading.Settingui.activeInHierarchy);
-
-        Engine.Reset();
-        Load("Loading");
+        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        Run("wait 1");
+        Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(0, ReadInt("41", "coin"));
     }
 }
