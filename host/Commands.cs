@@ -1,4 +1,5 @@
-// The host's typed commands, one a line. Each input runs in frames, as the player would.
+// The host's typed commands, one a line. Each input runs in frames, as the player would. A click
+// presses a shown button, as a finger would; a handler that no shown button names is not reached.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,9 +18,13 @@ public static class Commands
         {
             case "click":
                 int dot = arg.LastIndexOf('.');
-                var target = Scripts().FirstOrDefault(c => c.GetType().Name == arg.Substring(0, Math.Max(dot, 0)));
-                if (target == null) output.WriteLine("no " + arg);
-                else Engine.Call(target, arg.Substring(dot + 1));
+                var button = Buttons(arg.Substring(0, Math.Max(dot, 0)), arg.Substring(dot + 1)).FirstOrDefault();
+                if (button == null)
+                {
+                    output.WriteLine("no button for " + arg);
+                    break;
+                }
+                foreach (var d in button.onClick.ToList()) Engine.Call(d.target, d.methodName);
                 Engine.Frame();
                 break;
             case "key":
@@ -58,7 +63,8 @@ public static class Commands
         if (Engine.Payments.Count > 0) output.WriteLine("store asked to charge: " + string.Join(", ", Engine.Payments));
     }
 
-    // Scripts on active objects come first, so a handler runs on the panel that is shown.
-    private static IEnumerable<MonoBehaviour> Scripts()
-        => Engine.Objects().ToList().OrderBy(o => !o.obj.activeInHierarchy).SelectMany(o => Engine.Components(o.obj)).OfType<MonoBehaviour>();
+    // The shown buttons whose onClick names that handler on a script of that class.
+    private static IEnumerable<UIButton> Buttons(string type, string method)
+        => Engine.Objects().ToList().Where(o => o.obj.activeInHierarchy).SelectMany(o => Engine.Components(o.obj)).OfType<UIButton>()
+            .Where(b => b.onClick != null && b.onClick.Any(d => d.target != null && d.target.GetType().Name == type && d.methodName == method));
 }

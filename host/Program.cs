@@ -1,6 +1,6 @@
 // The start: plays the Unity player's part. It loads scene Loading, then reads one command a line
 // from standard input and runs frames of 1/60 s:
-//   click Class.Method   a button press: the handler on the scene's component of that class
+//   click Class.Method   presses the shown button whose onClick names that handler
 //   key KeyCode          the key is down for one frame
 //   wait seconds         runs frames for that long
 //   trigger path         the player runs into that object

@@ -2,6 +2,7 @@
 // these builders put in place the objects, scripts and inspector values that the scripts look up.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Spine.Unity;
 using UnityEngine;
@@ -18,6 +19,7 @@ public static class Scenes
     };
 
     private static List<Component> pending;
+    private static AudioSource menuSound;
     private static int depth;
 
     public static void Install()
@@ -102,12 +104,32 @@ public static class Scenes
     }
 
     // A popup's scale tween: it grows from nothing to full size, and its end calls the handler.
-    private static void Popup(GameObject g, MonoBehaviour target, string method)
+    private static void Popup(GameObject g, MonoBehaviour target = null, string method = null)
     {
         var t = g.GetComponent<TweenScale>();
         t.from = Vector3.zero;
         t.duration = 0.2f;
-        t.onFinished.Add(new EventDelegate(target, method));
+        if (target != null) t.onFinished.Add(new EventDelegate(target, method));
+    }
+
+    // A panel's Close_btn, which the code hides and shows by that name.
+    private static GameObject Close(GameObject panel, MonoBehaviour target, string method) => Button(Find(panel, "Close_btn"), target, method);
+
+    // A prompt: its buttons in one row under its keyboard cursor, Sprite1.
+    private static void Prompt(GameObject panel, MonoBehaviour target, params string[] handlers)
+        => Cursor<TapPoint>(Find(panel, "Sprite1"), Row(panel, target, handlers));
+
+    // A reward popup with its close button. When it closes, by the button or by itself through
+    // Rewardui, it gives its panel's cursor and Close_btn back.
+    private static Rewardui Reward(GameObject popup, GameObject panel, MonoBehaviour target, string method)
+    {
+        var r = popup.GetComponent<Rewardui>();
+        r.tappoint = Find(panel, "Sprite1");
+        r.Backui = Find(panel, "Close_btn");
+        r.uisound = menuSound;
+        Row(popup, target, method);
+        Popup(Inactive(popup), r, "OnTweenfinish");
+        return r;
     }
 
     // A keyboard cursor: its rows of buttons, and Return to click the selected one.
@@ -184,7 +206,7 @@ public static class Scenes
     {
         var root = new GameObject("Gamemanager");
         var gm = root.AddComponent<Gamemanager>();
-        var sound = root.AddComponent<AudioSource>();
+        var sound = menuSound = root.AddComponent<AudioSource>();
         var finish = root.AddComponent<TweenFinish>();
         var data = Data(root);
         root.AddComponent<AudioCon>().uisound = sound;
@@ -232,6 +254,7 @@ public static class Scenes
         Fill(gm);
 
         var select = gm.Selectromui;
+        gm.Selectroleui = Find(select, "sroleui");
         gm.Coinnum = Find<UILabel>(gm.others, "Coinnum");
         gm.SelectCoin = Find<UILabel>(select, "SelectCoin");
         gm.eggp = Find<UILabel>(select, "sroleui/eggp");
@@ -240,7 +263,7 @@ public static class Scenes
         gm.PayCoins = Find<UILabel>(select, "sroleui/PayCoins");
         gm.BuyRolep = Find(select, "BuyRolep");
         gm.leveltop = Find(select, "leveltop");
-        gm.Surepanel = Find(gm.Storeui, "Surepanel");
+        // The store's confirm panel serves both coin stores, the main one and the chooser's.
         gm.Suretips = Find<UILabel>(gm.Surepanel, "Suretips");
         gm.VIPbuy = Find(gm.VIPui, "VIPbuy");
         gm.Systemtap = Find(gm.Signinui, "Systemtap");
@@ -287,53 +310,82 @@ public static class Scenes
             panel.SetActive(false);
         gm.MainbgUPui.onFinished.Add(new EventDelegate(gm, "OnTweenPositionFinished"));
 
-        // The popups that pay out close themselves through Rewardui.
-        var rewards = new List<GameObject>();
-        foreach (var path in new[] { "GetReward", "GetReward1", "GetReward2", "Store1/GetReward1", "Store1/GetReward2", "Store1/GetReward3", "Store1/GetReward4" })
-            rewards.Add(Find(select, path));
-        for (int i = 1; i <= 4; i++) rewards.Add(Find(gm.Storeui, "GetReward" + i));
-        rewards.Add(Find(gm.VIPui, "GetReward"));
-        rewards.Add(Find(gm.Giftui, "GetReward"));
-        rewards.Add(Find(gm.LuckyRolerui, "GetReward5"));
+        // The tutorial: each lead panel's shrink opens the next, as its handler's scale check reads.
+        foreach (var (panel, method) in new[]
+                 {
+                     (gm.leadpanel, "OnLeadlabel12finished"), (gm.leadpanel, "OnLeadlabel3finished"),
+                     (gm.leadpanel1, "OnLeadlabel4finished"), (gm.leadpanel2, "OnLeadlabel5finished"),
+                 })
+            Popup(panel, gm, method);
+        Popup(gm.leadpanel3);
+        Row(gm.leadpanel, gm, "OnLead1ContinueButtonClick", "OnLeadContinueButtonClick");
+        foreach (var panel in new[] { gm.leadpanel1, gm.leadpanel2, gm.leadpanel3 }) Row(panel, gm, "OnLead1ContinueButtonClick");
 
-        // Start screen and main menu, each with its keyboard cursor.
+        // Start screen, settings and main menu, each with its keyboard cursor.
         Cursor<TapPoint>(Find(gm.Startui, "Sprite1"), Row(gm.Startui, gm, "OnStartBtnClick", "OnSoundButtonClick", "OnSetingButtonClick", "OnQuitClick"));
+        Row(gm.Startui, gm, "OnSoundopenButtonClick");
+        Prompt(gm.Settingui, gm, "OnDelButtonClick", "OnCancelSetingButtonClick");
         Cursor<TapPoint>(Find(gm.Mainui, "Sprite1"),
             Row(gm.Mainui, gm, "OnSelectromButtonClick", "OnTaskButtonClick", "OnStoreButtonClick", "OnSigninButtonClick"),
             Row(gm.Mainui, gm, "OnLuckyRolerButtonClick", "OnOnlineButtonClick", "OnVIPButtonClick", "OnGiftButtonClick", "OnAchievementButtonClick"));
-        Cursor<TapPoint>(Find(gm.Quitpanel, "Sprite1"), Row(gm.Quitpanel, gm, "OnQuitpanelSureButtonClcik", "OnQuitpanelCancelButtonClcik"));
-        // The store's coin packs, one a row in a list that tapMove scrolls after the cursor.
+        Row(gm.Mainui, gm, "OnBackfirstButtonClick");
+        Prompt(gm.Quitpanel, gm, "OnQuitpanelSureButtonClcik", "OnQuitpanelCancelButtonClcik");
+
+        // The store, with its list that tapMove scrolls after the cursor, its confirm panel and
+        // its reward popups.
         var packs = Find(gm.Storeui, "list");
-        var rows = new GameObject[4][];
-        for (int i = 0; i < 4; i++)
-        {
-            rows[i] = Row(packs, gm, "OnBuyCoinButtonClick" + (i + 1));
-            rows[i][0].transform.localPosition = new Vector3(0, 100 - 117 * i, 0);
-        }
-        Cursor<TapPoint>(Find(gm.Storeui, "Sprite1"), rows);
+        Store(gm, packs, gm.Storeui, "OnStoreCloseButtonClick");
         var scroll = gm.Storeui.AddComponent<tapMove>();
         scroll.pointtap = Find(gm.Storeui, "Sprite1");
         scroll.listss = packs;
+        Prompt(gm.Surepanel, gm, "OnSureBuyButtonClick", "OnCancelBuyButtonClick");
+        for (int i = 1; i <= 4; i++) Reward(Find(gm.Storeui, "GetReward" + i), gm.Storeui, gm, "OnRewardBuyButtonClick");
+        gm.Storeui.AddComponent<OtherCoins>();
 
-        // The role and room chooser.
+        // The role and room chooser: the role row (the role arrows' band), the start row (the
+        // room arrows' band) and the top row, where the cursor steps from button to button.
         var chooser = select.AddComponent<SelectUI>();
         chooser.Romname = new[] { "房间1", "房间2", "房间3", "房间4", "房间5", "房间6", "房间7", "房间8", "房间9", "房间10", "房间11" };
         chooser.tappoint = Find(select, "Sprite1");
-        foreach (var (field, method, key) in new[]
+        foreach (var (field, path, method, key) in new[]
                  {
-                     ("roleforward", "OnForwardButtonClick", KeyCode.RightArrow), ("rolebackward", "OnBackwardButtonClick", KeyCode.LeftArrow),
-                     ("romforward", "OnRomForwardButtonClick", KeyCode.RightArrow), ("rombackward", "OnRomBackwardButtonClick", KeyCode.LeftArrow),
+                     ("roleforward", "sroleui/Forward_btn", "OnForwardButtonClick", KeyCode.RightArrow),
+                     ("rolebackward", "sroleui/Backward_btn", "OnBackwardButtonClick", KeyCode.LeftArrow),
+                     ("romforward", "RomForward", "OnRomForwardButtonClick", KeyCode.RightArrow),
+                     ("rombackward", "RomBackward", "OnRomBackwardButtonClick", KeyCode.LeftArrow),
                  })
         {
-            var arrow = Button(Find(select, field), gm, method);
+            var arrow = Button(Find(select, path), gm, method);
             arrow.GetComponent<UIKeyBinding>().keyCode = key;
             typeof(SelectUI).GetField(field).SetValue(chooser, arrow);
         }
         var createRow = Row(select, gm, "OnCreatenewroleButtonClick");
-        createRow[0].transform.localPosition = new Vector3(0, -100, 0);
-        var startRow = Row(select, gm, "OnStartButtonClick", "OnRomhelpButtonClick");
-        foreach (var b in startRow) b.transform.localPosition = new Vector3(b.transform.localPosition.x, 150, 0);
-        Cursor<SelectRomtappoint>(chooser.tappoint, createRow, startRow);
+        var startRow = Row(select, gm, "OnStartButtonClick");
+        var topRow = Row(select, gm, "OnRomhelpButtonClick", "OnRomButtonClick", "OnSelectRomSureButtonClick").Append(Close(select, gm, "OnRomBackButtonClick")).ToArray();
+        foreach (var (row, y) in new[] { (createRow, -100), (startRow, 150), (topRow, 250) })
+            for (int i = 0; i < row.Length; i++) row[i].transform.localPosition = new Vector3(-100 * i, y, 0);
+        Cursor<SelectRomtappoint>(chooser.tappoint, createRow, startRow, topRow);
+        // The room help view's cursor: help again, or Close, leads back to the chooser.
+        Cursor<SelectRomtappoint>(Inactive(Find(select, "Sprite11")), new[] { topRow[0], topRow[3] });
+        Inactive(Find(select, "romshow"));
+
+        Cursor<TapPoint>(Find(finish.Buyroleway, "Sprite1"),
+            new[] { Button(Find(finish.Buyroleway, "Sprite/buy1"), gm, "OnBuyWayCoinButtonClick"), Button(Find(finish.Buyroleway, "Sprite/buy2"), gm, "OnBuyWayyunbiButtonClick") },
+            new[] { Close(finish.Buyroleway, gm, "OnBuyWayCloseButtonClick") });
+        Prompt(gm.BuyRolep, gm, "OnBuyroleSureButtonClick", "OnBuyroleCancelButtonClick");
+        Prompt(finish.Leveltap, gm, "OnSelecttapSureBtnClick", "OnSelecttapcancelBtnClick");
+        Prompt(finish.Buyegg, gm, "OnBuyRomSureButtonClick", "OnBuyeggCancelButtonClick");
+        Row(gm.leveltop, gm, "OnLeveltopButtonClick");
+        Store(gm, finish.SelectromStore, finish.SelectromStore, "OnSelectStore1CloseBtnClick");
+        for (int i = 1; i <= 4; i++) Reward(Find(finish.SelectromStore, "GetReward" + i), finish.SelectromStore, gm, "OnRewardBuyButtonClick");
+        // The new role and the egg's prizes also give the role arrows back (tag "1").
+        foreach (var (path, method) in new[] { ("GetReward", "OnBuyroleRewardButtonClick"), ("GetReward1", "OnBuyeggRewardButtonClick"), ("GetReward2", "OneggRewardButtonClick") })
+        {
+            var r = Reward(Find(select, path), select, gm, method);
+            r.tag = "1";
+            r.forward = chooser.roleforward;
+            r.backward = chooser.rolebackward;
+        }
 
         // Daily tasks.
         var tasks = Find(gm.Taskui, "Sprite").AddComponent<TaskUI>();
@@ -346,9 +398,9 @@ public static class Scenes
             tasks.tasks[i] = Button(Find(gm.Taskui, "Sprite/task" + (i + 1) + "/Button"), tasks, "OnTask" + (i + 1) + "ButtonClick");
             tasks.tasks[i].transform.parent.localPosition = new Vector3(0, new[] { 141, 3, -137 }[i], 0);
         }
-        tasks.reward = Inactive(Find(gm.Taskui, "reward"));
-        Popup(tasks.reward, tasks.reward.AddComponent<Rewardui>(), "OnTweenfinish");
-        var close = Button(Find(gm.Taskui, "Close_btn"), gm, "OnTaskCloseButtonClick");
+        tasks.reward = Find(gm.Taskui, "reward");
+        Reward(tasks.reward, gm.Taskui, tasks, "OnRewardButtonClick");
+        var close = Close(gm.Taskui, gm, "OnTaskCloseButtonClick");
         Cursor<TapPoint>(tasks.tappoint, new[] { tasks.tasks[0] }, new[] { close }, new[] { tasks.tasks[2] }, new[] { tasks.tasks[1] });
 
         // Daily sign-in: the roulette's eight cells and what each pays (eggs, coins or spins).
@@ -363,11 +415,18 @@ public static class Scenes
             signin.rewards[i] = Find(gm.Signinui, "Sprite/cell" + i);
             Find<UILabel>(signin.rewards[i], "Label").text = amounts[i];
         }
-        signin.Getreward = Inactive(Find(gm.Signinui, "Getreward"));
+        signin.Getreward = Find(gm.Signinui, "Getreward");
         signin.reward = Find(signin.Getreward, "reward");
-        Popup(signin.Getreward, signin.Getreward.AddComponent<Rewardui>(), "OnTweenfinish");
+        Reward(signin.Getreward, gm.Signinui, signin, "OnGetRewardSureButtonClick");
         gm.Signinui.AddComponent<SignUI>().tappoint = Find(gm.Signinui, "Sprite1");
+        Cursor<TapPoint>(Find(gm.Signinui, "Sprite1"), Row(gm.Signinui, gm, "OnSigninSignButtonClick"), new[] { Close(gm.Signinui, gm, "OnSigninCloseButtonClick") });
+        Row(gm.Systemtap, gm, "OnSystemtapSureButtonClick", "OnSystemtapCloseButtonClick");
+
+        // The gift pack.
         gm.Giftui.AddComponent<GiftUI>().tappoint = Find(gm.Giftui, "Sprite1");
+        Cursor<TapPoint>(Find(gm.Giftui, "Sprite1"), Row(gm.Giftui, gm, "OnGiftGetgiftButtonClick"), new[] { Close(gm.Giftui, gm, "OnGiftCloseButtonClick") });
+        Prompt(finish.Giftbuy, gm, "OnSurebuyGiftButtonClick", "OnCancelbuyGiftButtonClick");
+        Reward(Find(gm.Giftui, "GetReward"), gm.Giftui, gm, "OnGetGiftRewardButtonClick");
 
         // VIP: buying it, and the gift, whose button vipUI puts under the cursor when it can be taken.
         var vip = gm.VIPui.AddComponent<vipUI>();
@@ -375,21 +434,32 @@ public static class Scenes
         vip.buyvip = Button(Find(gm.VIPui, "buyvip"), gm, "OnVIPBuyButtonClick");
         vip.getgif = Button(Find(gm.VIPui, "getgif"), gm, "OnVIPgiftButtonClick");
         vip.ungetgift = Find(gm.VIPui, "ungetgift");
-        Cursor<TapPoint>(vip.tappoint, new[] { vip.buyvip }, new[] { Button(Find(gm.VIPui, "Close_btn"), gm, "OnVIPCloseButtonClick") }, new[] { vip.ungetgift });
-        Cursor<TapPoint>(Find(gm.VIPbuy, "Sprite1"), Row(gm.VIPbuy, gm, "OnVIPBuySureButtonClick", "OnVIPBuyCancelButtonClick"));
+        Cursor<TapPoint>(vip.tappoint, new[] { vip.buyvip }, new[] { Close(gm.VIPui, gm, "OnVIPCloseButtonClick") }, new[] { vip.ungetgift });
+        Prompt(gm.VIPbuy, gm, "OnVIPBuySureButtonClick", "OnVIPBuyCancelButtonClick");
+        Reward(Find(gm.VIPui, "GetReward"), gm.VIPui, gm, "OnVIPgiftSureButtonClick");
+        Row(finish.rewardvip, gm, "OnVIPrewardSureButtonClick");
         foreach (var (panel, tag) in new[] { (gm.Systemtap, "sign"), (finish.rewardvip, "vip"), (gm.leveltop, "level") })
         {
             panel.tag = tag;
             panel.AddComponent<Paneldes>();
         }
 
-        // Online-time rewards.
+        // Online-time rewards: three rows, each with its reward button, its wait sign and its
+        // claimed sign. Online moves the rows and puts the cursor's slots 1, 4 and 3 on them.
         var online = Find(gm.Onlineui, "Sprite").AddComponent<Online>();
+        var tiers = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            var row = Find(online.gameObject, "reward" + (i + 1));
+            row.transform.localPosition = new Vector3(21, new[] { 55, -58.8f, -175.2f }[i], 0);
+            typeof(Online).GetField("getrewardbtn" + (i + 1)).SetValue(online, Inactive(Button(Find(row, "getrewardbtn"), online, "OnReward" + (i + 1) + "ButtonClick")));
+            typeof(Online).GetField("geted" + (i + 1)).SetValue(online, Inactive(Find(row, "geted")));
+            typeof(Online).GetField("laterbtn" + (i + 1)).SetValue(online, tiers[i] = Find(row, "laterbtn"));
+        }
         Fill(online);
-        foreach (var b in new[] { online.getrewardbtn1, online.getrewardbtn2, online.getrewardbtn3, online.geted1, online.geted2, online.geted3 })
-            b.SetActive(false);
-        Popup(Inactive(online.Reward), online.Reward.AddComponent<Rewardui>(), "OnTweenfinish");
+        Reward(online.Reward, gm.Onlineui, online, "OnGetRewardBtnClick");
         online.rewardlabel = Find<UILabel>(online.Reward, "Label");
+        Cursor<TapPoint>(Find(gm.Onlineui, "Sprite1"), new[] { tiers[0] }, new[] { Close(gm.Onlineui, gm, "OnOnlineCloseButtonClick") }, new[] { tiers[2] }, new[] { tiers[1] });
 
         // The lucky wheel: eight sectors, each icon labelled with what it pays.
         var wheel = Find(gm.LuckyRolerui, "Roler").AddComponent<RolerStart>();
@@ -402,17 +472,22 @@ public static class Scenes
         }
         wheel.icon5 = new GameObject[5];
         for (int i = 0; i < 5; i++) wheel.icon5[i] = Find(gm.LuckyRolerui, "GetReward5/icon" + i);
-        wheel.reward = Inactive(Find(gm.LuckyRolerui, "reward"));
+        wheel.reward = Find(gm.LuckyRolerui, "reward");
         wheel.icon = Find(wheel.reward, "icon");
         wheel.pointtap = Find(gm.LuckyRolerui, "Sprite1");
         wheel.once = Find<UILabel>(gm.LuckyRolerui, "once");
-        wheel.reward.tag = "2";
-        rewards.Add(wheel.reward);
+        // Tag "2": the wheel turns back to 0 when its prize closes.
+        Reward(wheel.reward, gm.LuckyRolerui, wheel, "OnenterClick").tag = "2";
+        Reward(Find(gm.LuckyRolerui, "GetReward5"), gm.LuckyRolerui, gm, "OnLucklyRoler5CloseButtonClick");
+        Cursor<TapPoint>(wheel.pointtap, Row(gm.LuckyRolerui, gm, "OnLuckyRolerFreeButtonClick", "OnLucklyRoler5ButtonClick"),
+            new[] { Close(gm.LuckyRolerui, gm, "OnLuckyRolerCloseButtonClick") });
+        Prompt(finish.Luck5buy, gm, "OnLucklyRoler5SureButtonClick", "OnLucklyRoler5CancelButtonClick");
+        Prompt(finish.Lucktapbuy, gm, "OnLucklytapSureBtnClick", "OnLucklytapcancelBtnClick");
 
-        // Achievements: rooms opened, coins spent, pets owned, each a list of rows 117 apart.
+        // Achievements: rooms opened, coins spent, pets owned, each a list of rows 117 apart from
+        // y 0 down, as the claims park and raise them, with its cursor and its reward popup.
         var ach = Find(gm.Achievementui, "Sprite").AddComponent<Achievementui>();
-        var achReward = Inactive(Find(gm.Achievementui, "reward"));
-        rewards.Add(achReward);
+        Close(gm.Achievementui, gm, "OnAchievementCloseButtonClick");
         foreach (var (tab, type, count) in new[] { ("Rom1", typeof(Getach), 8), ("Buy1", typeof(GetachB), 4), ("Role1", typeof(GetachR), 6) })
         {
             var list = (MonoBehaviour)Find(gm.Achievementui, "Sprite/" + tab).AddComponent(type);
@@ -420,15 +495,18 @@ public static class Scenes
             for (int i = 0; i < count; i++)
             {
                 var row = Find(list.gameObject, "Scroll View/taps/row" + i);
-                row.transform.localPosition = new Vector3(0, 117 - 117 * i, 0);
+                row.transform.localPosition = new Vector3(0, -117 * i, 0);
                 taps[i] = Button(Find(row, "tap"), list, "Onach" + (i + 1) + "BtnClick");
             }
             var cursor = Find(list.gameObject, "Panel/Sprite1");
-            Cursor<AchievementuiTap>(cursor, new GameObject[count]);
+            Cursor<AchievementuiTap>(cursor, (GameObject[])taps.Clone());
+            cursor.GetComponent<AchievementuiTap>().listss = Find(list.gameObject, "Scroll View/taps");
+            var reward = Reward(Find(list.gameObject, "reward"), gm.Achievementui, list, "OnRewardButtonClick");
+            reward.tappoint = cursor;
             type.GetField("taps").SetValue(list, taps);
             type.GetField("tappoint").SetValue(list, cursor);
             type.GetField("redpoint").SetValue(list, root);
-            type.GetField("reward").SetValue(list, achReward);
+            type.GetField("reward").SetValue(list, reward.gameObject);
         }
         ach.Romli = Find(gm.Achievementui, "Sprite/Rom1");
         ach.Buyli = Find(gm.Achievementui, "Sprite/Buy1");
@@ -436,14 +514,21 @@ public static class Scenes
         ach.list = new GameObject[3];
         for (int i = 0; i < 3; i++) ach.list[i] = Find(gm.Achievementui, "Sprite/tab" + i);
 
-        foreach (var popup in rewards)
-        {
-            var r = popup.GetComponent<Rewardui>();
-            r.uisound = sound;
-            Popup(Inactive(popup), r, "OnTweenfinish");
-        }
-        gm.Storeui.AddComponent<OtherCoins>();
         Loader(gm.loading);
+    }
+
+    // A coin store: the four packs, one a row, then its Close_btn, under the store's cursor.
+    private static void Store(Gamemanager gm, GameObject list, GameObject panel, string close)
+    {
+        var rows = new GameObject[5][];
+        for (int i = 0; i < 4; i++)
+        {
+            rows[i] = Row(list, gm, "OnBuyCoinButtonClick" + (i + 1));
+            rows[i][0].transform.localPosition = new Vector3(0, 100 - 117 * i, 0);
+        }
+        rows[4] = new[] { Close(panel, gm, close) };
+        rows[4][0].transform.localPosition = new Vector3(300, 0, 0);
+        Cursor<TapPoint>(Find(panel, "Sprite1"), rows);
     }
 
     private static void BuildPlaying()
@@ -470,6 +555,7 @@ public static class Scenes
         var cam = Camera(typeof(FollowTarage));
         var follow = cam.GetComponent<FollowTarage>();
         follow.player = player;
+        follow.onlyx = true;
         follow.enabled = false;
         follow.SRroler = Engine.Asset("SRroler");
         Find(follow.SRroler, "roler").AddComponent<SRroler>();
@@ -497,7 +583,16 @@ public static class Scenes
             panel.SetActive(false);
         info.Endui.AddComponent<AudioSource>();
         Loader(info.loading);
-        var pause = Find(info.Pauseui, "Sprite1");
-        Cursor<PlayingTappoint>(pause, Row(info.Pauseui, info, "OnContinueButtonClick", "OnEndgameButtonClick"));
+        Row(info.Playingui, info, "OnPauseButtonClick");
+        var pauseRow = Row(info.Pauseui, info, "OnContinueButtonClick", "OnEndgameButtonClick");
+        // End also opens the end screen: the revive panel's slide goes back to its start, which
+        // OnReviveTFinished reads as the revive panel closed.
+        pauseRow[1].GetComponent<UIButton>().onClick.AddRange(new[] { new EventDelegate(slide, "ResetToBeginning"), new EventDelegate(info, "OnReviveTFinished") });
+        Cursor<PlayingTappoint>(Find(info.Pauseui, "Sprite1"), pauseRow);
+        var revive = Find(info.Reviveui, "Sprite");
+        Cursor<PlayingTappoint>(Find(revive, "Sprite1"), Row(revive, info, "OnReviveButtonClick", "OnUnReviveButtonClick"));
+        var buy = Find(info.Reviveui, "Buytap");
+        Cursor<PlayingTappoint>(Find(buy, "Sprite1"), Row(buy, info, "OnReviveSureButtonClick", "OnReviveCancelButtonClick"));
+        Cursor<PlayingTappoint>(Find(info.Endui, "Sprite1"), Row(info.Endui, info, "OnBackButtonClick", "OnReStartButtonClick"));
     }
 }

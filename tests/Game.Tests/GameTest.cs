@@ -22,6 +22,13 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        NewProcess();
+    }
+
+    /// <summary>No objects, and the scripts' static state as a new process has it.</summary>
+    protected static void NewProcess()
+    {
+        Assert.Empty(Engine.Errors);
         Engine.Reset();
         // SaveInfo's statics as a new process starts them.
         foreach (var f in typeof(SaveInfo).GetFields(BindingFlags.Static | BindingFlags.Public))
@@ -62,6 +69,14 @@ public abstract class GameTest : IDisposable
         return Gamemanager._instance;
     }
 
+    /// <summary>The main menu past the start screen, on a day already signed in.</summary>
+    protected Gamemanager Started(params (string, string, string)[] save)
+    {
+        var gm = Menu(save.Append(("41", "isfirstsign", "False")).ToArray());
+        Run("click Gamemanager.OnStartBtnClick", "wait 0.1");
+        return gm;
+    }
+
     /// <summary>Writes the default save with changes, as an earlier session would have left it.</summary>
     protected void Saved(params (string id, string attribute, string value)[] changes)
     {
@@ -77,10 +92,20 @@ public abstract class GameTest : IDisposable
 
     private static XElement Element(XDocument doc, string id) => doc.Root.Elements().First(e => (string)e.Attribute("id") == id);
 
+    /// <summary>Types the host's commands; each click must find its button shown.</summary>
     protected static string Run(params string[] lines)
     {
         var output = new StringWriter();
         foreach (var line in lines) Commands.Run(line, output);
+        Assert.DoesNotContain("no button for", output.ToString());
+        return output.ToString();
+    }
+
+    /// <summary>Types one command and returns what it printed, a missing button included.</summary>
+    protected static string Typed(string line)
+    {
+        var output = new StringWriter();
+        Commands.Run(line, output);
         return output.ToString();
     }
 

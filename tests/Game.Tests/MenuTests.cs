@@ -31,7 +31,7 @@ public class MenuTests : GameTest
         Load("Game");
         Assert.Equal(2, ReadInt("41", "rolers"));
 
-        Engine.Reset();
+        NewProcess();
         Menu(("41", "isfirstsign", "False"), ("40", "isget", "True"), ("41", "rolers", "0"));
         Assert.Equal("False", Read("41", "isfirstsign"));
         Assert.Equal("True", Read("40", "isget"));
@@ -53,6 +53,9 @@ public class MenuTests : GameTest
         Run("click Gamemanager.OnStartBtnClick");
         Assert.True(gm.Mainui.activeInHierarchy);
         Assert.False(gm.Startui.activeInHierarchy);
+        Run("click Gamemanager.OnBackfirstButtonClick");
+        Assert.True(gm.Startui.activeInHierarchy);
+        Assert.False(gm.Mainui.activeInHierarchy);
 
         Run("click Gamemanager.OnQuitClick");
         Assert.True(gm.Quitpanel.activeInHierarchy);
@@ -67,18 +70,20 @@ public class MenuTests : GameTest
         Run("click Gamemanager.OnStartBtnClick");
         Assert.True(gm.Signinui.activeInHierarchy);
         Assert.False(gm.Mainui.activeInHierarchy);
+        Run("click Gamemanager.OnSigninCloseButtonClick", "wait 0.5", "click Gamemanager.OnBackfirstButtonClick");
 
         Run("click Gamemanager.OnSetingButtonClick");
         Assert.True(gm.Settingui.activeInHierarchy);
-        Run("click Gamemanager.OnDelButtonClick");
+        Run("click Gamemanager.OnCancelSetingButtonClick", "click Gamemanager.OnSetingButtonClick", "click Gamemanager.OnDelButtonClick");
         Assert.False(System.IO.File.Exists(SavePath));
         Assert.False(gm.Settingui.activeInHierarchy);
+        Assert.True(gm.Startui.activeInHierarchy);
     }
 
     [Fact]
     public void UpgradeTakesCoinsAndRaisesLevelAndBonusUntilCoinsRunShort()
     {
-        var gm = Menu(("41", "coin", "1500"));
+        var gm = Started(("41", "coin", "1500"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
         Assert.Equal((2, 15, 500, 1000), (ReadInt("1", "level"), ReadInt("1", "addscore"), ReadInt("41", "coin"), ReadInt("41", "usecoin")));
         Assert.Equal("500", gm.Coinnum.text);
@@ -92,7 +97,7 @@ public class MenuTests : GameTest
     [Fact]
     public void UpgradeStopsAtLevelTen()
     {
-        var gm = Menu(("41", "coin", "5000"), ("1", "level", "10"));
+        var gm = Started(("41", "coin", "5000"), ("1", "level", "10"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
         Assert.True(gm.leveltop.activeInHierarchy);
         Assert.Equal((10, 5000), (ReadInt("1", "level"), ReadInt("41", "coin")));
@@ -101,7 +106,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BrowsingShowsEachRoleAndWrapsToTheEgg()
     {
-        Menu();
+        Started();
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick");
         Assert.Contains("sroleui/Name: 猫中猫", Run("show"));
         Assert.Contains("sroleui/PayCoins: 10", Run("show"));
@@ -113,7 +118,7 @@ public class MenuTests : GameTest
     [Fact]
     public void LockedRoleUnlocksForTenThousandCoins()
     {
-        var gm = Menu(("41", "coin", "12000"));
+        var gm = Started(("41", "coin", "12000"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
         Assert.True(Shown(gm.Selectromui, "BuyWaytap"));
         Assert.Equal("10000金币", gm.Selectromui.transform.Find("BuyWaytap/Sprite/buy1/Label").GetComponent<UILabel>().text);
@@ -126,7 +131,7 @@ public class MenuTests : GameTest
     [Fact]
     public void RolesFifteenAndUpCostFifteenThousandAndTooFewCoinsChangeNothing()
     {
-        var gm = Menu(("41", "coin", "14999"));
+        var gm = Started(("41", "coin", "14999"));
         Run("click Gamemanager.OnSelectromButtonClick");
         for (int i = 0; i < 14; i++) Run("click Gamemanager.OnForwardButtonClick");
         Run("click Gamemanager.OnCreatenewroleButtonClick");
@@ -139,7 +144,7 @@ public class MenuTests : GameTest
     [Fact]
     public void FirstEggIsBoughtForThreeThousandAndHatchesALockedRole()
     {
-        var gm = Menu(("41", "coin", "3500"));
+        var gm = Started(("41", "coin", "3500"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnBackwardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
         Assert.Equal((1, 500, 3000), (ReadInt("28", "level"), ReadInt("41", "coin"), ReadInt("41", "usecoin")));
         Assert.True(Shown(gm.Selectromui, "GetReward1"));
@@ -153,32 +158,62 @@ public class MenuTests : GameTest
     [Fact]
     public void LaterEggsPayCoinsOrASpinAndTheEleventhHatchesARole()
     {
-        Menu(("28", "level", "2"), ("41", "firstegg", "False"), ("41", "useeggcoin", "9"));
+        Started(("28", "level", "2"), ("41", "firstegg", "False"), ("41", "useeggcoin", "9"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnBackwardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
         int coin = ReadInt("41", "coin"), spins = ReadInt("41", "rolers");
         Assert.True(coin >= 2000 && coin < 2500 || coin >= 3500 && coin < 4000 || coin == 0 && spins == 1, coin + " " + spins);
         Assert.Equal((1, 10), (ReadInt("28", "level"), ReadInt("41", "useeggcoin")));
         Assert.InRange(ReadInt("41", "eggp"), 7, 10);
 
-        Run("click Gamemanager.OneggRewardButtonClick", "click Gamemanager.OnBuyeggRewardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
+        // The prize closes by itself.
+        Run("wait 3", "click Gamemanager.OnCreatenewroleButtonClick");
         Assert.Single(Enumerable.Range(2, 26), id => Read(id.ToString(), "isclock") == "True");
         Assert.Equal((0, 0), (ReadInt("41", "useeggcoin"), ReadInt("28", "level")));
     }
 
     [Fact]
-    public void ChoosingAnOpenRoomStartsTheRunInIt()
+    public void TheTutorialWalksItsFourLeadPanelsToItsEnd()
     {
-        var gm = Menu(("30", "romisclock", "True"));
+        // The start scene's intro has already cleared firstopen in the save.
+        var gm = Started(("41", "firstopen", "False"));
         Run("click Gamemanager.OnSelectromButtonClick", "wait 1.2");
         Assert.True(gm.leadpanel.activeInHierarchy);
+        Assert.False(Shown(gm.Selectromui, "Sprite1"));
+        foreach (var next in new[] { gm.leadpanel1, gm.leadpanel2, gm.leadpanel3 })
+        {
+            Run("click Gamemanager.OnLead1ContinueButtonClick", "wait 0.5");
+            Assert.True(next.activeInHierarchy);
+        }
+        Assert.True(SaveInfo.firstopen);
         Run("click Gamemanager.OnLead1ContinueButtonClick", "wait 0.5");
-        Assert.False(gm.leadpanel.activeInHierarchy);
-        Run("click Gamemanager.OnRomhelpButtonClick");
-        Assert.True(gm.Romhelp.activeInHierarchy);
-        Run("click Gamemanager.OnRomhelpButtonClick");
-        Assert.False(gm.Romhelp.activeInHierarchy);
+        Assert.False(SaveInfo.firstopen);
+        Assert.True(Shown(gm.Selectromui, "Sprite1"));
+    }
 
-        Run("click Gamemanager.OnRomForwardButtonClick");
+    [Fact]
+    public void RoomHelpOpensAndClosesByKeysAndBackLeavesTheChooser()
+    {
+        SaveInfo.firstopen = false;
+        var gm = Started();
+        Run("click Gamemanager.OnSelectromButtonClick", "wait 1.1", "key UpArrow", "key UpArrow", "key Return");
+        Assert.True(gm.Romhelp.activeInHierarchy);
+        Assert.False(gm.Selectroleui.activeInHierarchy);
+        Run("key RightArrow", "key Return");
+        Assert.False(gm.Romhelp.activeInHierarchy);
+        Assert.True(gm.Selectroleui.activeInHierarchy);
+
+        Run("click Gamemanager.OnRomBackButtonClick", "wait 1.1");
+        Assert.True(gm.Mainui.activeInHierarchy);
+        Assert.False(gm.Selectromui.activeInHierarchy);
+        Assert.DoesNotContain("Selectromui", Run("show"));
+    }
+
+    [Fact]
+    public void ChoosingAnOpenRoomStartsTheRunInIt()
+    {
+        SaveInfo.firstopen = false;
+        Started(("30", "romisclock", "True"));
+        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnRomForwardButtonClick");
         Assert.Equal(1, SaveInfo.fristRom);
         // Room 39 is locked, so the code picks one of the open rooms, 29 or 30.
         Run("click Gamemanager.OnRomBackwardButtonClick", "click Gamemanager.OnRomBackwardButtonClick");

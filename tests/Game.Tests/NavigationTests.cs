@@ -6,14 +6,6 @@ using Xunit;
 /// <summary>The remote: arrow keys move a panel's cursor over its buttons, Return clicks.</summary>
 public class NavigationTests : GameTest
 {
-    // The main menu, past the start screen, on a day already signed in.
-    private Gamemanager Started(params (string, string, string)[] save)
-    {
-        var gm = Menu(save.Append(("41", "isfirstsign", "False")).ToArray());
-        Run("click Gamemanager.OnStartBtnClick", "wait 0.1");
-        return gm;
-    }
-
     [Fact]
     public void KeysOpenTheTaskPanelAndClaimADoneTask()
     {
@@ -36,8 +28,9 @@ public class NavigationTests : GameTest
     [Fact]
     public void RoomChooserArrowsBrowseRolesOnTheRoleRowAndRoomsOnTheRoomRow()
     {
+        SaveInfo.firstopen = false;
         var gm = Started(("30", "romisclock", "True"));
-        Run("click Gamemanager.OnSelectromButtonClick", "wait 0.1", "key RightArrow");
+        Run("click Gamemanager.OnSelectromButtonClick", "wait 1.1", "key RightArrow");
         Assert.Contains("sroleui/Name: 猫中猫", Run("show"));
         Assert.Equal(0, SaveInfo.fristRom);
         Run("key UpArrow", "wait 0.1", "key RightArrow");
@@ -58,14 +51,45 @@ public class NavigationTests : GameTest
     }
 
     [Fact]
-    public void AchievementCursorWalksTheListAndClaims()
+    public void KeysSignInFromTheStartScreen()
     {
-        var open = Enumerable.Range(29, 4).Select(id => (id.ToString(), "romisclock", "True")).ToArray();
+        Menu();
+        Run("key Return", "wait 0.3", "key Return", "wait 8");
+        Assert.Equal(("False", "True"), (Read("41", "isfirstsign"), Read("40", "isget")));
+    }
+
+    [Fact]
+    public void KeysTakeAnOnlineReward()
+    {
+        Started(("41", "onlinetime", "400"));
+        Run("key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3", "key Return");
+        Assert.Equal((500, "True"), (ReadInt("41", "coin"), Read("62", "geted")));
+    }
+
+    [Fact]
+    public void KeysUnlockARoleWithCoins()
+    {
+        SaveInfo.firstopen = false;
+        Started(("41", "coin", "12000"));
+        Run("key Return", "wait 1.1", "key RightArrow", "key Return", "wait 0.3", "key Return");
+        Assert.Equal(("True", 2000), (Read("2", "isclock"), ReadInt("41", "coin")));
+    }
+
+    [Fact]
+    public void AchievementCursorClaimsTwoInTurnAndScrollsTheList()
+    {
+        var open = Enumerable.Range(29, 5).Select(id => (id.ToString(), "romisclock", "True")).ToArray();
         Started(open);
         Run("key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow",
-            "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3", "key DownArrow", "key Return");
-        Assert.Equal(("False", 0), (Read("45", "geted"), ReadInt("41", "coin")));
-        Run("key UpArrow", "key Return");
+            "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3", "key Return");
         Assert.Equal(("True", 1000), (Read("44", "geted"), ReadInt("41", "coin")));
+        // The prize closes by itself and gives the cursor back; the next row has moved up.
+        Run("wait 2.5", "key DownArrow", "key Return");
+        Assert.Equal(("True", 2500), (Read("45", "geted"), ReadInt("41", "coin")));
+
+        // From the second row down, each step below the list's middle scrolls it by one row.
+        var list = Script<Getach>().transform.Find("Scroll View/taps");
+        Run("wait 2.5", "key DownArrow", "key DownArrow", "key DownArrow");
+        Assert.Equal(234, list.localPosition.y);
     }
 }

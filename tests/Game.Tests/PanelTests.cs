@@ -23,13 +23,17 @@ public class PanelTests : GameTest
     {
         var gm = Menu();
         var before = Counters();
-        Run("click Gamemanager.OnSigninButtonClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
+        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
         var label = gm.Signinui.transform.Find("Getreward/reward/Label").GetComponent<UILabel>().text;
         AssertPaid(before, label);
         Assert.Equal(("True", "False"), (Read("40", "isget"), Read("41", "isfirstsign")));
 
+        // Once the prize has closed, the panel closes by itself; opened again, it pays nothing.
+        Run("wait 4");
+        Assert.False(gm.Signinui.activeInHierarchy);
+        Assert.True(gm.Mainui.activeInHierarchy);
         var paid = Counters();
-        Run("click Gamemanager.OnSigninSignButtonClick");
+        Run("click Gamemanager.OnSigninButtonClick", "click Gamemanager.OnSigninSignButtonClick");
         Assert.True(gm.Systemtap.activeInHierarchy);
         Run("wait 5");
         Assert.Equal(paid, Counters());
@@ -42,7 +46,7 @@ public class PanelTests : GameTest
     {
         var gm = Menu(("41", "vip", "True"));
         var before = Counters();
-        Run("click Gamemanager.OnSigninButtonClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
+        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnSigninSignButtonClick", "wait 8");
         var signin = gm.Signinui.transform.Find("Sprite").GetComponent<Signin>();
         var label = gm.Signinui.transform.Find("Getreward/reward/Label").GetComponent<UILabel>().text;
         Assert.Contains(label, signin.rewards.Select(r => (int.Parse(r.transform.Find("Label").GetComponent<UILabel>().text) * 2).ToString()));
@@ -52,7 +56,7 @@ public class PanelTests : GameTest
     [Fact]
     public void DoneTaskPaysOnceAndAnUndoneTaskLeadsToItsScreen()
     {
-        var gm = Menu(("40", "isget", "True"), ("43", "isget", "True"));
+        var gm = Started(("40", "isget", "True"), ("43", "isget", "True"));
         Run("click Gamemanager.OnTaskButtonClick", "wait 0.3", "click TaskUI.OnTask1ButtonClick");
         Assert.Equal((100, "True"), (ReadInt("41", "coin"), Read("40", "geted")));
         Run("click TaskUI.OnRewardButtonClick", "click TaskUI.OnTask1ButtonClick", "click TaskUI.OnTask3ButtonClick");
@@ -67,10 +71,10 @@ public class PanelTests : GameTest
     [Fact]
     public void UndoneSignInAndWheelTasksOpenTheirPanels()
     {
-        var gm = Menu();
+        var gm = Started();
         Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask1ButtonClick");
         Assert.True(gm.Signinui.activeInHierarchy);
-        Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask3ButtonClick");
+        Run("click Gamemanager.OnSigninCloseButtonClick", "wait 0.5", "click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask3ButtonClick");
         Assert.True(gm.LuckyRolerui.activeInHierarchy);
         Assert.Equal(0, ReadInt("41", "coin"));
     }
@@ -78,7 +82,7 @@ public class PanelTests : GameTest
     [Fact]
     public void OnlineRewardsOpenWithTimeAndPayOnce()
     {
-        var gm = Menu(("41", "onlinetime", "1000"));
+        var gm = Started(("41", "onlinetime", "1000"));
         Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
         var online = gm.Onlineui.transform.Find("Sprite").GetComponent<Online>();
         Assert.True(online.getrewardbtn1.activeInHierarchy && online.getrewardbtn2.activeInHierarchy);
@@ -88,9 +92,9 @@ public class PanelTests : GameTest
         Assert.False(online.getrewardbtn1.activeInHierarchy || online.getrewardbtn2.activeInHierarchy);
         Assert.StartsWith("累计在线：00:16:", online.onlinetime.text);
 
-        Engine.Reset();
+        NewProcess();
         Load("Game");
-        Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
+        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnOnlineButtonClick", "wait 0.1");
         online = Gamemanager._instance.Onlineui.transform.Find("Sprite").GetComponent<Online>();
         Assert.True(online.geted1.activeInHierarchy && online.geted2.activeInHierarchy);
         Assert.False(online.getrewardbtn1.activeInHierarchy || online.getrewardbtn2.activeInHierarchy);
@@ -99,7 +103,7 @@ public class PanelTests : GameTest
     [Fact]
     public void OnlineRewardsWaitForFiveMinutes()
     {
-        var gm = Menu(("41", "onlinetime", "200"));
+        var gm = Started(("41", "onlinetime", "200"));
         Run("click Gamemanager.OnOnlineButtonClick", "wait 0.1");
         var online = gm.Onlineui.transform.Find("Sprite").GetComponent<Online>();
         Assert.False(online.getrewardbtn1.activeInHierarchy);
@@ -109,7 +113,7 @@ public class PanelTests : GameTest
     [Fact]
     public void WheelSpinsForAFreeSpinThenForCoinsAndPaysItsSector()
     {
-        var gm = Menu(("41", "rolers", "1"), ("41", "coin", "3000"));
+        var gm = Started(("41", "rolers", "1"), ("41", "coin", "3000"));
         Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLuckyRolerFreeButtonClick");
         Assert.Equal((0, "True"), (ReadInt("41", "rolers"), Read("43", "isget")));
         var before = Counters();
@@ -117,8 +121,10 @@ public class PanelTests : GameTest
         var wheel = gm.LuckyRolerui.transform.Find("Roler").GetComponent<RolerStart>();
         AssertPaid(before, wheel.icon.transform.Find("Label").GetComponent<UILabel>().text);
 
-        Saved(("41", "systemtime", DateTime.Now.DayOfYear.ToString()), ("41", "coin", "3000"), ("43", "isget", "True"));
-        Run("click RolerStart.OnenterClick", "click Gamemanager.OnLuckyRolerFreeButtonClick");
+        // The prize closes by itself; the next spin costs coins.
+        Run("wait 1");
+        Saved(("41", "systemtime", DateTime.Now.DayOfYear.ToString()), ("41", "isfirstsign", "False"), ("41", "coin", "3000"), ("43", "isget", "True"));
+        Run("click Gamemanager.OnLuckyRolerFreeButtonClick");
         Assert.Equal((0, 3000, "True"), (ReadInt("41", "coin"), ReadInt("41", "usecoin"), Read("43", "isget")));
         before = Counters();
         Run("wait 8");
@@ -128,7 +134,7 @@ public class PanelTests : GameTest
     [Fact]
     public void WheelWithoutSpinsOrCoinsOffersTheStore()
     {
-        var gm = Menu(("41", "coin", "2999"));
+        var gm = Started(("41", "coin", "2999"));
         Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLuckyRolerFreeButtonClick", "wait 6");
         Assert.True(gm.LuckyRolerui.transform.Find("Buytap1").gameObject.activeInHierarchy);
         Assert.Equal((2999, "False"), (ReadInt("41", "coin"), Read("43", "isget")));
@@ -139,14 +145,16 @@ public class PanelTests : GameTest
     {
         var open = Enumerable.Range(29, 4).Select(id => (id.ToString(), "romisclock", "True"));
         var roles = new[] { ("2", "isclock", "True"), ("3", "isclock", "True"), ("41", "usecoin", "5000") };
-        var gm = Menu(open.Concat(roles).ToArray());
+        Started(open.Concat(roles).ToArray());
         Run("click Gamemanager.OnAchievementButtonClick", "wait 0.3", "click Getach.Onach1BtnClick", "click Getach.Onach2BtnClick");
         Assert.Equal((1000, "True", "False"), (ReadInt("41", "coin"), Read("44", "geted"), Read("45", "geted")));
-        Run("wait 0.1", "click Getach.Onach1BtnClick");
+        // A claimed achievement's button no longer answers.
+        Run("click Getach.OnRewardButtonClick", "wait 0.3");
+        Assert.Contains("no button for Getach.Onach1BtnClick", Typed("click Getach.Onach1BtnClick"));
         Assert.Equal(1000, ReadInt("41", "coin"));
         Assert.Equal("已领取", Script<Getach>().taps[0].GetComponent<UISprite>().spriteName);
 
-        Run("click GetachB.Onach1BtnClick", "click GetachB.Onach2BtnClick", "click GetachR.Onach1BtnClick", "click GetachR.Onach2BtnClick");
+        Run("key RightArrow", "click GetachB.Onach1BtnClick", "click GetachB.Onach2BtnClick", "key RightArrow", "click GetachR.Onach1BtnClick", "click GetachR.Onach2BtnClick");
         Assert.Equal((3000, "True", "True"), (ReadInt("41", "coin"), Read("52", "geted"), Read("56", "geted")));
         Assert.Equal(("False", "False"), (Read("53", "geted"), Read("57", "geted")));
     }
@@ -154,7 +162,7 @@ public class PanelTests : GameTest
     [Fact]
     public void AchievementTabsSwitchWithTheArrowKeys()
     {
-        var gm = Menu();
+        Started();
         Run("click Gamemanager.OnAchievementButtonClick", "wait 0.3");
         var ach = Script<Achievementui>();
         Assert.True(ach.Romli.activeInHierarchy);

@@ -18,7 +18,7 @@ public class PopupTests : GameTest
         Assert.True(finish.achRed.activeInHierarchy && finish.LuckRed.activeInHierarchy && finish.SignRed.activeInHierarchy);
         Assert.False(finish.OnlineRed.activeInHierarchy);
 
-        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnStoreButtonClick", "wait 0.5");
+        Run("click Gamemanager.OnStartBtnClick", "click Gamemanager.OnSigninCloseButtonClick", "wait 0.5", "click Gamemanager.OnStoreButtonClick", "wait 0.5");
         Assert.True(gm.Storeui.activeInHierarchy);
         Assert.Equal(1, gm.Storeui.transform.localScale.x);
         Run("click Gamemanager.OnStoreCloseButtonClick", "wait 0.5");
@@ -36,27 +36,32 @@ public class PopupTests : GameTest
     }
 
     [Fact]
-    public void RewardPopupClosesItselfAfterTwoSeconds()
+    public void RewardPopupClosesItselfAfterTwoSecondsAndGivesTheCursorBack()
     {
-        var gm = Menu(("40", "isget", "True"));
-        Run("click Gamemanager.OnTaskButtonClick", "click TaskUI.OnTask1ButtonClick", "wait 1.5");
+        var gm = Started(("40", "isget", "True"), ("43", "isget", "True"));
+        Run("click Gamemanager.OnTaskButtonClick", "wait 0.3", "key Return", "wait 1.5");
         var reward = gm.Taskui.transform.Find("reward").gameObject;
         Assert.True(reward.activeInHierarchy);
+        Assert.False(Shown(gm.Taskui, "Sprite1"));
         Run("wait 1.5");
         Assert.False(reward.activeInHierarchy);
+        Assert.True(Shown(gm.Taskui, "Sprite1") && Shown(gm.Taskui, "Close_btn"));
+        // The claimed task went to the bottom; the cursor's first slot is the wheel task now.
+        Run("key Return");
+        Assert.Equal((600, "True"), (ReadInt("41", "coin"), Read("43", "geted")));
     }
 
     [Fact]
     public void ConfirmPanelsAndVipPanelCloseThemselves()
     {
-        var gm = Menu(("41", "coin", "5000"), ("1", "level", "10"), ("41", "vip", "True"));
+        var gm = Started(("41", "coin", "5000"), ("1", "level", "10"), ("41", "vip", "True"));
         Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnCreatenewroleButtonClick", "wait 0.5");
         Assert.True(gm.leveltop.activeInHierarchy);
         Run("wait 1.5");
         Assert.False(gm.leveltop.activeInHierarchy);
-        Assert.True(Shown(gm.Selectromui, "Sprite1"));
+        Assert.True(Shown(gm.Selectromui, "Close_btn"));
 
-        Run("click Gamemanager.OnVIPButtonClick", "wait 1");
+        Run("click Gamemanager.OnRomBackButtonClick", "wait 1.1", "click Gamemanager.OnVIPButtonClick", "wait 1");
         Assert.True(gm.VIPui.activeInHierarchy);
         Run("wait 1.5");
         Assert.False(gm.VIPui.activeInHierarchy);
@@ -81,13 +86,15 @@ public class PopupTests : GameTest
     [Fact]
     public void StoreMirrorsTheCoinsAndTheLoaderShowsAHintAndSpins()
     {
-        var gm = Menu(("41", "coin", "1234"));
+        var gm = Started(("41", "coin", "1234"));
         Run("click Gamemanager.OnStoreButtonClick");
         Assert.Equal("1234", gm.Storeui.transform.Find("CoinNumber").GetComponent<UILabel>().text);
 
-        gm.loading.SetActive(true);
-        Run("wait 0.5");
+        // The loader shows while the run scene loads.
+        Run("click Gamemanager.OnStoreCloseButtonClick", "wait 0.3", "click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnStartButtonClick", "wait 0.5");
+        Assert.True(gm.loading.activeInHierarchy);
         Assert.StartsWith("温馨提示：", gm.loading.transform.Find("tips").GetComponent<UILabel>().text);
-        Assert.Equal(270, gm.loading.transform.Find("icon").eulerAngles.z, 1);
+        // The icon turns back by 180 degrees a second, about half a turn so far.
+        Assert.InRange(gm.loading.transform.Find("icon").eulerAngles.z, 265, 270);
     }
 }

@@ -12,39 +12,65 @@ public class PurchaseTests : GameTest
     [Fact]
     public void EveryBuyButtonAsksForItsProductAndGrantsNothing()
     {
-        Menu();
+        Started();
         string before = File.ReadAllText(SavePath);
-        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick", "click Gamemanager.OnBuyroleSureButtonClick");
+        const string role = "click Gamemanager.OnCreatenewroleButtonClick", byMoney = "click Gamemanager.OnBuyWayyunbiButtonClick",
+            sure = "click Gamemanager.OnBuyroleSureButtonClick", cancel = "click Gamemanager.OnBuyroleCancelButtonClick";
+        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick", role, byMoney, sure, cancel, "wait 0.3");
         for (int i = 0; i < 13; i++) Run("click Gamemanager.OnForwardButtonClick");
-        Run("click Gamemanager.OnBuyroleSureButtonClick", "click Gamemanager.OnBackwardButtonClick", "click Gamemanager.OnBuyroleSureButtonClick");
-        Run("click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnBuyRomSureButtonClick", "click Gamemanager.OnStoreButtonClick");
-        for (int pack = 1; pack <= 4; pack++) Run("click Gamemanager.OnBuyCoinButtonClick" + pack, "click Gamemanager.OnSureBuyButtonClick");
-        Run("click Gamemanager.OnVIPBuySureButtonClick", "click Gamemanager.OnSurebuyGiftButtonClick", "click Gamemanager.OnLucklyRoler5SureButtonClick", "wait 3");
+        Run(role, byMoney, sure, cancel, "wait 0.3", "click Gamemanager.OnBackwardButtonClick", role, byMoney, sure, cancel, "wait 0.3");
+        Run("click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnRomButtonClick", "click Gamemanager.OnBuyRomSureButtonClick",
+            "click Gamemanager.OnBuyeggCancelButtonClick", "wait 0.3", "click Gamemanager.OnRomBackButtonClick", "wait 1.1", "click Gamemanager.OnStoreButtonClick");
+        for (int pack = 1; pack <= 4; pack++)
+            Run("click Gamemanager.OnBuyCoinButtonClick" + pack, "click Gamemanager.OnSureBuyButtonClick", "click Gamemanager.OnCancelBuyButtonClick", "wait 0.3");
+        Run("click Gamemanager.OnStoreCloseButtonClick", "wait 0.3", "click Gamemanager.OnVIPButtonClick", "click Gamemanager.OnVIPBuyButtonClick",
+            "click Gamemanager.OnVIPBuySureButtonClick", "click Gamemanager.OnVIPBuyCancelButtonClick", "click Gamemanager.OnVIPCloseButtonClick", "wait 0.3");
+        Run("click Gamemanager.OnGiftButtonClick", "click Gamemanager.OnGiftGetgiftButtonClick", "click Gamemanager.OnSurebuyGiftButtonClick",
+            "click Gamemanager.OnCancelbuyGiftButtonClick", "click Gamemanager.OnGiftCloseButtonClick", "wait 0.3");
+        Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLucklyRoler5ButtonClick", "click Gamemanager.OnLucklyRoler5SureButtonClick", "wait 3");
         Assert.Equal(new[] { "11", "12", "11", "13", "0", "1", "2", "3", "4", "5", "6" }, Engine.Payments);
         Assert.Equal(before, File.ReadAllText(SavePath));
         Assert.Contains("store asked to charge: 11, 12", Run("show"));
     }
 
     [Fact]
+    public void NoCommandReachesAGrantWithoutPayment()
+    {
+        Started(("41", "coin", "100"));
+        string before = File.ReadAllText(SavePath);
+        Run("click Gamemanager.OnVIPButtonClick", "wait 0.3");
+        foreach (var grant in new[] { "Gamemanager.Gei", "Gamemanager.OnSureBuyButtonClick1", "Gamemanager.OnSurebuyGiftButtonClick1",
+                     "Gamemanager.OnBuyroleSureButtonClick1", "RolerStart.OnRloer5SureButtonClick", "Gamemanager.OnVIPgiftButtonClick" })
+            Assert.Contains("no button for " + grant, Typed("click " + grant));
+        Run("click Gamemanager.OnVIPCloseButtonClick", "wait 0.3", "click Gamemanager.OnOnlineButtonClick", "wait 0.1");
+        Assert.Contains("no button for Online.OnReward3ButtonClick", Typed("click Online.OnReward3ButtonClick"));
+        Assert.Equal(before, File.ReadAllText(SavePath));
+    }
+
+    [Fact]
     public void PaymentGrantsTheRoleTheCoinPackTheVipAndTheGiftPack()
     {
-        var gm = Menu();
-        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick", "click Gamemanager.OnBuyroleSureButtonClick");
+        var gm = Started();
+        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnForwardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick",
+            "click Gamemanager.OnBuyWayyunbiButtonClick", "click Gamemanager.OnBuyroleSureButtonClick");
         Paid();
         Assert.Equal("True", Read("2", "isclock"));
         Assert.Equal(1, SaveInfo.player);
 
-        Run("click Gamemanager.OnStoreButtonClick", "click Gamemanager.OnBuyCoinButtonClick3", "click Gamemanager.OnSureBuyButtonClick");
+        Run("wait 3", "click Gamemanager.OnRomBackButtonClick", "wait 1.1", "click Gamemanager.OnStoreButtonClick",
+            "click Gamemanager.OnBuyCoinButtonClick3", "click Gamemanager.OnSureBuyButtonClick");
         Paid();
         Assert.Equal((15000, 1), (ReadInt("41", "coin"), ReadInt("28", "level")));
         Assert.Equal("15000", gm.Coinnum.text);
 
-        Run("click Gamemanager.OnVIPBuySureButtonClick");
+        Run("wait 3", "click Gamemanager.OnStoreCloseButtonClick", "wait 0.3", "click Gamemanager.OnVIPButtonClick",
+            "click Gamemanager.OnVIPBuyButtonClick", "click Gamemanager.OnVIPBuySureButtonClick");
         Paid();
         Assert.Equal(("True", "True", 1), (Read("41", "vip"), Read("41", "vipgift"), ReadInt("41", "rolers")));
         Assert.Equal("当前状态:已激活", gm.VIPui.transform.Find("Sprite/Labelvip").GetComponent<UILabel>().text);
 
-        Run("click Gamemanager.OnSurebuyGiftButtonClick");
+        Run("wait 1.5", "click Gamemanager.OnVIPCloseButtonClick", "wait 0.3", "click Gamemanager.OnGiftButtonClick",
+            "click Gamemanager.OnGiftGetgiftButtonClick", "click Gamemanager.OnSurebuyGiftButtonClick");
         Paid();
         Assert.Equal((45000, 6, 4), (ReadInt("41", "coin"), ReadInt("28", "level"), ReadInt("41", "rolers")));
         Assert.True(gm.ishaveGift);
@@ -53,7 +79,7 @@ public class PurchaseTests : GameTest
     [Fact]
     public void PaymentGrantsFiveWheelResultsAndTheChosenRoom()
     {
-        var gm = Menu();
+        var gm = Started();
         Run("click Gamemanager.OnLuckyRolerButtonClick", "click Gamemanager.OnLucklyRoler5ButtonClick", "click Gamemanager.OnLucklyRoler5SureButtonClick");
         Paid();
         var five = gm.LuckyRolerui.transform.Find("GetReward5");
@@ -61,7 +87,8 @@ public class PurchaseTests : GameTest
         Assert.All(Enumerable.Range(0, 5), i => Assert.StartsWith("X ", five.Find("icon" + i + "/Label").GetComponent<UILabel>().text));
         Assert.True(ReadInt("41", "coin") > 0 || ReadInt("28", "level") > 0 || ReadInt("41", "rolers") > 0);
 
-        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnRomButtonClick");
+        Run("wait 3", "click Gamemanager.OnLuckyRolerCloseButtonClick", "wait 0.3", "click Gamemanager.OnSelectromButtonClick",
+            "click Gamemanager.OnRomForwardButtonClick", "click Gamemanager.OnRomButtonClick");
         Assert.Equal("房间2", gm.Selectromui.transform.Find("Buyegg/Label2").GetComponent<UILabel>().text);
         Run("click Gamemanager.OnBuyRomSureButtonClick");
         Assert.Equal("False", Read("30", "romisclock"));
@@ -72,23 +99,23 @@ public class PurchaseTests : GameTest
     [Fact]
     public void VipGiftIsTakenOnceThroughItsButtonAndNeverWithoutVip()
     {
-        var gm = Menu(("41", "vip", "True"), ("41", "vipgift", "True"));
+        Started(("41", "vip", "True"), ("41", "vipgift", "True"));
         Run("click Gamemanager.OnVIPButtonClick", "wait 0.3", "key DownArrow", "key Return");
         Assert.Equal((3000, "False"), (ReadInt("41", "coin"), Read("41", "vipgift")));
         Run("click Gamemanager.OnVIPgiftSureButtonClick", "wait 0.3", "key DownArrow", "key Return");
         Assert.Equal(3000, ReadInt("41", "coin"));
 
-        Engine.Reset();
-        Menu();
+        NewProcess();
+        var gm = Started();
         Run("click Gamemanager.OnVIPButtonClick", "wait 0.3", "key DownArrow", "key Return");
         Assert.Equal(0, ReadInt("41", "coin"));
-        Assert.Equal("当前状态:未激活", Gamemanager._instance.VIPui.transform.Find("Sprite/Labelvip").GetComponent<UILabel>().text);
+        Assert.Equal("当前状态:未激活", gm.VIPui.transform.Find("Sprite/Labelvip").GetComponent<UILabel>().text);
     }
 
     [Fact]
     public void StoreShowsEachPackAndTheOwnedGiftPackClosesItself()
     {
-        var gm = Menu();
+        var gm = Started();
         Run("click Gamemanager.OnStoreButtonClick", "click Gamemanager.OnBuyCoinButtonClick2");
         Assert.True(gm.Surepanel.activeInHierarchy);
         Assert.Equal("确定要花费5元购买8000金币吗？", gm.Suretips.text);
@@ -97,9 +124,9 @@ public class PurchaseTests : GameTest
 
         Run("click Gamemanager.OnStoreCloseButtonClick", "wait 0.5", "click Gamemanager.OnGiftButtonClick", "wait 3");
         Assert.True(gm.Giftui.activeInHierarchy);
-        Run("click Gamemanager.OnSurebuyGiftButtonClick");
+        Run("click Gamemanager.OnGiftGetgiftButtonClick", "click Gamemanager.OnSurebuyGiftButtonClick");
         Paid();
-        Run("wait 3");
+        Run("wait 5");
         Assert.False(gm.Giftui.activeInHierarchy);
         Assert.True(gm.Mainui.activeInHierarchy);
     }

@@ -84,6 +84,8 @@ public class RunSceneTests : RunTests
         Assert.Equal(4, Body.velocity.x);
         Assert.True(Player.transform.position.x > 3.5f);
         Assert.True(GameObject.Find("Main Camera").GetComponent<FollowTarage>().enabled);
+        // The camera follows on x, a frame behind the player.
+        Assert.InRange(Player.transform.position.x - GameObject.Find("Main Camera").transform.position.x, 0, 0.1f);
         Assert.Equal("10", info.Playingscore.text);
     }
 
@@ -199,13 +201,27 @@ public class RunSceneTests : RunTests
     }
 
     [Fact]
-    public void PauseKeysContinueAndEndTheRun()
+    public void PauseKeysContinueAndEndTheRunOnTheEndScreenWhoseBackLoadsTheMenu()
     {
-        var info = Run();
+        var info = Run(("41", "coin", "5"));
+        Land();
+        Frames(0.5f);
         Run("click GameInfoManager.OnPauseButtonClick", "wait 0.3", "key Return", "wait 0.5");
         Assert.Equal(GameState.Playing, info.gamestate);
-        Run("click GameInfoManager.OnPauseButtonClick", "wait 0.3", "key LeftArrow", "key Return");
+        info.playingcoin = 30;
+        Run("click GameInfoManager.OnPauseButtonClick", "wait 0.3", "key LeftArrow", "key Return", "wait 0.1");
         Assert.Equal(GameState.End, info.gamestate);
+        Assert.True(info.Endui.activeInHierarchy);
+        Assert.Contains("GameControler/Endui/endcoin: 30", Run("show"));
+        Assert.Equal(35, ReadInt("41", "coin"));
+
+        // Back, while the menu loads behind the loader's hint and spin.
+        Run("key Return", "wait 0.5");
+        Assert.True(info.loading.activeInHierarchy);
+        Assert.StartsWith("温馨提示：", info.loading.transform.Find("tips").GetComponent<UILabel>().text);
+        Assert.NotEqual(0, info.loading.transform.Find("icon").eulerAngles.z);
+        Run("wait 0.6");
+        Assert.Equal("Game", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -270,15 +286,16 @@ public class RunSceneTests : RunTests
     public void EndingTheRunSavesCoinsExpAndTheTaskOnce()
     {
         var info = Died(("41", "coin", "5"));
-        Run("click GameInfoManager.OnUnReviveButtonClick", "wait 1", "click GameInfoManager.OnEndgameButtonClick", "wait 0.5");
+        Run("click GameInfoManager.OnUnReviveButtonClick", "wait 1");
         Assert.Equal((35, 11, "True"), (ReadInt("41", "coin"), ReadInt("41", "exp"), Read("42", "isget")));
         Assert.Equal("False", Read("30", "romisclock"));
         Assert.True(info.Endui.activeInHierarchy);
 
         Run("click GameInfoManager.OnReStartButtonClick", "wait 1.1");
         Assert.NotSame(info, GameInfoManager._instance);
-        Die(GameInfoManager._instance);
-        Run("click GameInfoManager.OnReviveCancelButtonClick", "wait 0.5");
+        // The second run's revive is a paid one, whose prompt cancels to the end.
+        Die(GameInfoManager._instance).Revivenum = 1;
+        Run("click GameInfoManager.OnReviveButtonClick", "click GameInfoManager.OnReviveCancelButtonClick", "wait 0.5");
         Assert.Equal((65, "True"), (ReadInt("41", "coin"), Read("42", "isget")));
         Run("click GameInfoManager.OnBackButtonClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
@@ -288,7 +305,7 @@ public class RunSceneTests : RunTests
     public void ReachingTheRoomsExpOpensTheNextRoom()
     {
         Died(("41", "exp", "995"));
-        Run("click GameInfoManager.OnEndgameButtonClick", "wait 0.5");
+        Run("click GameInfoManager.OnUnReviveButtonClick", "wait 0.5");
         Assert.Equal((0, "True", "False"), (ReadInt("41", "exp"), Read("30", "romisclock"), Read("31", "romisclock")));
     }
 }

@@ -70,6 +70,7 @@ public class SkillTests : RunTests
         bg.player = Player;
         var ground = Part<GroundRandem>(Room("3"), "ground");
         ground.bg.transform.position = new Vector3(-1, 0, 0);
+        ground.bgsetnum = 100;
         Player.transform.position = new Vector3(30, 0, 0);
         Frames(0.1f);
         Assert.Equal(51.2f, bg.transform.position.x, 3);
