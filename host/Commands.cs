@@ -24,7 +24,7 @@ public static class Commands
                     output.WriteLine("no button for " + arg);
                     break;
                 }
-                foreach (var d in button.onClick.ToList()) Engine.Call(d.target, d.methodName);
+                Engine.Click(button);
                 Engine.Frame();
                 break;
             case "key":

@@ -96,6 +96,9 @@ namespace UnityEngine
 
         public static void PressMouse(int button) => Input.PressMouse(button);
 
+        /// <summary>Clicks a button as a finger would: its onClick runs.</summary>
+        public static void Click(UIButton button) => button.Click();
+
         /// <summary>Makes a prefab: an object outside the scene that only Instantiate brings in.</summary>
         public static GameObject Asset(string name)
         {

@@ -95,10 +95,9 @@ public abstract class GameTest : IDisposable
     /// <summary>Types the host's commands; each click must find its button shown.</summary>
     protected static string Run(params string[] lines)
     {
-        var output = new StringWriter();
-        foreach (var line in lines) Commands.Run(line, output);
-        Assert.DoesNotContain("no button for", output.ToString());
-        return output.ToString();
+        string output = string.Concat(lines.Select(Typed));
+        Assert.DoesNotContain("no button for", output);
+        return output;
     }
 
     /// <summary>Types one command and returns what it printed, a missing button included.</summary>
@@ -108,6 +107,9 @@ public abstract class GameTest : IDisposable
         Commands.Run(line, output);
         return output.ToString();
     }
+
+    /// <summary>Whether the panel's child at that path is shown.</summary>
+    protected static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
 
     protected static GameObject Object(string path) => Engine.Objects().First(o => o.path == path).obj;
 

@@ -7,8 +7,6 @@ using Xunit;
 /// <summary>The menu scene's own jobs, pressed through Gamemanager's handlers.</summary>
 public class MenuTests : GameTest
 {
-    private static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
-
     [Fact]
     public void NewDayResetsDailyStateAndStoresToday()
     {

@@ -6,8 +6,6 @@ using Xunit;
 /// <summary>Popups that tweens open and close, panels that close themselves, menu dressing.</summary>
 public class PopupTests : GameTest
 {
-    private static bool Shown(GameObject panel, string path) => panel.transform.Find(path).gameObject.activeInHierarchy;
-
     [Fact]
     public void RedDotsFollowTheSaveAndAPanelHidesOnceItsTweenShrinksItToNothing()
     {
