@@ -582,6 +582,9 @@ public static class Scenes
         foreach (var panel in new[] { info.Reviveui, info.Endui, info.loading, info.vipcoin, info.addscoin })
             panel.SetActive(false);
         info.Endui.AddComponent<AudioSource>();
+        // The end screen grows in when it first shows, and its end plays the end screen's sound.
+        Popup(info.Endui, info, "OnEndTFinished");
+        info.Endui.GetComponent<TweenScale>().PlayForward();
         Loader(info.loading);
         Row(info.Playingui, info, "OnPauseButtonClick");
         var pauseRow = Row(info.Pauseui, info, "OnContinueButtonClick", "OnEndgameButtonClick");

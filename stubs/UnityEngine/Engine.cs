@@ -48,6 +48,9 @@ namespace UnityEngine
 
         public static bool QuitRequested { get; internal set; }
 
+        /// <summary>Whether the source was told to Play and not to Stop since.</summary>
+        public static bool Playing(AudioSource source) => source.playing;
+
         /// <summary>Runs one frame of 1/60 s.</summary>
         public static void Frame()
         {

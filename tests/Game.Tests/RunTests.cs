@@ -286,17 +286,27 @@ public class RunSceneTests : RunTests
     public void EndingTheRunSavesCoinsExpAndTheTaskOnce()
     {
         var info = Died(("41", "coin", "5"));
+        // A longer run's score, whose experience counts up on the end screen for about two seconds.
+        info.endscorenum = 990;
+        var sound = info.Endui.GetComponent<AudioSource>();
         Run("click GameInfoManager.OnUnReviveButtonClick", "wait 1");
-        Assert.Equal((35, 11, "True"), (ReadInt("41", "coin"), ReadInt("41", "exp"), Read("42", "isget")));
+        Assert.Equal((35, 990, "True"), (ReadInt("41", "coin"), ReadInt("41", "exp"), Read("42", "isget")));
         Assert.Equal("False", Read("30", "romisclock"));
         Assert.True(info.Endui.activeInHierarchy);
+        // With sound on, the end screen has grown in and plays its sound until the count ends.
+        Assert.Equal((1f, true), (info.Endui.transform.localScale.x, Engine.Playing(sound)));
+        Run("wait 1.5");
+        Assert.Equal(("990/1000", false), (info.explabel.text, Engine.Playing(sound)));
 
+        // The menu's sound switch turns it off for the next run.
+        FixRoleInfo._instance.updatesoundopen();
         Run("click GameInfoManager.OnReStartButtonClick", "wait 1.1");
         Assert.NotSame(info, GameInfoManager._instance);
         // The second run's revive is a paid one, whose prompt cancels to the end.
         Die(GameInfoManager._instance).Revivenum = 1;
-        Run("click GameInfoManager.OnReviveButtonClick", "click GameInfoManager.OnReviveCancelButtonClick", "wait 0.5");
+        Run("click GameInfoManager.OnReviveButtonClick", "click GameInfoManager.OnReviveCancelButtonClick", "wait 1");
         Assert.Equal((65, "True"), (ReadInt("41", "coin"), Read("42", "isget")));
+        Assert.False(Engine.Playing(GameInfoManager._instance.Endui.GetComponent<AudioSource>()));
         Run("click GameInfoManager.OnBackButtonClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
     }
