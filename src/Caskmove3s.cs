@@ -17,11 +17,11 @@ public class Caskmove3s : MonoBehaviour {
 			if (transform.localPosition.y<-0.5f) {
 
 				//回到原来的位置
-				transform.localPosition=new Vector3(transform.localPosition.x,-0.5f,transform.position.z);
+				transform.localPosition=new Vector3(transform.localPosition.x,-0.5f,transform.localPosition.z);
 				Movespeed=-Movespeed;
 			}
 		if (transform.localPosition.y>2.6f) {
-			transform.localPosition=new Vector3(transform.localPosition.x,2.6f,transform.position.z);	
+			transform.localPosition=new Vector3(transform.localPosition.x,2.6f,transform.localPosition.z);	
 			Movespeed=-Movespeed;
 		}
 				transform.Translate(Vector2.up*Movespeed*Time.deltaTime);}

@@ -18,7 +18,7 @@ public class DoorTrigger : MonoBehaviour {
 		if (isindoor&&(int)GameInfoManager._instance.gamestate == 0) {
 			//隔房机制
 			timer-=Time.deltaTime;
-			// isindoor stays set until the timer passes -1, about a second after entry.
+			// isindoor stays set until the timer, reset on entry, passes -1, about a second after entry.
 			if(timer<-1){
 				isindoor=false;
 				GameInfoManager._instance.isindoor=false;
@@ -36,6 +36,7 @@ public class DoorTrigger : MonoBehaviour {
 		//自由门
 		if (other.tag == "player"&&GameInfoManager._instance.isSkill) {
 			isindoor=true;
+			timer=0;
 			iTween.MoveTo(camera1,iTween.Hash("y",enter.transform.Find("rom/bg").transform.position.y,"time",1.0f));//背景颜色动态变化
 			camera1.GetComponent<FollowTarage> ().enabled=true;
 			camera1.GetComponent<FollowTarage> ().CameraSet ("x", 0);
@@ -49,7 +50,7 @@ public class DoorTrigger : MonoBehaviour {
 			Invoke ("Playerleft", 0.8f);
 			door1.GetComponent<Animator> ().enabled=true;
 			door2.GetComponent<Animator> ().enabled=true;
-		}else{
+		}else if(other.gameObject==player){
 			//需要钥匙
 			other.tag="Player";
 			other.GetComponent<Rigidbody2D>().gravityScale=2;
@@ -57,6 +58,7 @@ public class DoorTrigger : MonoBehaviour {
 		}
 		if (other.tag == "Player") {
 			isindoor=true;
+			timer=0;
 			iTween.MoveTo(camera1,iTween.Hash("y",enter.transform.Find("rom/bg").transform.position.y,"time",1.0f));//背景颜色动态变化
 			camera1.GetComponent<FollowTarage> ().enabled=true;
 			camera1.GetComponent<FollowTarage> ().CameraSet ("x", 0);

@@ -41,6 +41,7 @@ public class Ladertips : MonoBehaviour
                     player.GetComponent<PlayerMove>().enabled = true;
                     tips.SetActive(false);
                     timer = 0;
+                    Destroy(gameObject);
                 }
             }
         }

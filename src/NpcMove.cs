@@ -22,12 +22,12 @@ public class NpcMove : MonoBehaviour {
                 {
                     // Clamping before reversing keeps the character from drifting past the edge
                     // when a large deltaTime overshoots it.
-                    transform.localPosition = new Vector3(transform.localPosition.x, -1.67f, transform.position.z);
+                    transform.localPosition = new Vector3(transform.localPosition.x, -1.67f, transform.localPosition.z);
                     speed = -speed;
                 }
                 if (transform.localPosition.y > 2.44f)
                 {
-                    transform.localPosition = new Vector3(transform.localPosition.x, 2.44f, transform.position.z);
+                    transform.localPosition = new Vector3(transform.localPosition.x, 2.44f, transform.localPosition.z);
                     speed = -speed;
                 }
                 transform.Translate(Vector2.up * speed * Time.deltaTime);

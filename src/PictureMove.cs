@@ -73,9 +73,7 @@ public class PictureMove : MonoBehaviour
                         }
                         if (GameInfoManager._instance.romnum / 3 > 2)
                         {
-                            // The int overload with (0, 1) returns 0, so at the top tier the next
-                            // swing starts on the very next frame.
-                            timer = Random.Range(0, 1);
+                            timer = Random.Range(0.7f, 1.3f);
                         }
                     }
                 }

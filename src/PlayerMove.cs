@@ -20,8 +20,9 @@ public class PlayerMove : MonoBehaviour {
 
 		if(GameInfoManager._instance.gamestate==GameState.Playing)
 		{
-		     // Setting velocity directly every frame overrides any horizontal forces or friction.
-		     GetComponent<Rigidbody2D>().velocity=Vector3.right* movespeed;
+		     // Setting the horizontal velocity directly every frame overrides any horizontal forces or
+		     // friction; the vertical velocity is kept, so gravity still acts.
+		     GetComponent<Rigidbody2D>().velocity=new Vector2(movespeed,GetComponent<Rigidbody2D>().velocity.y);
 		}
 	
 	}

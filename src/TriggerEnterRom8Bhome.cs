@@ -73,12 +73,13 @@ public class TriggerEnterRom8Bhome : MonoBehaviour
                     isup = false;
                 }
             }
-            // Top reached: clamp just below 22.65 so this block runs once, then throw the player
-            // off with (6, 6) and a jump animation.
+            // Top reached: clamp just below 22.65 and stop the lift so this block runs once, then
+            // throw the player off with (6, 6) and a jump animation.
             if (transform.localPosition.y > 22.65f)
             {
                 ding.GetComponent<BoxCollider2D>().enabled = false;
                 transform.localPosition = new Vector3(transform.localPosition.x, 22.64f, transform.localPosition.z);
+                GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 player.transform.parent = null;
                 player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 player.GetComponent<Rigidbody2D>().velocity = new Vector2(6, 6);

@@ -50,7 +50,7 @@ public class coinDes : MonoBehaviour
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.tag == "Player" || other.tag == "whell" || other.tag == "select")
+		if ((other.tag == "Player" || other.tag == "whell" || other.tag == "select") && !this.isget)
 		{
 			// Parenting to the camera keeps the flying coin in step with the view.
 			this.transform.parent = this.camera1.transform;

@@ -23,7 +23,7 @@ public class fristdoor : MonoBehaviour
 		if (this.isindoor && GameInfoManager._instance.gamestate == GameState.Playing)
 		{
 			this.timer -= Time.deltaTime;
-			// GameInfoManager.isindoor is held true until this timer falls below -1.
+			// GameInfoManager.isindoor is held true until this timer, reset on entry, falls below -1.
 			if (this.timer < -1f)
 			{
 				this.isindoor = false;
@@ -44,11 +44,12 @@ public class fristdoor : MonoBehaviour
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		// At most one block runs per contact. The first needs tag "player" and keeps it. Any other
-		// tag is rewritten to "Player", which sends the contact into the second block.
+		// At most one block runs per contact. The first needs tag "player" and keeps it. The player
+		// under any other tag is retagged "Player", which sends the contact into the second block.
 		if (other.tag == "player" && GameInfoManager._instance.isSkill)
 		{
 			this.isindoor = true;
+			this.timer = 0f;
 			// The speed goes on the entering collider's PlayerMove, which may not be the cached
 			// player.
 			other.GetComponent<PlayerMove>().movespeed = 7f;
@@ -67,13 +68,14 @@ public class fristdoor : MonoBehaviour
 			this.door1.GetComponent<Animator>().enabled = true;
 			this.door2.GetComponent<Animator>().enabled = true;
 		}
-		else
+		else if (other.gameObject == this.player)
 		{
 			other.tag = "Player";
 		}
 		if (other.tag == "Player")
 		{
 			this.isindoor = true;
+			this.timer = 0f;
 			iTween.MoveTo(this.camera1, iTween.Hash(new object[]
 			{
 				"y",

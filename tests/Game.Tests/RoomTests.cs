@@ -306,6 +306,13 @@ public class RoomTests : RunTests
         Frames(0.5f);
         Assert.InRange(lift.transform.position.y - top, 2.3f, 2.5f);
         Assert.InRange(Player.transform.position.y - lift.transform.position.y, 0, 0.1f);
+
+        // At the top the lift stops and throws the player off once.
+        lift.transform.localPosition = new Vector3(lift.transform.localPosition.x, 22.6f, 0);
+        Engine.Press(KeyCode.Return, 15);
+        Frames(0.25f);
+        Assert.True(lift.GetComponent<Rigidbody2D>().velocity.y <= 0);
+        Assert.InRange(Body.velocity.y, 0, 3);
     }
 
     [Fact]

@@ -87,6 +87,11 @@ public class RunSceneTests : RunTests
         // The camera follows on x, a frame behind the player.
         Assert.InRange(Player.transform.position.x - GameObject.Find("Main Camera").transform.position.x, 0, 0.1f);
         Assert.Equal("10", info.Playingscore.text);
+
+        // Off a ledge, gravity pulls the running player down.
+        Body.gravityScale = 2;
+        Frames(0.5f);
+        Assert.True(Body.velocity.y < -5);
     }
 
     [Fact]
@@ -128,6 +133,11 @@ public class RunSceneTests : RunTests
         Assert.Equal("RUN", Animation);
         Assert.InRange(Player.transform.position.x - GameObject.Find("Main Camera").transform.position.x, 0, 0.1f);
 
+        // Anything else that runs into the door keeps its tag and leaves the player running.
+        var bee = new GameObject("bee");
+        Enter(door, bee);
+        Assert.Equal(("Untagged", true), (bee.tag, Player.GetComponent<PlayerMove>().enabled));
+
         var passed = Room("1");
         passed.GetComponent<DestoryItself>().isdes = true;
         Frames(11);
@@ -143,6 +153,8 @@ public class RunSceneTests : RunTests
         Land();
         var coin = Part<coinDes>(Room("2", 1), "coin");
         Frames(0.1f);
+        // The body and the wheel both touch the coin: it pays once.
+        Enter(coin);
         Enter(coin);
         Frames(1);
         Assert.Equal(10, info.playingcoin);
