@@ -68,7 +68,7 @@ public class AchievementuiTap : MonoBehaviour {
 			}
 			// Up wrapped from the top to the last rows, so the list jumps by 117 per row past four
 			// to show the bottom.
-			if(j==tappos1.Length-2)
+			if(j==-1)
 			{
 				if((listss.transform.localPosition.y != 117*(tappos1.Length-4 )))
 				{

@@ -204,8 +204,9 @@ public class GameInfoManager : MonoBehaviour
 	            tempexpnum = (float) LoadInfos._instance.getXmlexp("41") / (float) LoadInfos._instance.getXmlopenexp();
 	            expnum = tempexpnum;
 	            openexp = LoadInfos._instance.getXmlopenexp();
-	            // Score is scaled down by 100 to get the experience earned this round. For
-	            // example, 2350 points gives 23.5.
+	            // The end screen counts the earned experience, the whole score that
+	            // updateplayerexp adds below, in steps of a hundredth of it. For example, 2350
+	            // points gives steps of 23.5.
 	            tempscore = ((float) endscorenum /100);
 	            SaveInfo.endscore=(int)endscorenum;
                 if (!LoadInfos._instance.getXmltaskisget("42")) FixRoleInfo._instance.updatetaskisget("42");
@@ -261,15 +262,15 @@ public class GameInfoManager : MonoBehaviour
 
 	        if (Endui.activeInHierarchy)
 	        {
-	            // Runs once per frame while the end screen is shown. Each frame adds the whole
-	            // part of tempscore divided by openexp to the bar, and adds the whole part of
-	            // tempscore to the label. It stops when the bar passes its target or the shown
-	            // experience reaches openexp. After that the label shows the final capped value
-	            // and the end music stops.
+	            // Runs once per frame while the end screen is shown. Each frame adds tempscore
+	            // rounded up, divided by openexp, to the bar, and adds tempscore rounded up to
+	            // the label, so a score under 100 still counts. It stops when the bar passes its
+	            // target or the shown experience reaches openexp. After that the label shows the
+	            // final capped value and the end music stops.
 	            if ((expnum < (tempexpnum + tempscore*100/(float) openexp)) && fexp < openexp)
 	            {
-	                expbar.value = (expnum += (int)tempscore / openexp);
-	                explabel.text = "" + (fexp += (int)(tempscore)) + "/" + openexp;
+	                expbar.value = (expnum += (int)System.Math.Ceiling(tempscore) / openexp);
+	                explabel.text = "" + (fexp += (int)System.Math.Ceiling(tempscore)) + "/" + openexp;
 	            }
 	            else
 	            {

@@ -26,19 +26,17 @@ public class Getach : MonoBehaviour
             if (SaveInfo.achromgeted[i])
             {
                 temptaps = taps[i];
-                // A claimed tab's row is parked at the bottom position, y = -826. Rows the loop
-                // below finds lower than the tab are then raised by one row height (117) to close
-                // the gap. For example, a row at -592 moves up to -475.
-                taps[i].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
+                // Rows lower than the claimed tab's row are raised by one row height (117) to close
+                // the gap, for example a row at -592 moves up to -475. Then the claimed row is
+                // parked at the bottom position, y = -826.
                 for (int j = 0; j < taps.Length; j++)
                 {
-                    // The left side reads the parent row's y. The right side reads temptaps' own
-                    // localPosition, not its parent's.
-                    if (taps[j].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                    if (taps[j].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                     {
                         taps[j].transform.parent.transform.localPosition = new Vector3(taps[j].transform.parent.transform.localPosition.x, taps[j].transform.parent.transform.localPosition.y + 117f, 0f);
                     }
                 }
+                taps[i].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             }
             // Slots are rebuilt after every index, not once at the end. Each pass through the loop
             // can move rows, so the next pass and tappos1 need to see the current layout.
@@ -85,14 +83,14 @@ public class Getach : MonoBehaviour
             // no longer counts this tab once it has been claimed.
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[0];
-            taps[0].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[0].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             // tappos1 is rebuilt right after the rows move. This keeps the slot mapping matched to
             // the new order before anything else reads it.
             tapsrank();
@@ -139,14 +137,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[1];
-            taps[1].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[1].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("45");
             SaveInfo.achromgeted[1] = LoadInfos._instance.getXmltaskgeted("45");
@@ -175,14 +173,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[2];
-            taps[2].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[2].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("46");
             SaveInfo.achromgeted[2] = LoadInfos._instance.getXmltaskgeted("46");
@@ -211,14 +209,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[3];
-            taps[3].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[3].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("47");
             SaveInfo.achromgeted[3] = LoadInfos._instance.getXmltaskgeted("47");
@@ -247,14 +245,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[4];
-            taps[4].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[4].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("48");
             SaveInfo.achromgeted[4] = LoadInfos._instance.getXmltaskgeted("48");
@@ -283,14 +281,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[5];
-            taps[5].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[5].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("49");
             SaveInfo.achromgeted[5] = LoadInfos._instance.getXmltaskgeted("49");
@@ -319,14 +317,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[6];
-            taps[6].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[6].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("50");
             SaveInfo.achromgeted[6] = LoadInfos._instance.getXmltaskgeted("50");
@@ -355,14 +353,14 @@ public class Getach : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[7];
-            taps[7].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             for (int i = 0; i < taps.Length; i++)
             {
-                if (taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[i].transform.parent.transform.localPosition = new Vector3(taps[i].transform.parent.transform.localPosition.x, taps[i].transform.parent.transform.localPosition.y + 117f, 0f);
                 }
             }
+            taps[7].transform.parent.transform.localPosition = new Vector3(-17f, -826f, 0f);
             tapsrank();
             FixRoleInfo._instance.updatetaskgeted("51");
             SaveInfo.achromgeted[7] = LoadInfos._instance.getXmltaskgeted("51");

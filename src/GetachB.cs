@@ -14,17 +14,17 @@ public class GetachB : MonoBehaviour {
 	void Start () {
 		//遍历是否领取 增加
 		for (var i = 0; i < 4; i++) {
-			// A goal already claimed in the saved state is moved to the bottom row at y -358. Rows
-			// compared against it are lifted by 117, one row height, so the list closes the gap.
+			// Rows below a goal already claimed in the saved state are lifted by 117, one row
+			// height, so the list closes the gap; then the goal moves to the bottom row at y -358.
 			if (SaveInfo.achbgeted[i]) {
 				temptaps = taps [i];
-				taps [i].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 				for (var j = 0; j < taps.Length; j++) {
-					if(taps[j].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+					if(taps[j].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
 					{
 						taps[j].transform.parent.transform.localPosition=new Vector3(taps[j].transform.parent.transform.localPosition.x,taps[j].transform.parent.transform.localPosition.y+117,0);
 					}
 				}
+				taps [i].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			}
 		}
 
@@ -95,13 +95,13 @@ public class GetachB : MonoBehaviour {
 			redpoint.GetComponent<TweenFinish>().isach=false;
 			//判断是否显示小红点
 			temptaps=taps[0];
-			taps[0].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			for (var i = 0; i < taps.Length; i++) {
-				if(taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+				if(taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
 				{
 					taps[i].transform.parent.transform.localPosition=new Vector3(taps[i].transform.parent.transform.localPosition.x,taps[i].transform.parent.transform.localPosition.y+117,0);
 				}
 			}
+			taps[0].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			// The claim is written to storage first and then read back into SaveInfo. This way
 			// Update shows the same claimed state that was saved.
 			FixRoleInfo._instance.updatetaskgeted("52");
@@ -139,13 +139,13 @@ public class GetachB : MonoBehaviour {
 			redpoint.GetComponent<TweenFinish>().isach=false;
 			//判断是否显示小红点
 			temptaps=taps[1];
-			taps[1].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			for (var i = 0; i < taps.Length; i++) {
-				if(taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+				if(taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
 				{
 					taps[i].transform.parent.transform.localPosition=new Vector3(taps[i].transform.parent.transform.localPosition.x,taps[i].transform.parent.transform.localPosition.y+117,0);
 				}
 			}
+			taps[1].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			FixRoleInfo._instance.updatetaskgeted("53");
 			SaveInfo.achbgeted[1]=LoadInfos._instance.getXmltaskgeted("53");
 			taps[1].GetComponent<UIButton>().onClick=null;
@@ -181,13 +181,13 @@ public class GetachB : MonoBehaviour {
 			redpoint.GetComponent<TweenFinish>().isach=false;
 			//判断是否显示小红点
 			temptaps=taps[2];
-			taps[2].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			for (var i = 0; i < taps.Length; i++) {
-				if(taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+				if(taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
 				{
 					taps[i].transform.parent.transform.localPosition=new Vector3(taps[i].transform.parent.transform.localPosition.x,taps[i].transform.parent.transform.localPosition.y+117,0);
 				}
 			}
+			taps[2].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			//接受奖励
 			FixRoleInfo._instance.updatetaskgeted("54");
 			SaveInfo.achbgeted[2]=LoadInfos._instance.getXmltaskgeted("54");
@@ -222,13 +222,13 @@ public class GetachB : MonoBehaviour {
 			redpoint.GetComponent<TweenFinish>().isach=false;
 			//判断是否显示小红点
 			temptaps=taps[3];
-			taps[3].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			for (var i = 0; i < taps.Length; i++) {
-				if(taps[i].transform.parent.localPosition.y < temptaps.transform.localPosition.y)
+				if(taps[i].transform.parent.localPosition.y < temptaps.transform.parent.localPosition.y)
 				{
 					taps[i].transform.parent.transform.localPosition=new Vector3(taps[i].transform.parent.transform.localPosition.x,taps[i].transform.parent.transform.localPosition.y+117,0);
 				}
 			}
+			taps[3].transform.parent.transform.localPosition = new Vector3 (5, -358, 0);
 			//接受奖励
 			FixRoleInfo._instance.updatetaskgeted("55");
 			SaveInfo.achbgeted[3]=LoadInfos._instance.getXmltaskgeted("55");

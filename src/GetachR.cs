@@ -24,19 +24,17 @@ public class GetachR : MonoBehaviour
             if (SaveInfo.achrgeted[i])
             {
                 temptaps = taps[i];
-                // Parks the claimed row at the bottom slot, y = -592, before shifting the others.
-                temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
+                // Shifts the rows below the claimed row up, then parks it at the bottom slot, y = -592.
                 for (int b=0;b<taps.Length;b++)
                 {
-                    // Compares against the tap's own local y, not its parent row's y, so which
-                    // rows move depends on where the tap sits inside its row.
-                    if(taps[b].transform.parent.transform.localPosition.y< temptaps.transform.localPosition.y)
+                    if(taps[b].transform.parent.transform.localPosition.y< temptaps.transform.parent.localPosition.y)
                     {
                         // Rows move up by one slot of 117 units; for example a row at -475 moves
                         // to -358.
                         taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                     }
                 }
+                temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             }
         }
     }
@@ -155,14 +153,14 @@ public class GetachR : MonoBehaviour
             redpoint.GetComponent<TweenFinish>().isach = false;
 
             temptaps = taps[0];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             // Marks the task claimed first, then mirrors it into SaveInfo so Update switches the
             // sprite.
@@ -200,14 +198,14 @@ public class GetachR : MonoBehaviour
             redpoint.GetComponent<TweenFinish>().isach = false;
 
             temptaps = taps[1];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             FixRoleInfo._instance.updatetaskgeted("57");
             SaveInfo.achrgeted[1] = LoadInfos._instance.getXmltaskgeted("57");
@@ -239,14 +237,14 @@ public class GetachR : MonoBehaviour
             redpoint.GetComponent<TweenFinish>().isach = false;
 
             temptaps = taps[2];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             FixRoleInfo._instance.updatetaskgeted("58");
             SaveInfo.achrgeted[2] = LoadInfos._instance.getXmltaskgeted("58");
@@ -278,14 +276,14 @@ public class GetachR : MonoBehaviour
             redpoint.GetComponent<TweenFinish>().isach = false;
 
             temptaps = taps[3];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             FixRoleInfo._instance.updatetaskgeted("59");
             SaveInfo.achrgeted[3] = LoadInfos._instance.getXmltaskgeted("59");
@@ -317,14 +315,14 @@ public class GetachR : MonoBehaviour
             redpoint.GetComponent<TweenFinish>().isach = false;
 
             temptaps = taps[4];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             FixRoleInfo._instance.updatetaskgeted("60");
             SaveInfo.achrgeted[4] = LoadInfos._instance.getXmltaskgeted("60");
@@ -355,14 +353,14 @@ public class GetachR : MonoBehaviour
         {
             redpoint.GetComponent<TweenFinish>().isach = false;
             temptaps = taps[5];
-            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
             for (int b = 0; b < taps.Length; b++)
             {
-                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.localPosition.y)
+                if (taps[b].transform.parent.transform.localPosition.y < temptaps.transform.parent.localPosition.y)
                 {
                     taps[b].transform.parent.transform.localPosition = new Vector3(taps[b].transform.parent.transform.localPosition.x, taps[b].transform.parent.transform.localPosition.y + 117.0f, 0.0f);
                 }
             }
+            temptaps.transform.parent.transform.localPosition = new Vector3(5.0f, -592.0f, 0.0f);
 
             FixRoleInfo._instance.updatetaskgeted("61");
             SaveInfo.achrgeted[5] = LoadInfos._instance.getXmltaskgeted("61");

@@ -81,14 +81,20 @@ public class NavigationTests : GameTest
         var open = Enumerable.Range(29, 5).Select(id => (id.ToString(), "romisclock", "True")).ToArray();
         Started(open);
         Run("key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow", "key LeftArrow",
-            "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3", "key Return");
+            "key LeftArrow", "key LeftArrow", "key Return", "wait 0.3");
+        // Up from the top row wraps to the last and scrolls the list to show the bottom rows; Down
+        // wraps back to the top.
+        var list = Script<Getach>().transform.Find("Scroll View/taps");
+        Run("key UpArrow");
+        Assert.Equal(468, list.localPosition.y);
+        Run("key DownArrow", "key Return");
+        Assert.Equal(0, list.localPosition.y);
         Assert.Equal(("True", 1000), (Read("44", "geted"), ReadInt("41", "coin")));
         // The prize closes by itself and gives the cursor back; the next row has moved up.
         Run("wait 2.5", "key DownArrow", "key Return");
         Assert.Equal(("True", 2500), (Read("45", "geted"), ReadInt("41", "coin")));
 
         // From the second row down, each step below the list's middle scrolls it by one row.
-        var list = Script<Getach>().transform.Find("Scroll View/taps");
         Run("wait 2.5", "key DownArrow", "key DownArrow", "key DownArrow");
         Assert.Equal(234, list.localPosition.y);
     }

@@ -157,7 +157,16 @@ public class PanelTests : GameTest
         Run("key RightArrow", "click GetachB.Onach1BtnClick", "click GetachB.Onach2BtnClick", "key RightArrow", "click GetachR.Onach1BtnClick", "click GetachR.Onach2BtnClick");
         Assert.Equal((3000, "True", "True"), (ReadInt("41", "coin"), Read("52", "geted"), Read("56", "geted")));
         Assert.Equal(("False", "False"), (Read("53", "geted"), Read("57", "geted")));
+        // Each claimed row goes to its list's bottom and the rows below it move up one, on the
+        // claim and again when the menu opens on the save.
+        Assert.Equal(new[] { (-826f, 0f), (-358f, 0f), (-592f, 0f) }, ClaimedRows());
+        Load("Game");
+        Run("click Gamemanager.OnAchievementButtonClick", "wait 0.3");
+        Assert.Equal(new[] { (-826f, 0f), (-358f, 0f), (-592f, 0f) }, ClaimedRows());
     }
+
+    private static (float, float)[] ClaimedRows() => new[] { Script<Getach>().taps, Script<GetachB>().taps, Script<GetachR>().taps }
+        .Select(taps => (taps[0].transform.parent.localPosition.y, taps[1].transform.parent.localPosition.y)).ToArray();
 
     [Fact]
     public void AchievementTabsSwitchWithTheArrowKeys()

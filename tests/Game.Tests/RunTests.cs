@@ -319,6 +319,8 @@ public class RunSceneTests : RunTests
         Run("click GameInfoManager.OnReviveButtonClick", "click GameInfoManager.OnReviveCancelButtonClick", "wait 1");
         Assert.Equal((65, "True"), (ReadInt("41", "coin"), Read("42", "isget")));
         Assert.False(Engine.Playing(GameInfoManager._instance.Endui.GetComponent<AudioSource>()));
+        // A short run's score, under 100, still counts up to the capped experience.
+        Assert.Equal("1000/1000", GameInfoManager._instance.explabel.text);
         Run("click GameInfoManager.OnBackButtonClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
     }
