@@ -347,13 +347,13 @@ public class Gamemanager : MonoBehaviour {
 				Selectromui.transform.Find ("sroleui/Backward_btn").gameObject.SetActive (false);
 			}
 		}else if(LoadInfos._instance.getXmllevel("28") > 0) {
-			if (LoadInfos._instance.getXmlfirstegg() || LoadInfos._instance.getXmluseeggcoin() > 9)
+			if ((LoadInfos._instance.getXmlfirstegg() || LoadInfos._instance.getXmluseeggcoin() > 9) && LoadInfos._instance.getXmlunopenrolesnum() > 0)
 			{
 				LoadInfos._instance.getXmlopenroles();
 				LoadInfos._instance.getXmlunopenroles();
 				int n = 0;
 				int m = 0;
-				for (int j = 0; j < LoadInfos._instance.uurolelist.Length; j++)
+				for (int j = 0; j < LoadInfos._instance.tempint10; j++)
 				{
 					if (LoadInfos._instance.uurolelist[j] > 0)
 					{

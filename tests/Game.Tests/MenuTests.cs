@@ -154,6 +154,16 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void AHatchingEggWithEveryRoleOpenPaysCoinsOrASpin()
+    {
+        Started(Enumerable.Range(2, 26).Select(id => (id.ToString(), "isclock", "True")).Append(("28", "level", "1")).ToArray());
+        Run("click Gamemanager.OnSelectromButtonClick", "click Gamemanager.OnBackwardButtonClick", "click Gamemanager.OnCreatenewroleButtonClick");
+        int coin = ReadInt("41", "coin"), spins = ReadInt("41", "rolers");
+        Assert.True(coin >= 2000 && coin < 2500 || coin >= 3500 && coin < 4000 || coin == 0 && spins == 1, coin + " " + spins);
+        Assert.Equal(0, ReadInt("28", "level"));
+    }
+
+    [Fact]
     public void LaterEggsPayCoinsOrASpinAndTheEleventhHatchesARole()
     {
         Started(("28", "level", "2"), ("41", "firstegg", "False"), ("41", "useeggcoin", "9"));
