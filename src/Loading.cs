@@ -4,8 +4,8 @@ using System.Collections;
 using System.IO;
 
 /// <summary>
-/// Shows the logo, the first-run intro, and a settings panel that can delete the save. Then it
-/// loads the Game scene.
+/// Shows the logo, the first-run intro, then the start screen, whose settings panel can delete the
+/// save and whose start button loads the Game scene.
 /// </summary>
 public class Loading : MonoBehaviour
 {	
@@ -70,7 +70,7 @@ public class Loading : MonoBehaviour
 
 		Destroy (logo.gameObject);
 
-		// Started only after the 3-second logo, so the intro and the scene load come after it.
+		// Started only after the 3-second logo, so the intro and the start screen come after it.
 		StartCoroutine (loadingss ());
 	}
 	
@@ -81,8 +81,6 @@ public class Loading : MonoBehaviour
 		yield return new WaitForEndOfFrame();		
 		//异步读取场景。
 		async = SceneManager.LoadSceneAsync("Game");			
-		// Nothing keeps a second load from starting: loadingss starts one itself, and the start
-		// button starts another.
 		yield return async;
 	}
 
@@ -190,9 +188,5 @@ public class Loading : MonoBehaviour
 			FixRoleInfo._instance.updatefirstopen ();
 		}
 		Startui.SetActive (true);
-		
-		// The Game scene load starts right away, whether or not the intro played. The start button
-		// shown just above will start another load.
-		StartCoroutine (loadScene ());
 	}
 }

@@ -11,7 +11,11 @@ public class StartTests : GameTest
     {
         Load("Loading");
         Assert.True(File.Exists(SavePath));
+        // The start screen waits for its start button.
         Engine.Run(13.5f);
+        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        Assert.True(Script<Loading>().Startui.activeInHierarchy);
+        Run("click Loading.OnStartBtnClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(1, ReadInt("28", "level"));
         Assert.Equal("False", Read("41", "firstopen"));
@@ -21,14 +25,14 @@ public class StartTests : GameTest
         Engine.Reset();
         Saved(("28", "level", "1"), ("41", "firstopen", "False"), ("41", "coin", "700"));
         Load("Loading");
-        Engine.Run(4.5f);
+        Run("wait 3.1", "click Loading.OnStartBtnClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(1, ReadInt("28", "level"));
         Assert.Contains("Gamemanager/others/Coinnum: 700", Run("show"));
     }
 
     [Fact]
-    public void StartScreenDeletesTheSaveWhileGameLoadsAndGameCopiesTheDefault()
+    public void StartScreenDeletesTheSaveAndGameCopiesTheDefault()
     {
         Saved(("41", "firstopen", "False"), ("41", "coin", "500"));
         Load("Loading");
@@ -45,7 +49,7 @@ public class StartTests : GameTest
         Run("click Loading.OnSetingButtonClick", "click Loading.OnDelButtonClick");
         Assert.False(File.Exists(SavePath));
         Assert.Equal("Loading", SceneManager.GetActiveScene().name);
-        Run("wait 1");
+        Run("click Loading.OnStartBtnClick", "wait 1.1");
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(0, ReadInt("41", "coin"));
     }
