@@ -7,19 +7,21 @@ using UnityEngine.UI;
 public class GiftUI : MonoBehaviour
 {
     public GameObject tappoint;
+    private bool isclosing;
 
     // Update is called once per frame
     void Update()
     {
-        if (tappoint.activeInHierarchy && Gamemanager._instance.ishaveGift)
+        if (tappoint.activeInHierarchy && Gamemanager._instance.ishaveGift && !isclosing)
         {
-            // Invoke is issued every frame while the condition holds, so CloseGiftUI can run more
-            // than once.
+            // One close is queued at a time; CloseGiftUI lets the next showing queue its own.
+            isclosing = true;
             Invoke("CloseGiftUI", 2.0f);
         }
     }
     void CloseGiftUI()
     {
+        isclosing = false;
         gameObject.SetActive(false);
         Gamemanager._instance.Mainui.SetActive(true);
     }

@@ -249,9 +249,8 @@ public class LoadInfos : MonoBehaviour
 
     /// <summary>
     /// Walks the room entries (id above 28) in file order until it reaches name. It returns false
-    /// if any earlier room is locked, and true if all earlier rooms are open. If name is the first
-    /// room, the stale tempbool is returned. int.Parse of every id means an element without an id
-    /// throws.
+    /// if any earlier room is locked, and true if all earlier rooms are open, as for the first room,
+    /// which has none. int.Parse of every id means an element without an id throws.
     /// </summary>
     public bool getlastromisclock(string name)
     {
@@ -259,6 +258,7 @@ public class LoadInfos : MonoBehaviour
         xmlDoc.XmlResolver = null;
         xmlDoc.Load(Application.persistentDataPath + "//Roleinfo.xml");//加载指定的xml文件
         XmlNodeList list = xmlDoc.SelectSingleNode("objects").ChildNodes;//找到节点，返回列表
+        tempbool = true;
         foreach (XmlElement item in list)
         {
             if (int.Parse(item.GetAttribute("id")) > 28)

@@ -21,6 +21,9 @@ public class TapPoint : MonoBehaviour
     public int i;
 
     public int j;
+
+    // The way the last key moved j, which skipping an inactive button keeps.
+    private int step = 1;
     // Use this for initialization
 
     public ArrayList Tappoints;
@@ -57,6 +60,7 @@ public class TapPoint : MonoBehaviour
             // Right moves to a lower j and left to a higher one. Up and down change the row and
             // reset j to 0.
             j--;
+            step = -1;
         }
         if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
@@ -65,6 +69,7 @@ public class TapPoint : MonoBehaviour
                 uisound.PlayOneShot(Gamemanager._instance.UIsounds[1]);
             }
             j++;
+            step = 1;
         }
 
         if (Input.GetKeyDown(KeyCode.UpArrow))
@@ -75,6 +80,7 @@ public class TapPoint : MonoBehaviour
             }
             i++;
             j = 0;
+            step = 1;
         }
         if (Input.GetKeyDown(KeyCode.DownArrow))
         {
@@ -84,6 +90,7 @@ public class TapPoint : MonoBehaviour
             }
             i--;
             j = 0;
+            step = 1;
         }
 
         if (i < 0)
@@ -120,12 +127,12 @@ public class TapPoint : MonoBehaviour
         }
 
 
-        // An inactive button is skipped by stepping one to the right. Only one step is taken per
-        // frame, so a run of inactive buttons takes several frames to cross. The wrap checks below
-        // are repeated because this step can overrun the row.
+        // An inactive button is skipped by stepping one further the way the last key moved. Only
+        // one step is taken per frame, so a run of inactive buttons takes several frames to cross.
+        // The wrap checks below are repeated because this step can overrun the row.
         if ((!(Tappoints[i] as GameObject[])[j].activeInHierarchy))
 		{
-            j++;
+            j += step;
         }
 
         if (i < 0)
