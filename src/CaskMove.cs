@@ -46,12 +46,12 @@ public class CaskMove : MonoBehaviour {
             // clamped back and reverses direction.
             if (transform.localPosition.y<-2)
             {
-                transform.localPosition = new Vector3(transform.localPosition.x, -2, transform.position.z);
+                transform.localPosition = new Vector3(transform.localPosition.x, -2, transform.localPosition.z);
                 Movespeed = -Movespeed;
             }
             if (transform.localPosition.y > 1.65f)
             {
-                transform.localPosition = new Vector3(transform.localPosition.x, 1.65f, transform.position.z);
+                transform.localPosition = new Vector3(transform.localPosition.x, 1.65f, transform.localPosition.z);
                 Movespeed = -Movespeed;
             }
             transform.Translate(Vector2.up * Movespeed * Time.deltaTime);
