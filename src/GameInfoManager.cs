@@ -205,8 +205,8 @@ public class GameInfoManager : MonoBehaviour
 	            expnum = tempexpnum;
 	            openexp = LoadInfos._instance.getXmlopenexp();
 	            // The end screen counts the earned experience, the whole score that
-	            // updateplayerexp adds below, in steps of a hundredth of it. For example, 2350
-	            // points gives steps of 23.5.
+	            // updateplayerexp adds below, in steps of about a hundredth of it. For example,
+	            // 2350 points gives 23.5, counted in steps of 24.
 	            tempscore = ((float) endscorenum /100);
 	            SaveInfo.endscore=(int)endscorenum;
                 if (!LoadInfos._instance.getXmltaskisget("42")) FixRoleInfo._instance.updatetaskisget("42");
