@@ -18,7 +18,7 @@ public class DoorTrigger : MonoBehaviour {
 		if (isindoor&&(int)GameInfoManager._instance.gamestate == 0) {
 			//隔房机制
 			timer-=Time.deltaTime;
-			// isindoor stays set until the timer, reset on entry, passes -1, about a second after entry.
+			// isindoor stays set until the timer, reset on entry, passes -1, about a second later.
 			if(timer<-1){
 				isindoor=false;
 				GameInfoManager._instance.isindoor=false;
