@@ -10,7 +10,7 @@ public class Caskmove3s : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//四种水桶
-		if ((int)GameInfoManager._instance.gamestate == 0) {
+		if (GameInfoManager._instance.gamestate == GameState.Playing) {
 			if(GameInfoManager._instance.romnum/3>3){
 			// Clamping to the bound before flipping the speed keeps one large frame step from
 			// leaving it stuck outside the range.

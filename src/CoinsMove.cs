@@ -7,7 +7,7 @@ public class CoinsMove : MonoBehaviour {
 		player = GameObject.Find ("Player");
 	}
 	void Update () {
-		if ((int)GameInfoManager._instance.gamestate == 0) {
+		if (GameInfoManager._instance.gamestate == GameState.Playing) {
 			// Moves only when the player is within 4 units vertically, so coins on other floors
 			// stay put.
 			if(Mathf.Abs(transform.position.y-player.transform.position.y)<4){

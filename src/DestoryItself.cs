@@ -7,8 +7,8 @@ public class DestoryItself : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// The 12 second countdown runs only while gamestate is 0 and pauses otherwise.
-		if ((int)GameInfoManager._instance.gamestate == 0&&isdes) {
+		// The 12 second countdown runs only while the game is Playing and pauses otherwise.
+		if (GameInfoManager._instance.gamestate == GameState.Playing&&isdes) {
 			timer-=Time.deltaTime;
 			if(timer<0){
 				Destroy(gameObject);

@@ -15,7 +15,7 @@ public class DoorTrigger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (isindoor&&(int)GameInfoManager._instance.gamestate == 0) {
+		if (isindoor&&GameInfoManager._instance.gamestate == GameState.Playing) {
 			//隔房机制
 			timer-=Time.deltaTime;
 			// isindoor stays set until the timer, reset on entry, passes -1, about a second later.

@@ -41,7 +41,7 @@ public class FlowerAtack : MonoBehaviour
     {
         if (GameInfoManager._instance.gamestate == GameState.Playing)
         {
-            // The timer only runs while the game is in the Start state, so pausing holds back
+            // The timer only runs while the game is in the Playing state, so pausing holds back
             // shots.
             timer1 -= Time.deltaTime;
             if (timer1<0)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One-time ladder hint: the first time the player touches it, the player is frozen until four
-/// seconds of NORMAL game state have passed.
+/// seconds of Playing game state have passed.
 /// </summary>
 public class Ladertips : MonoBehaviour
 {
@@ -32,7 +32,7 @@ public class Ladertips : MonoBehaviour
         {
             if (GameInfoManager._instance.gamestate == GameState.Playing)
             {
-                // Timer counts down from 0 and only while the game state is NORMAL, so a paused
+                // Timer counts down from 0 and only while the game state is Playing, so a paused
                 // game does not use up the four seconds.
                 timer -= Time.deltaTime;
                 if (timer < -4.0f)

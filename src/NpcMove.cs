@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Bobs a character up and down between y -1.67 and 2.44, but only in the menu state and only while
+/// Bobs a character up and down between y -1.67 and 2.44, but only while the game is Playing and
 /// its room is unlocked.
 /// </summary>
 public class NpcMove : MonoBehaviour {

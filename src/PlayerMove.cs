@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps a constant rightward speed while the game state is Running.
+/// Keeps a constant rightward speed while the game state is Playing.
 /// </summary>
 public class PlayerMove : MonoBehaviour {
 

@@ -28,7 +28,7 @@ public class TriggerEnterRom8Bhome : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While paused the lift is frozen by zeroing gravity and velocity; Gaming restores gravity
+        // While paused the lift is frozen by zeroing gravity and velocity; Playing restores gravity
         // below.
         if (GameInfoManager._instance.gamestate == GameState.Pause)
         {
