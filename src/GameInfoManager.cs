@@ -115,7 +115,7 @@ public class GameInfoManager : MonoBehaviour
     private void Awake()
     {
         //设置第一个房间   复制该房间存储到上一个房间中实例
-        nextrom = (GameObject)Instantiate(LoadRoms(SaveInfo.fristRom), new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+        nextrom = Instantiate(LoadRoms(SaveInfo.fristRom), new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
         _instance = this;
     }
     
@@ -207,7 +207,7 @@ public class GameInfoManager : MonoBehaviour
 	            // The end screen counts the earned experience, the whole score that
 	            // updateplayerexp adds below, in steps of about a hundredth of it. For example,
 	            // 2350 points gives 23.5, counted in steps of 24.
-	            tempscore = ((float) endscorenum /100);
+	            tempscore = endscorenum / 100;
 	            SaveInfo.endscore=(int)endscorenum;
                 if (!LoadInfos._instance.getXmltaskisget("42")) FixRoleInfo._instance.updatetaskisget("42");
 	           
@@ -267,7 +267,7 @@ public class GameInfoManager : MonoBehaviour
 	            // the label, so a score under 100 still counts. It stops when the bar passes its
 	            // target or the shown experience reaches openexp. After that the label shows the
 	            // final capped value and the end music stops.
-	            if ((expnum < (tempexpnum + tempscore*100/(float) openexp)) && fexp < openexp)
+	            if ((expnum < (tempexpnum + tempscore*100/openexp)) && fexp < openexp)
 	            {
 	                expbar.value = (expnum += (int)System.Math.Ceiling(tempscore) / openexp);
 	                explabel.text = "" + (fexp += (int)System.Math.Ceiling(tempscore)) + "/" + openexp;
@@ -305,7 +305,7 @@ public class GameInfoManager : MonoBehaviour
         // picked at random from the room list in the xml data.
         return romnum % 3 == 0 && romnum != 0
             ? coinrom
-            : LoadRoms(LoadInfos._instance.romlist[Random.Range(0, LoadInfos._instance.romlist.Length)]) as GameObject;
+            : LoadRoms(LoadInfos._instance.romlist[Random.Range(0, LoadInfos._instance.romlist.Length)]);
     }
 
     //返回

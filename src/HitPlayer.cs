@@ -136,7 +136,7 @@ public class HitPlayer : MonoBehaviour
 			// a child. The effect is placed 0.51 units up, at local z -0.2.
 			if (player.GetComponent<SkeletonAnimation>().skeletonDataAsset.name == "DSWN") {
                GameInfoManager._instance.isskill = true;
-                GameObject diTese = Instantiate(GameInfoManager._instance.desf, new Vector3(player.transform.position.x, player.transform.position.y + 0.51f, -0.95f), player.transform.rotation) as GameObject;
+                GameObject diTese = Instantiate(GameInfoManager._instance.desf, new Vector3(player.transform.position.x, player.transform.position.y + 0.51f, -0.95f), player.transform.rotation);
                 diTese.transform.parent = player.transform;
                 diTese.transform.localPosition = new Vector3(0, 0.51f, -0.2f);
             }
@@ -352,7 +352,7 @@ public class HitPlayer : MonoBehaviour
                 player.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
                 // SRroler appears at the camera's x and y with z -1, so it draws in front of the
                 // scene.
-                tempgo = Instantiate(camera1.GetComponent<FollowTarage>().SRroler, new Vector3(camera1.transform.position.x, camera1.transform.position.y, -1), new Quaternion(0, 0, 0, 0)) as GameObject;
+                tempgo = Instantiate(camera1.GetComponent<FollowTarage>().SRroler, new Vector3(camera1.transform.position.x, camera1.transform.position.y, -1), new Quaternion(0, 0, 0, 0));
                 GameInfoManager._instance.gamestate = GameState.Slskill;
                 // isSlskill ties the pending SL result to this obstacle, so other obstacles in the
                 // Slskill state ignore it.

@@ -58,7 +58,7 @@ public class PlayerControlRom4 : MonoBehaviour {
                     player.transform.parent.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255);
                     // The smoke is placed 0.9 to the right of the cask and removed 0.2 s later by
                     // destry.
-                    smoke = (GameObject)Instantiate(shoot, new Vector3(player.transform.parent.position.x + 0.9f, player.transform.parent.position.y, -0.02f), player.transform.parent.rotation);
+                    smoke = Instantiate(shoot, new Vector3(player.transform.parent.position.x + 0.9f, player.transform.parent.position.y, -0.02f), player.transform.parent.rotation);
                     Invoke("destry", 0.2f);
                     isready = false;
                     // The timer is reset so the next cask starts again from three seconds.

@@ -78,7 +78,7 @@ public class PlayerStand : MonoBehaviour
             other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(4f, 8f);
             other.GetComponent<SkeletonAnimation>().loop = false;
             other.gameObject.GetComponent<SkeletonAnimation>().AnimationName = "JUMP";
-            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation) as GameObject;
+            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             
             // romnum rises with each room spawned. SledgeMove reads romnum/3 for its difficulty.
             GameInfoManager._instance.romnum++;
@@ -90,7 +90,7 @@ public class PlayerStand : MonoBehaviour
             // instead of being put through the landing sequence.
             other.transform.position = new Vector3(other.transform.position.x, other.transform.position.y+0.6f, other.transform.position.z);
             other.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.7f;
-            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation) as GameObject;
+            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             GameInfoManager._instance.romnum++;
         }
 

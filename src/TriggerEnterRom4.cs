@@ -41,13 +41,13 @@ public class TriggerEnterRom4 : MonoBehaviour {
               camera1.GetComponent<FollowTarage>().enabled = true;
               // The next room is spawned at endp and handed to the door, and the room counter that
               // drives cask speed is advanced.
-              door.enter = (GameObject)Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
+              door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             GameInfoManager._instance.romnum = GameInfoManager._instance.romnum + 1;
         }
         if (other.tag == "player")
         {
             other.GetComponent<Rigidbody2D>().gravityScale = 2;
-            door.enter = (GameObject)Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
+            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             GameInfoManager._instance.romnum = GameInfoManager._instance.romnum + 1;
         }
     }

@@ -22,7 +22,7 @@ public class TriggerEntercoinRom : MonoBehaviour {
 		if (other.tag == "Player") {
 			coinRom.GetComponent<PlayerControl>().enabled = true;
 			// The spawned room is handed to the door so it can refer to the room that was entered.
-			door.enter =(GameObject)Instantiate(nextrom,endp.transform.position,endp.transform.rotation);
+			door.enter =Instantiate(nextrom,endp.transform.position,endp.transform.rotation);
 		}
 	}
 }

@@ -43,7 +43,7 @@ public class TriggerJump : MonoBehaviour {
             other.gameObject.GetComponent<SkeletonAnimation>().AnimationName = "JUMP";
             // The spawned room is placed at endp and handed to the door. romnum is raised after
             // it, so rooms that read romnum in Start see the new count.
-            door.enter = (GameObject)Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
+            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             GameInfoManager._instance.romnum = GameInfoManager._instance.romnum + 1;
         }
 
@@ -55,7 +55,7 @@ public class TriggerJump : MonoBehaviour {
             ground1.GetComponent<BoxCollider2D>().enabled = false;
            other.transform.position = new Vector3(other.transform.position.x, other.transform.position.y + 2, other.transform.position.z);
             other.GetComponent<Rigidbody2D>().gravityScale = 0;
-            door.enter = (GameObject)Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
+            door.enter = Instantiate(nextrom, endp.transform.position, endp.transform.rotation);
             GameInfoManager._instance.romnum = GameInfoManager._instance.romnum + 1;
         }
     }
