@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -11,11 +10,11 @@ public class animationEvent : MonoBehaviour
 
 	public void Desitself()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	public void instateother()
 	{
-		UnityEngine.Object.Instantiate<GameObject>(this.text, new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), new Quaternion(0f, 0f, 0f, 0f));
+		Instantiate(this.text, new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), new Quaternion(0f, 0f, 0f, 0f));
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -44,7 +43,7 @@ public class coinDes : MonoBehaviour
 			GameInfoManager._instance.coincc.GetComponent<TweenScale>().enabled = true;
 			GameInfoManager._instance.coincc.GetComponent<TweenScale>().PlayForward();
 			this.isget = false;
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 

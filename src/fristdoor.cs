@@ -53,18 +53,12 @@ public class fristdoor : MonoBehaviour
 			// The speed goes on the entering collider's PlayerMove, which may not be the cached
 			// player.
 			other.GetComponent<PlayerMove>().movespeed = 7f;
-			iTween.MoveTo(this.camera1, iTween.Hash(new object[]
-			{
-				"y",
-				GameInfoManager._instance.nextrom.transform.Find("rom/bg").transform.position.y,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.camera1, iTween.Hash("y", GameInfoManager._instance.nextrom.transform.Find("rom/bg").transform.position.y, "time", 0.5f));
 			this.player.GetComponent<PlayerMove>().enabled = false;
 			this.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			this.player.GetComponent<SkeletonAnimation>().AnimationName = "STAND";
 			// Movement and RUN resume after 0.8 s, once the 0.5 s camera move has finished.
-			base.Invoke("Playerleft", 0.8f);
+			Invoke("Playerleft", 0.8f);
 			this.door1.GetComponent<Animator>().enabled = true;
 			this.door2.GetComponent<Animator>().enabled = true;
 		}
@@ -76,17 +70,11 @@ public class fristdoor : MonoBehaviour
 		{
 			this.isindoor = true;
 			this.timer = 0f;
-			iTween.MoveTo(this.camera1, iTween.Hash(new object[]
-			{
-				"y",
-				GameInfoManager._instance.nextrom.transform.Find("rom/bg").transform.position.y,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.camera1, iTween.Hash("y", GameInfoManager._instance.nextrom.transform.Find("rom/bg").transform.position.y, "time", 0.5f));
 			this.player.GetComponent<PlayerMove>().enabled = false;
 			this.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			this.player.GetComponent<SkeletonAnimation>().AnimationName = "STAND";
-			base.Invoke("Playerleft", 0.8f);
+			Invoke("Playerleft", 0.8f);
 			this.door1.GetComponent<Animator>().enabled = true;
 			this.door2.GetComponent<Animator>().enabled = true;
 		}

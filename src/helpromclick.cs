@@ -14,7 +14,7 @@ public class helpromclick : MonoBehaviour
 		// Hides this object whenever Romhelp is active in the hierarchy.
 		if (this.selectroleui.activeInHierarchy)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -7,6 +7,6 @@ public class loadiconroat : MonoBehaviour
 	private void Update()
 	{
 		// Spins about z by speed degrees per second, whatever the frame rate.
-		base.transform.eulerAngles = new Vector3(0f, 0f, base.transform.eulerAngles.z + this.speed * Time.deltaTime);
+		transform.eulerAngles = new Vector3(0f, 0f, transform.eulerAngles.z + this.speed * Time.deltaTime);
 	}
 }

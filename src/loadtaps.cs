@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class loadtaps : MonoBehaviour
@@ -12,6 +11,6 @@ public class loadtaps : MonoBehaviour
 		this.taps[2] = "温馨提示：使用带有技能的宠物可以更加轻松的过关。";
 		this.taps[3] = "温馨提示：激活VIP特权可以领取VIP礼包。";
 		// Random.Range with ints excludes the maximum, so 0–3 picks evenly among the four hints.
-		base.GetComponent<UILabel>().text = this.taps[UnityEngine.Random.Range(0, 4)];
+		GetComponent<UILabel>().text = this.taps[Random.Range(0, 4)];
 	}
 }

@@ -57,7 +57,7 @@ public class vipUI : MonoBehaviour
 
 	private void CloseVipUI()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		Gamemanager._instance.Mainui.SetActive(true);
 	}
 }

@@ -1,5 +1,3 @@
-using Spine;
-using System;
 using UnityEngine;
 
 public class waterdes : MonoBehaviour
@@ -8,11 +6,11 @@ public class waterdes : MonoBehaviour
 	{
 		// Complete fires at the end of every loop on any track, so the first completion destroys
 		// the object.
-		base.GetComponent<SkeletonAnimation>().state.Complete += new Spine.AnimationState.CompleteDelegate(this.State_Complete);
+		GetComponent<SkeletonAnimation>().state.Complete += State_Complete;
 	}
 
 	private void State_Complete(Spine.AnimationState state, int trackIndex, int loopCount)
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }
