@@ -1809,46 +1809,36 @@ public class Gamemanager : MonoBehaviour {
 
 	public int Randem0_7()
 	{
-		int j;
 		int i = Random.Range(0, 100);
 		if (i < 35)
 		{
-
-			j = 2;
-			return j;
+			return 2;
 		}
 		if (i < 55)
 		{
-			j = 1;
-			return j;
+			return 1;
 		}
 		if (i < 65)
 		{
-			j = 3;
-			return j;
+			return 3;
 		}
 		if (i < 75)
 		{
-			j = 4;
-			return j;
+			return 4;
 		}
 		if (i < 85)
 		{
-			j = 7;
-			return j;
+			return 7;
 		}
 		if (i < 90)
 		{
-			j = 0;
-			return j;
+			return 0;
 		}
 		if (i < 95)
 		{
-			j = 5;
-			return j;
+			return 5;
 		}
-		j = 6;
-		return j;
+		return 6;
 	}
 
 	public void Gei()

@@ -15,7 +15,6 @@ public class HitPlayer : MonoBehaviour
     bool isreviveed = false;
     public GameObject diesmoke,diesmoke1;
     public GameObject tempggg;
-    GameObject tempgo;
     bool isSlskill = false;
     AudioSource uisound;
     // Use this for initialization
@@ -352,7 +351,7 @@ public class HitPlayer : MonoBehaviour
                 player.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
                 // SRroler appears at the camera's x and y with z -1, so it draws in front of the
                 // scene.
-                tempgo = Instantiate(camera1.GetComponent<FollowTarage>().SRroler, new Vector3(camera1.transform.position.x, camera1.transform.position.y, -1), new Quaternion(0, 0, 0, 0));
+                Instantiate(camera1.GetComponent<FollowTarage>().SRroler, new Vector3(camera1.transform.position.x, camera1.transform.position.y, -1), new Quaternion(0, 0, 0, 0));
                 GameInfoManager._instance.gamestate = GameState.Slskill;
                 // isSlskill ties the pending SL result to this obstacle, so other obstacles in the
                 // Slskill state ignore it.
@@ -366,12 +365,11 @@ public class HitPlayer : MonoBehaviour
                 }
                 if (transform.parent.parent .tag=="2")
                 {
-                    float temppx = player.transform.position.x;
                     // The ground hits in a tag "2" room leave smoke at the player's x. Any other
                     // hit pulls the player 1 unit below the obstacle over 1.5 s.
                     if (gameObject.tag == "ground")
                     {
-						Instantiate (diesmoke1, new Vector3 (temppx, transform.position.y, -0.5f), transform.rotation);
+						Instantiate (diesmoke1, new Vector3 (player.transform.position.x, transform.position.y, -0.5f), transform.rotation);
                     }
                     else
                     {
@@ -483,10 +481,9 @@ public class HitPlayer : MonoBehaviour
                 }
                 if (transform.parent.parent .tag=="2")
                 {
-                    float temppx = player.transform.position.x;
                     if (gameObject.tag == "ground")
                     {
-						Instantiate (diesmoke1, new Vector3 (temppx, transform.position.y, -0.5f), transform.rotation);
+						Instantiate (diesmoke1, new Vector3 (player.transform.position.x, transform.position.y, -0.5f), transform.rotation);
                     }
                     else
                     {

@@ -26,7 +26,7 @@ public class LineTriggerEnterRom11 : MonoBehaviour
             // This 1.3 speed matches the release speed in PlayerControlRom11.
             other.GetComponent<Rigidbody2D>().velocity = Vector2.down*1.3f;
             //demon
-            GameObject a = Instantiate(jam, new Vector3(other.transform.position.x, other.transform.position.y+0.5f, -0.05f), new Quaternion(0,0,0,0));
+            Instantiate(jam, new Vector3(other.transform.position.x, other.transform.position.y+0.5f, -0.05f), new Quaternion(0,0,0,0));
 
         }
         

@@ -53,46 +53,40 @@ public class RomExpnumber : MonoBehaviour
     }
     public void ExchangeNumber(int number, float posx)
     {
-        GameObject e;
-        GameObject d;
-        GameObject c;
-        GameObject b;
-        GameObject g;
         // The ones digit always occupies slot 5; leading zero digits leave slots empty, e.g. 305
         // fills slots 3 to 5.
-        GameObject a = numbers[number % 10];
-        score[5] = a;
+        score[5] = numbers[number % 10];
 
         // Only six digits are shown; higher digits are dropped by the modulo.
         if (((number % 1000000) / 100000 != 0))
         {
-            score[0] = g = numbers[(number % 1000000) / 100000];
-            score[1] = e = numbers[(number % 100000) / 10000];
-            score[2] = d = numbers[(number % 10000) / 1000];
-            score[3] = c = numbers[(number % 1000) / 100];
-            score[4] = b = numbers[(number % 100) / 10];
+            score[0] = numbers[(number % 1000000) / 100000];
+            score[1] = numbers[(number % 100000) / 10000];
+            score[2] = numbers[(number % 10000) / 1000];
+            score[3] = numbers[(number % 1000) / 100];
+            score[4] = numbers[(number % 100) / 10];
         }
         else if (((number % 100000) / 10000 != 0))
         {
-            score[1] = e = numbers[(number % 100000) / 10000];
-            score[2] = d = numbers[(number % 10000) / 1000];
-            score[3] = c = numbers[(number % 1000) / 100];
-            score[4] = b = numbers[(number % 100) / 10];
+            score[1] = numbers[(number % 100000) / 10000];
+            score[2] = numbers[(number % 10000) / 1000];
+            score[3] = numbers[(number % 1000) / 100];
+            score[4] = numbers[(number % 100) / 10];
         }
         else if (((number % 10000) / 1000 != 0))
         {
-            score[2] = d = numbers[(number % 10000) / 1000];
-            score[3] = c = numbers[(number % 1000) / 100];
-            score[4] = b = numbers[(number % 100) / 10];
+            score[2] = numbers[(number % 10000) / 1000];
+            score[3] = numbers[(number % 1000) / 100];
+            score[4] = numbers[(number % 100) / 10];
         }
         else if (((number % 1000) / 100 != 0))
         {
-            score[3] = c = numbers[(number % 1000) / 100];
-            score[4] = b = numbers[(number % 100) / 10];
+            score[3] = numbers[(number % 1000) / 100];
+            score[4] = numbers[(number % 100) / 10];
         }
         else if (((number % 100) / 10 != 0))
         {
-            score[4] = b = numbers[(number % 100) / 10];
+            score[4] = numbers[(number % 100) / 10];
         }
         for (int i = 0; i < score.Length; i++)
         {

@@ -177,34 +177,26 @@ public class Signin : MonoBehaviour
 	/// Weighted pick out of 100: 4 at 50%, 5 at 20%, 1 at 10%, and 0, 2, 6, 8 at 5% each.
 	/// </summary>
 	public int Randem0_7(){
-		int a;
 		int i = Random.Range (0, 100);
 		if (i < 50) {
-			a = 4;
-			return a;
+			return 4;
 		}
 		if (i < 60) {
-			a = 1;
-			return a;
+			return 1;
 		}
 		if (i < 80) {
-			a = 5;
-			return a;
+			return 5;
 		}
 		if (i < 85) {
-			a = 0;
-			return a;
+			return 0;
 		}
 		if (i < 90) {
-			a = 2;
-			return a;
+			return 2;
 		}
 		if (i < 95) {
-			a = 6;
-			return a;
+			return 6;
 		}
-		a = 8;
-		return a;
+		return 8;
 	}
 
 	/// <summary>

@@ -32,8 +32,8 @@ public class coinDes : MonoBehaviour
 			{
 				// Each frame the coin covers 10% of the remaining distance to camera +5, +3.3.
 				// This step is not scaled by deltaTime.
-				this.transform.position = Vector3.Lerp(new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z), new Vector3(this.camera1.transform.position.x + 5f, this.camera1.transform.position.y + 3.3f, this.transform.position.z), 0.1f);
-				this.transform.localScale = Vector3.Lerp(new Vector3(this.transform.localScale.x, this.transform.localScale.y, this.transform.localScale.z), new Vector3(0.5f, 0.5f, 1f), 0.5f);
+				this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(this.camera1.transform.position.x + 5f, this.camera1.transform.position.y + 3.3f, this.transform.position.z), 0.1f);
+				this.transform.localScale = Vector3.Lerp(this.transform.localScale, new Vector3(0.5f, 0.5f, 1f), 0.5f);
 			}
 		}
 		// The destroy point (+4, +3) lies short of the fly target (+5, +3.3), so the lerp crosses

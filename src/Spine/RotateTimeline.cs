@@ -18,7 +18,7 @@ namespace Spine
 		public RotateTimeline(int frameCount) : base(frameCount)
 		{
 			// Two floats per frame, so 3 frames need 6 entries.
-			this.frames = new float[frameCount << 1];
+			this.frames = new float[frameCount * 2];
 		}
 
 		/// <summary>Index of the bone in skeleton.bones.</summary>
@@ -56,19 +56,19 @@ namespace Spine
 
 		public override void Apply(Skeleton skeleton, float lastTime, float time, ExposedList<Event> firedEvents, float alpha)
 		{
-			float[] array = this.frames;
+			float[] frames = this.frames;
 			// Before the first key, the bone is left unchanged.
-			if (time < array[0])
+			if (time < frames[0])
 			{
 				return;
 			}
 			Bone bone = skeleton.bones.Items[this.boneIndex];
-			if (time >= array[array.Length - 2])
+			if (time >= frames[frames.Length - 2])
 			{
 				// Past the last key, the target is the setup rotation plus the last angle. The
 				// amount is wrapped into [-180, 180], so 350 becomes -10 and the bone turns the
 				// short way.
-				float amount = bone.data.rotation + array[array.Length - 1] - bone.rotation;
+				float amount = bone.data.rotation + frames[frames.Length - 1] - bone.rotation;
 				while (amount > 180f)
 				{
 					amount -= 360f;
@@ -82,13 +82,13 @@ namespace Spine
 			}
 			// This returns the index of the first key time after time. The previous key sits two
 			// entries earlier.
-			int frameIndex = Animation.binarySearch(array, time, 2);
-			float prevFrameValue = array[frameIndex - 1];
-			float frameTime = array[frameIndex];
+			int frameIndex = Animation.binarySearch(frames, time, 2);
+			float prevFrameValue = frames[frameIndex - 1];
+			float frameTime = frames[frameIndex];
 			// With previous key 0, next key 1 and time 0.25, percent = 1 - (-0.75 / -1) = 0.25.
-			float percent = 1f - (time - frameTime) / (array[frameIndex + PREV_FRAME_TIME] - frameTime);
-			percent = this.GetCurvePercent((frameIndex >> 1) - 1, (percent < 0f) ? 0f : ((percent > 1f) ? 1f : percent));
-			float delta = array[frameIndex + FRAME_VALUE] - prevFrameValue;
+			float percent = 1f - (time - frameTime) / (frames[frameIndex + PREV_FRAME_TIME] - frameTime);
+			percent = this.GetCurvePercent(frameIndex / 2 - 1, (percent < 0f) ? 0f : ((percent > 1f) ? 1f : percent));
+			float delta = frames[frameIndex + FRAME_VALUE] - prevFrameValue;
 			// Wrapping makes 170 to -170 move 20 degrees through 180 rather than -340.
 			while (delta > 180f)
 			{
