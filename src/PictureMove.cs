@@ -28,7 +28,7 @@ public class PictureMove : MonoBehaviour
             // and room 9 onward uses the last one. For example, romnum 7 gives 7 / 3 = 2. The int
             // overload of Random.Range excludes its max, so (2, 3) returns 2.
             timer = Random.Range(2, 3);
-            // Rspeed is negative, so the swing at line 51 turns backwards. At -20 that is 10 * -20
+            // Rspeed is negative, so the swing in Update turns backwards. At -20 that is 10 * -20
             // = -200 degrees per second.
             Rspeed = -20;
         }

@@ -36,8 +36,7 @@ public class PlayerControlRom7 : MonoBehaviour
             {
                 player.GetComponent<Rigidbody2D>().gravityScale -= 4f * Time.deltaTime;
             }
-            // Forward motion uses Translate, so setting velocity x to 0 at line 601 does not stop
-            // it.
+            // Forward motion uses Translate, so the dive's velocity x of 0 below does not stop it.
             player.transform.Translate(Vector2.right * 2 * Time.deltaTime);
             //如果在下潜就获得 垂直向下的速度
             if (isdown)

@@ -83,7 +83,7 @@ public class TriggerLeftRom7 : MonoBehaviour
             //跳跃的话相机会将障碍物看到，在此之前恢复摄像机
             iscfollow =true;
 
-            // A gravity of -2 lifts the player until the check at line 717 catches them.
+            // A gravity of -2 lifts the player until the check in Update catches them.
             other.GetComponent<Rigidbody2D>().gravityScale = -2f;
             R7.GetComponent<DestoryItself>().isdes = true;
             camera1.GetComponent<FollowTarage>().enabled = false;
