@@ -526,47 +526,47 @@ public class GameInfoManager : MonoBehaviour
     }
 
     //加载房间
-    public GameObject LoadRoms(int z)
+    public GameObject LoadRoms(int romindex)
     {
         // Room indices map to resource names that are not in order, for example 5 loads Roms/9.
         // Any index outside 0 to 9 loads Roms/11.
-        if (z == 0)
+        if (romindex == 0)
         {
             return Resources.Load("Roms/1") as GameObject;
         }
-        else if (z == 1)
+        else if (romindex == 1)
         {
             return Resources.Load("Roms/2") as GameObject;
         }
-        else if (z == 2)
+        else if (romindex == 2)
         {
             return Resources.Load("Roms/3") as GameObject;
         }
-        else if (z == 3)
+        else if (romindex == 3)
         {
             return Resources.Load("Roms/4") as GameObject;
         }
-        else if (z == 4)
+        else if (romindex == 4)
         {
             return Resources.Load("Roms/5") as GameObject;
         }
-        else if (z == 5)
+        else if (romindex == 5)
         {
             return Resources.Load("Roms/9") as GameObject;
         }
-        else if (z == 6)
+        else if (romindex == 6)
         {
             return Resources.Load("Roms/6") as GameObject;
         }
-        else if (z == 7)
+        else if (romindex == 7)
         {
             return Resources.Load("Roms/8") as GameObject;
         }
-        else if (z == 8)
+        else if (romindex == 8)
         {
             return Resources.Load("Roms/7") as GameObject;
         }
-        else if (z == 9)
+        else if (romindex == 9)
         {
             return Resources.Load("Roms/10") as GameObject;
         }

@@ -33,7 +33,7 @@ public class Gamemanager : MonoBehaviour {
 	public UILabel eggnum, levelnum;
 	public UILabel eggp;
 	public GameObject Mainui, Selectromui, Taskui, Quitpanel, VIPui, Giftui, Achievementui, LuckyRolerui, Onlineui, Signinui, Storeui, VIPbuy, Systemtap, Romhelp, Selectroleui, RolesD, BuyRolep, Settingui, loadingsprite, Startui;
-	private int a;
+	private int romindex;
 
 	//******选择的关卡序号******
 	private int BuycoinNum;
@@ -47,7 +47,7 @@ public class Gamemanager : MonoBehaviour {
 	private GameObject romhelp;
 	public GameObject Roles;
 	private float movel, mover;
-	private int w, h, leads;
+	private int roleshift, romshift, leads;
 	public GameObject others;
 	private bool isfree;
 	private int storenum;
@@ -57,10 +57,10 @@ public class Gamemanager : MonoBehaviour {
 	public GameObject leveltop;
 	public bool isopensound;
 
-	private _type type;
+	private PayType paytype;
 
 	private string[] Paynum = new string[26];
-	private int i = 1;
+	private int roleid = 1;
 	private int[] noskillroles = new int[20];
 	private int[] skillroles = new int[20];
 	public UILabel PayCoins;
@@ -82,7 +82,7 @@ public class Gamemanager : MonoBehaviour {
 		_instance = this;
 
 		//加载读取上次选择的关卡信息
-		a = SaveInfo.fristRom;
+		romindex = SaveInfo.fristRom;
 		for (int i = 0; i < Paynum.Length; i++) {
 			Paynum[i] = "PDCWJL16121" + (509 + i).ToString();
 		}
@@ -196,14 +196,14 @@ public class Gamemanager : MonoBehaviour {
 
 		}
 
-		i = SaveInfo.player + 1;
+		roleid = SaveInfo.player + 1;
 		Coinnum.text = LoadInfos._instance.getXmlcoin("41").ToString();
 		SelectCoin.text= LoadInfos._instance.getXmlcoin("41").ToString();
 		eggp.text = LoadInfos._instance.getXmleggp().ToString();
 		isopensound = LoadInfos._instance.getXmlissoundopen();
 		movel = Roles.transform.localPosition.x;
 		mover = Romlist.transform.localPosition.x;
-		LoadInfos._instance.LoadXml(i.ToString());
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		eggOrrole();
 		for (var j = 0; j < uprolelist.Length; j++)
 		{
@@ -239,13 +239,13 @@ public class Gamemanager : MonoBehaviour {
 		Romhelp.transform.position= new Vector3(-(SaveInfo.fristRom * 3.5f), Romhelp.transform.position.y, Romhelp.transform.position.z);
         movel = Roles.transform.position.x;
         mover = Romlist.transform.position.x;
-		if (!LoadInfos._instance.getXmlisclock(i.ToString()))
+		if (!LoadInfos._instance.getXmlisclock(roleid.ToString()))
 		{
-			if (i < 28 && i > 14)
+			if (roleid < 28 && roleid > 14)
 			{
 				PayCoins.text = "1500";
 			}
-			if (i < 15 || i == 28)
+			if (roleid < 15 || roleid == 28)
 			{
 				PayCoins.text = "1000";
 			}
@@ -277,20 +277,20 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnCreatenewroleButtonClick() {
-		if(i!=28) 
+		if(roleid!=28) 
 		{
-			if (LoadInfos._instance.getXmlisclock (i.ToString ())) {
+			if (LoadInfos._instance.getXmlisclock (roleid.ToString ())) {
 				if (LoadInfos._instance.getXmlcoin ("41") > 999) {
-					if (LoadInfos._instance.getXmllevel (i.ToString ()) < 10) {
+					if (LoadInfos._instance.getXmllevel (roleid.ToString ()) < 10) {
 
 						//判断声音是否打开
 						if (SaveInfo.soundopen) {
 							GetComponent<AudioSource> ().PlayOneShot (UIsounds [5]);
 						}
 						Instantiate (levelupeffect, new Vector3 (0, -1.8f, -0.1f), new Quaternion (0, 0, 0, 0));
-						FixRoleInfo._instance.updateXML (i.ToString ());
-						role [i - 1].GetComponent<LoopMove> ().isclock ();
-						LoadInfos._instance.LoadXml (i.ToString ());
+						FixRoleInfo._instance.updateXML (roleid.ToString ());
+						role [roleid - 1].GetComponent<LoopMove> ().isclock ();
+						LoadInfos._instance.LoadXml (roleid.ToString ());
 						SaveInfo.endcoin = -1000;
 						SaveInfo.endscore = 0;
 						FixRoleInfo._instance.updateplayerexp ("41");
@@ -319,13 +319,13 @@ public class Gamemanager : MonoBehaviour {
 					Selectromui.transform.Find ("Buytap/Sprite1").GetComponent<TapPoint> ().Init ();
 				}
 				//解锁角色
-			} else if (i < 15) {
+			} else if (roleid < 15) {
 				Selectromui.transform.Find ("BuyWaytap").gameObject.SetActive (true);
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().enabled = true;
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().PlayForward ();
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().ResetToBeginning ();
-				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/Label").GetComponent<UILabel> ().text = "立即获得" + LoadInfos._instance.getXmlrolename (i.ToString ());
-				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/topbg/top").GetComponent<UISprite> ().spriteName = roletops [i - 1].GetComponent<UISprite> ().spriteName;
+				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/Label").GetComponent<UILabel> ().text = "立即获得" + LoadInfos._instance.getXmlrolename (roleid.ToString ());
+				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/topbg/top").GetComponent<UISprite> ().spriteName = roletops [roleid - 1].GetComponent<UISprite> ().spriteName;
 				Selectromui.transform.Find ("BuyWaytap/Sprite/buy1/Label").GetComponent<UILabel> ().text = "10000金币";
 				Selectromui.transform.Find ("BuyWaytap/Sprite/buy2/Label").GetComponent<UILabel> ().text = "10元";
 				Selectromui.transform.Find ("Sprite1").gameObject.SetActive (false);
@@ -337,8 +337,8 @@ public class Gamemanager : MonoBehaviour {
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().enabled = true;
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().PlayForward ();
 				Selectromui.transform.Find ("BuyWaytap").GetComponent<TweenScale> ().ResetToBeginning ();
-				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/Label").GetComponent<UILabel> ().text = "立即获得" + LoadInfos._instance.getXmlrolename (i.ToString ());
-				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/topbg/top").GetComponent<UISprite> ().spriteName = roletops [i - 1].GetComponent<UISprite> ().spriteName;
+				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/Label").GetComponent<UILabel> ().text = "立即获得" + LoadInfos._instance.getXmlrolename (roleid.ToString ());
+				Selectromui.transform.Find ("BuyWaytap/Sprite/Spritebg/topbg/top").GetComponent<UISprite> ().spriteName = roletops [roleid - 1].GetComponent<UISprite> ().spriteName;
 				Selectromui.transform.Find ("BuyWaytap/Sprite/buy1/Label").GetComponent<UILabel> ().text = "15000金币";
 				Selectromui.transform.Find ("BuyWaytap/Sprite/buy2/Label").GetComponent<UILabel> ().text = "15元";
 				Selectromui.transform.Find ("Sprite1").gameObject.SetActive (false);
@@ -370,28 +370,28 @@ public class Gamemanager : MonoBehaviour {
 
 					}
 				}
-				int j1;
+				int newrole;
 				if (n > 0)
 				{
-					j1 = noskillroles[Random.Range(0, n)];
+					newrole = noskillroles[Random.Range(0, n)];
 				}
 				else
 				{
-					j1 = skillroles[Random.Range(0, m)];
+					newrole = skillroles[Random.Range(0, m)];
 				}
-				print(j1);
-				FixRoleInfo._instance.updateXML(j1.ToString());
+				print(newrole);
+				FixRoleInfo._instance.updateXML(newrole.ToString());
 				if (LoadInfos._instance.getXmlfirstegg())
 				{
 					FixRoleInfo._instance.updatefirstegg();
 				}
-				role[j1 - 1].GetComponent<LoopMove>().isclock();
-				LoadInfos._instance.LoadXml(j1.ToString());
+				role[newrole - 1].GetComponent<LoopMove>().isclock();
+				LoadInfos._instance.LoadXml(newrole.ToString());
 				LoadInfos._instance.getXmlopenroles();
 				Selectromui.transform.Find("GetReward").gameObject.SetActive(true);
 				Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().enabled = true;
 				Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().PlayForward();
-				Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[j1 - 1].GetComponent<UISprite>().spriteName;
+				Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[newrole - 1].GetComponent<UISprite>().spriteName;
 				Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isop = true;
 				Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isoped = true;
 				Selectromui.transform.Find("Sprite1").gameObject.SetActive(false);
@@ -399,7 +399,7 @@ public class Gamemanager : MonoBehaviour {
 				Selectromui.transform.Find("sroleui/Forward_btn").gameObject.SetActive(false);
 				Selectromui.transform.Find("sroleui/Backward_btn").gameObject.SetActive(false);
 				FixRoleInfo._instance.updateeggnum(-1);
-				LoadInfos._instance.LoadXml(i.ToString());
+				LoadInfos._instance.LoadXml(roleid.ToString());
 				FixRoleInfo._instance.Clearuseeggcoin();
 				eggp.text = "0";
 
@@ -426,7 +426,7 @@ public class Gamemanager : MonoBehaviour {
 				Selectromui.transform.Find ("GetReward2").GetComponent<Rewardui> ().isop = true;
 				Selectromui.transform.Find ("GetReward2").GetComponent<Rewardui> ().isoped = true;
 				FixRoleInfo._instance.updateeggnum (-1);
-				LoadInfos._instance.LoadXml (i.ToString ());
+				LoadInfos._instance.LoadXml (roleid.ToString ());
 				SaveInfo.endcoin = coin;
 				SaveInfo.endscore = 0;
 				FixRoleInfo._instance.updateplayerexp ("41");
@@ -447,11 +447,11 @@ public class Gamemanager : MonoBehaviour {
 				FixRoleInfo._instance.updateroler (1);
 				SaveInfo.rolernum = LoadInfos._instance.getXmlroler ();
 				FixRoleInfo._instance.updateeggnum (-1);
-				LoadInfos._instance.LoadXml (i.ToString ());
+				LoadInfos._instance.LoadXml (roleid.ToString ());
 			}
 			FixRoleInfo._instance.updateuseeggcoin (1);
-			int randemxx = Random.Range (7, 11);
-			FixRoleInfo._instance.updateeggp (randemxx);
+			int addeggp = Random.Range (7, 11);
+			FixRoleInfo._instance.updateeggp (addeggp);
 			eggp.text = LoadInfos._instance.getXmleggp ().ToString ();
 			}
 		}
@@ -475,7 +475,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnBuyWayCoinButtonClick() {
-		if (i < 15) {
+		if (roleid < 15) {
 			if (LoadInfos._instance.getXmlcoin ("41") > 9999) {
 				Selectromui.transform.Find ("Sprite1").gameObject.SetActive (false);
 				Selectromui.transform.Find ("Close_btn").gameObject.SetActive (false);
@@ -539,7 +539,7 @@ public class Gamemanager : MonoBehaviour {
 		Selectromui.transform.Find ("sroleui/Backward_btn").gameObject.SetActive (true);
 	}
 	public void OnBuyWayyunbiButtonClick() {
-		if (i < 15) {
+		if (roleid < 15) {
 			BuyRolep.SetActive (true);
 			Selectromui.transform.Find ("BuyWaytap").gameObject.SetActive (false);
 			BuyRolep.transform.Find ("Sprite/Spritebg/Label").GetComponent<UILabel> ().text = "是否花费10元购买该宠物?";
@@ -589,7 +589,7 @@ public class Gamemanager : MonoBehaviour {
 		Selectromui.transform.Find ("Close_btn").gameObject.SetActive (true);
 		Selectromui.transform.Find ("sroleui/Forward_btn").gameObject.SetActive (true);
 		Selectromui.transform.Find ("sroleui/Backward_btn").gameObject.SetActive (true);
-		LoadInfos._instance.LoadXml (i.ToString ());
+		LoadInfos._instance.LoadXml (roleid.ToString ());
 	}
 
 	public void OnSelecttapcancelBtnClick() {
@@ -602,8 +602,8 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnBuyeggSureButtonClick(){
-		FixRoleInfo._instance.updateXML(i.ToString());
-		LoadInfos._instance.LoadXml(i.ToString());
+		FixRoleInfo._instance.updateXML(roleid.ToString());
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		SaveInfo.endcoin = -3000;
 		SaveInfo.endscore = 0;
 		FixRoleInfo._instance.updateplayerexp("41");
@@ -641,13 +641,13 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnBuyroleSureButtonClick(){
-		type = _type.one;
+		paytype = PayType.one;
 		if(isdebug){
 			Gei();
 		}
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentactivityobject = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		if (i < 15) {
+		if (roleid < 15) {
 			currentactivityobject.Call ("pay", 11.ToString ());
 		}else{
 			currentactivityobject.Call ("pay", 12.ToString ());
@@ -656,15 +656,15 @@ public class Gamemanager : MonoBehaviour {
 
 	public void OnBuyroleSureButtonClick1() {
 		BuyRolep.SetActive(false);
-		FixRoleInfo._instance.updateXML(i.ToString());
-		role[i - 1].GetComponent<LoopMove>().isclock();
-		LoadInfos._instance.LoadXml(i.ToString());
+		FixRoleInfo._instance.updateXML(roleid.ToString());
+		role[roleid - 1].GetComponent<LoopMove>().isclock();
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		LoadInfos._instance.getXmlopenroles();
-		SaveInfo.player = i - 1;
+		SaveInfo.player = roleid - 1;
 		Selectromui.transform.Find("GetReward").gameObject.SetActive(true);
 		Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().enabled = true;
 		Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().PlayForward();
-		Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[i - 1].GetComponent<UISprite>().spriteName;
+		Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[roleid - 1].GetComponent<UISprite>().spriteName;
 		Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isop = true;
 		Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isoped = true;
 	}
@@ -701,7 +701,7 @@ public class Gamemanager : MonoBehaviour {
 
 	public void OnSelectromButtonClick() {
 		
-		SaveInfo.fristRom = a;
+		SaveInfo.fristRom = romindex;
 		others.SetActive (false);
 		Selectromui.SetActive(true);
 		MainbgUPui.enabled = true;
@@ -711,7 +711,7 @@ public class Gamemanager : MonoBehaviour {
 		RomselectbgUPui.PlayForward();
 		RomselectbgUP.PlayForward();
 		Selectromui.transform.Find("Sprite1").GetComponent<SelectRomtappoint>().Init();
-		LoadInfos._instance.LoadXml(i.ToString());
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		st = SceneType.Rom;
 	}
 
@@ -722,7 +722,7 @@ public class Gamemanager : MonoBehaviour {
 		RomselectbgUPui.PlayReverse();
 		RomselectbgUP.PlayReverse();
 		st = SceneType.Main;
-		SaveInfo.fristRom = a;
+		SaveInfo.fristRom = romindex;
 	}
 
 	public void OnStoreButtonClick() {
@@ -862,7 +862,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnSureBuyButtonClick() {
-		type = _type.two;
+		paytype = PayType.two;
 		if(isdebug){
 			Gei();
 		}
@@ -987,39 +987,39 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnForwardButtonClick() {
-		w--;
+		roleshift--;
 		//判断声音是否打开
 		if (SaveInfo.soundopen)
 		{
 			GetComponent<AudioSource>().PlayOneShot(UIsounds[4]);
 		}
-		i++;
-		if (i > 28)
+		roleid++;
+		if (roleid > 28)
 		{
-			i = 1;
+			roleid = 1;
 		}
-		LoadInfos._instance.LoadXml(i.ToString());
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		eggOrrole();
-		iTween.MoveTo(Roles, iTween.Hash("x", movel + (w * 2), "time", 0.3f));
+		iTween.MoveTo(Roles, iTween.Hash("x", movel + (roleshift * 2), "time", 0.3f));
 		//付费界面ui显示
-		if (!LoadInfos._instance.getXmlisclock(i.ToString()))
+		if (!LoadInfos._instance.getXmlisclock(roleid.ToString()))
 		{
-			if (i < 28 && i > 14)
+			if (roleid < 28 && roleid > 14)
 			{
 				PayCoins.text = "15";
 			}
-			if (i < 15)
+			if (roleid < 15)
 			{
 				PayCoins.text = "10";
 			}
-			if (i == 28)
+			if (roleid == 28)
 			{
 				PayCoins.text = "3000";
 			}
 		}
 		else
 		{
-			if (i == 28)
+			if (roleid == 28)
 			{
 				PayCoins.text = "3000";
 			}
@@ -1028,43 +1028,43 @@ public class Gamemanager : MonoBehaviour {
 				PayCoins.text = "1000";
 			}
 		}
-		if (!LoadInfos._instance.getXmlisclock(i.ToString()) || i == 28)
+		if (!LoadInfos._instance.getXmlisclock(roleid.ToString()) || roleid == 28)
 		{
 			SaveInfo.player = LoadInfos._instance.rolelist[Random.Range(0, LoadInfos._instance.getXmlopenrolesnum())] - 1;
 		}
 		else
 		{
-			SaveInfo.player = i - 1;
+			SaveInfo.player = roleid - 1;
 		}
 	}
 
 	public void OnBackwardButtonClick() {
-		w++;
+		roleshift++;
 		//判断声音是否打开
 		if (SaveInfo.soundopen)
 		{
 			GetComponent<AudioSource>().PlayOneShot(UIsounds[4]);
 		}
-		i--;
-		if (i < 1)
+		roleid--;
+		if (roleid < 1)
 		{
-			i = 28;
+			roleid = 28;
 		}
-		LoadInfos._instance.LoadXml(i.ToString());
+		LoadInfos._instance.LoadXml(roleid.ToString());
 		eggOrrole();
-		iTween.MoveTo(Roles, iTween.Hash("x", movel + (w * 2), "time", 0.3f));
+		iTween.MoveTo(Roles, iTween.Hash("x", movel + (roleshift * 2), "time", 0.3f));
 		//付费界面ui显示
-		if (!LoadInfos._instance.getXmlisclock(i.ToString()))
+		if (!LoadInfos._instance.getXmlisclock(roleid.ToString()))
 		{
-			if (i < 28 && i > 14)
+			if (roleid < 28 && roleid > 14)
 			{
 				PayCoins.text = "15";
 			}
-			if (i < 15)
+			if (roleid < 15)
 			{
 				PayCoins.text = "10";
 			}
-			if (i == 28)
+			if (roleid == 28)
 			{
 				PayCoins.text = "3000";
 			}
@@ -1072,7 +1072,7 @@ public class Gamemanager : MonoBehaviour {
 		}
 		else
 		{
-			if (i == 28)
+			if (roleid == 28)
 			{
 				PayCoins.text = "3000";
 			}
@@ -1081,13 +1081,13 @@ public class Gamemanager : MonoBehaviour {
 				PayCoins.text = "1000";
 			}
 		}
-		if (!LoadInfos._instance.getXmlisclock(i.ToString()) || i == 28)
+		if (!LoadInfos._instance.getXmlisclock(roleid.ToString()) || roleid == 28)
 		{
 			SaveInfo.player = LoadInfos._instance.rolelist[Random.Range(0, LoadInfos._instance.getXmlopenrolesnum())] - 1;
 		}
 		else
 		{
-			SaveInfo.player = i - 1;
+			SaveInfo.player = roleid - 1;
 		}
 	}
 
@@ -1098,22 +1098,22 @@ public class Gamemanager : MonoBehaviour {
 		{
 			GetComponent<AudioSource>().PlayOneShot(UIsounds[4]);
 		}
-		h--;
-		a++;
-		if (a > 10) {
-			a = 0;
+		romshift--;
+		romindex++;
+		if (romindex > 10) {
+			romindex = 0;
 		}
-		iTween.MoveTo(Romlist, iTween.Hash("x", mover + (h * 3.5f), "time", 0.3f));
-		if (a > 2 && a < 9) {
-			rom[a + 2].GetComponent<RomExpnumber>().isop = true;
+		iTween.MoveTo(Romlist, iTween.Hash("x", mover + (romshift * 3.5f), "time", 0.3f));
+		if (romindex > 2 && romindex < 9) {
+			rom[romindex + 2].GetComponent<RomExpnumber>().isop = true;
 		}
-		if (a > 8 && a < 11) {
-			rom[a - 9].GetComponent<RomExpnumber>().isop = true;
+		if (romindex > 8 && romindex < 11) {
+			rom[romindex - 9].GetComponent<RomExpnumber>().isop = true;
 		}
 		//加载解锁列表，并设置SaveInfo文件中的值。
-		if (LoadInfos._instance.getXmlromisclock((a + 29).ToString()))
+		if (LoadInfos._instance.getXmlromisclock((romindex + 29).ToString()))
 		{
-			SaveInfo.fristRom = a;
+			SaveInfo.fristRom = romindex;
 		}
 		else
 		{
@@ -1128,22 +1128,22 @@ public class Gamemanager : MonoBehaviour {
 		{
 			GetComponent<AudioSource>().PlayOneShot(UIsounds[4]);
 		}
-		h++;
-		a--;
-		if (a < 0) {
-			a = 10;
+		romshift++;
+		romindex--;
+		if (romindex < 0) {
+			romindex = 10;
 		}
-		iTween.MoveTo(Romlist, iTween.Hash("x", mover + (h * 3.5f), "time", 0.3f));
-		if (a > 2 && a < 9) {
-			rom[a + 2].GetComponent<RomExpnumber>().isop = true;
+		iTween.MoveTo(Romlist, iTween.Hash("x", mover + (romshift * 3.5f), "time", 0.3f));
+		if (romindex > 2 && romindex < 9) {
+			rom[romindex + 2].GetComponent<RomExpnumber>().isop = true;
 		}
-		if (a > 8 && a < 11) {
-			rom[a - 9].GetComponent<RomExpnumber>().isop = true;
+		if (romindex > 8 && romindex < 11) {
+			rom[romindex - 9].GetComponent<RomExpnumber>().isop = true;
 		}
 			//加载解锁列表，并设置SaveInfo文件中的值。
-			if (LoadInfos._instance.getXmlromisclock((a + 29).ToString()))
+			if (LoadInfos._instance.getXmlromisclock((romindex + 29).ToString()))
 		{
-			SaveInfo.fristRom = a;
+			SaveInfo.fristRom = romindex;
 		}
 		else
 		{
@@ -1220,7 +1220,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnVIPBuySureButtonClick() {
-		type = _type.three;
+		paytype = PayType.three;
 		if(isdebug){
 			Gei();
 		}
@@ -1298,7 +1298,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnSurebuyGiftButtonClick() {
-		type = _type.four;
+		paytype = PayType.four;
 		if(isdebug){
 			Gei();
 		}
@@ -1410,7 +1410,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnLucklyRoler5SureButtonClick() {
-		type = _type.five;
+		paytype = PayType.five;
 		if(isdebug){
 			Gei();
 		}
@@ -1736,9 +1736,9 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnRomButtonClick() {
-		if (!LoadInfos._instance.getXmlromisclock((a + 29).ToString()))
+		if (!LoadInfos._instance.getXmlromisclock((romindex + 29).ToString()))
 		{
-			Selectromui.transform.Find("Buyegg/Label2").GetComponent<UILabel>().text = Selectromui.GetComponent<SelectUI>().Romname[a];
+			Selectromui.transform.Find("Buyegg/Label2").GetComponent<UILabel>().text = Selectromui.GetComponent<SelectUI>().Romname[romindex];
 			Selectromui.transform.Find("Buyegg").gameObject.SetActive(true);
 			Selectromui.transform.Find("Buyegg").GetComponent<TweenScale>().enabled = true;
 			Selectromui.transform.Find("Buyegg").GetComponent<TweenScale>().PlayForward();
@@ -1751,7 +1751,7 @@ public class Gamemanager : MonoBehaviour {
 	}
 
 	public void OnBuyRomSureButtonClick() {
-		type = _type.six;
+		paytype = PayType.six;
 		if(isdebug){
 			Gei();
 		}else{
@@ -1786,7 +1786,7 @@ public class Gamemanager : MonoBehaviour {
 
 	void eggOrrole()
 	{
-		if (i == 28)
+		if (roleid == 28)
 		{
 			eggnum.gameObject.SetActive(true);
 			levelnum.gameObject.SetActive(false);
@@ -1843,25 +1843,25 @@ public class Gamemanager : MonoBehaviour {
 
 	public void Gei()
 	{
-		switch (type)
+		switch (paytype)
 		{
-			case _type.one:
+			case PayType.one:
 				{
 					BuyRolep.SetActive(false);
-					FixRoleInfo._instance.updateXML(i.ToString());
-					role[i - 1].GetComponent<LoopMove>().isclock();
-					LoadInfos._instance.LoadXml(i.ToString());
+					FixRoleInfo._instance.updateXML(roleid.ToString());
+					role[roleid - 1].GetComponent<LoopMove>().isclock();
+					LoadInfos._instance.LoadXml(roleid.ToString());
 					LoadInfos._instance.getXmlopenroles();
-					SaveInfo.player = i - 1;
+					SaveInfo.player = roleid - 1;
 					Selectromui.transform.Find("GetReward").gameObject.SetActive(true);
 					Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().enabled = true;
 					Selectromui.transform.Find("GetReward").GetComponent<TweenScale>().PlayForward();
-					Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[i - 1].GetComponent<UISprite>().spriteName;
+					Selectromui.transform.Find("GetReward/NewRole/Role0").GetComponent<UISprite>().spriteName = roletops[roleid - 1].GetComponent<UISprite>().spriteName;
 					Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isop = true;
 					Selectromui.transform.Find("GetReward").GetComponent<Rewardui>().isoped = true;
 					break;
 				}
-			case _type.two:
+			case PayType.two:
 				{
 					Surepanel.SetActive(false);
 					if (BuycoinNum == 3000)
@@ -1924,7 +1924,7 @@ public class Gamemanager : MonoBehaviour {
 					SelectCoin.text = LoadInfos._instance.getXmlcoin("41").ToString();
 					break;
 				}
-			case _type.three:
+			case PayType.three:
 				{
 					VIPbuy.SetActive(false);
 					VIPui.transform.Find("rewardVIP").gameObject.SetActive(true);
@@ -1940,7 +1940,7 @@ public class Gamemanager : MonoBehaviour {
 					VIPui.transform.Find("Sprite/Labelvip").GetComponent<UILabel>().text = "当前状态:已激活";
 					break;
 				}
-			case _type.four:
+			case PayType.four:
 				{
 					ishaveGift = true;
 					Giftui.transform.Find("GetReward").gameObject.SetActive(true);
@@ -1959,7 +1959,7 @@ public class Gamemanager : MonoBehaviour {
 					FixRoleInfo._instance.updateroler(3);
 					break;
 				}
-			case _type.five:
+			case PayType.five:
 				{
 					for (int i = 0; i < 5; i++)
 					{
@@ -1975,7 +1975,7 @@ public class Gamemanager : MonoBehaviour {
 					LuckyRolerui.transform.Find("Close_btn").gameObject.SetActive(false);
 					break;
 				}
-			case _type.six:
+			case PayType.six:
 				{
 					Selectromui.transform.Find("Buyegg").GetComponent<TweenScale>().enabled = true;
 			Selectromui.transform.Find("Buyegg").GetComponent<TweenScale>().PlayReverse();
@@ -1983,14 +1983,14 @@ public class Gamemanager : MonoBehaviour {
 					Selectromui.transform.Find("Close_btn").gameObject.SetActive(true);
 					Selectromui.transform.Find("RomForward").gameObject.SetActive(true);
 					Selectromui.transform.Find("RomBackward").gameObject.SetActive(true);
-			FixRoleInfo._instance.openthisrom((a + 29).ToString());
-			  if (a < 9)
+			FixRoleInfo._instance.openthisrom((romindex + 29).ToString());
+			  if (romindex < 9)
 					{
-						rom[a + 2].GetComponent<LoopMove>().isclock();
+						rom[romindex + 2].GetComponent<LoopMove>().isclock();
 					}
 					else
 					{
-						rom[a - 9].GetComponent<LoopMove>().isclock();
+						rom[romindex - 9].GetComponent<LoopMove>().isclock();
 					}
 					for (int i = 5; i < 11; i++)
 					{
@@ -1999,7 +1999,7 @@ public class Gamemanager : MonoBehaviour {
 					rom[0].GetComponent<RomExpnumber>().updatescore();
 					rom[1].GetComponent<RomExpnumber>().updatescore();
 					LoadInfos._instance.getXmlopenroms();
-					SaveInfo.fristRom = a;
+					SaveInfo.fristRom = romindex;
 
 
 				}
@@ -2032,4 +2032,4 @@ public class Gamemanager : MonoBehaviour {
 
 public enum SceneType { Main, Rom, Newrole }
 
-public enum _type { one, two, three, four, five, six }
+public enum PayType { one, two, three, four, five, six }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class GroundRandem : MonoBehaviour
 {
     public GameObject[] s1;
-    private int a;
+    private int variant;
 
     private GameObject player;
     private GameObject camera1;
@@ -26,17 +26,17 @@ public class GroundRandem : MonoBehaviour
         camera1 = GameObject.Find("Main Camera");
         // The integer overload excludes the upper bound, giving 0, 1 or 2, so s1 needs at least
         // three items.
-        a = Random.Range(0, 3);
+        variant = Random.Range(0, 3);
         // The coin adjustments apply only when the parent is tagged "3".
-        if(a == 0 && transform.parent.tag == "3")
+        if(variant == 0 && transform.parent.tag == "3")
         {
             coins1.transform.position = new Vector3(transform.position.x + 6.72f,coins1.transform.position.y,coins1.transform.position.z);
         }
-        if (a == 1 && transform.parent.tag == "3")
+        if (variant == 1 && transform.parent.tag == "3")
         {
             coins2.SetActive(false);
         }
-        s1[a].SetActive(true);
+        s1[variant].SetActive(true);
     }
 
     // Update is called once per frame

@@ -11,7 +11,7 @@ public class PlayerControlRom3 : MonoBehaviour
     private AudioSource uisound;
     public bool isp = true;
     Vector2 pauseve;
-    float ismove;
+    float pausegravity;
     // Start is called before the first frame update
     void Start()
     {
@@ -30,7 +30,7 @@ public class PlayerControlRom3 : MonoBehaviour
         {
             pauseve = car.GetComponent<Rigidbody2D>().velocity;
             isp = false;
-            ismove = car.GetComponent<Rigidbody2D>().gravityScale;
+            pausegravity = car.GetComponent<Rigidbody2D>().gravityScale;
             car.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             car.GetComponent<Rigidbody2D>().gravityScale = 0;
         }
@@ -41,7 +41,7 @@ public class PlayerControlRom3 : MonoBehaviour
             isp = true;
             GameInfoManager._instance.isp3 = false;
             car.GetComponent<Rigidbody2D>().velocity = pauseve;
-            car.GetComponent<Rigidbody2D>().gravityScale = ismove;
+            car.GetComponent<Rigidbody2D>().gravityScale = pausegravity;
         }
         if (GameInfoManager._instance.gamestate == GameState.Playing)
         {

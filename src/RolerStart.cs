@@ -163,26 +163,26 @@ public class RolerStart : MonoBehaviour
 				{
 					if (transform.eulerAngles.z <269)
 					{
-						int tempf;
+						int coin;
 						// The first free spin pays 800..1199 coins and clears isfreeroler. Later
 						// spins pay 2500..3499. Random.Range with int arguments excludes the upper
 						// bound.
 						if (Gamemanager._instance.isfreeroler)
 						{
-							tempf=Random.Range(800,1200);
+							coin=Random.Range(800,1200);
 							Gamemanager._instance.isfreeroler=false;
 						}
 						else
 						{
-							tempf = Random.Range(2500, 3500);
+							coin = Random.Range(2500, 3500);
 						}
 						icon.GetComponent<UISprite>().atlas = icons[0].GetComponent<UISprite>().atlas;
 						icon.GetComponent<UISprite>().spriteName = icons[0].GetComponent<UISprite>().spriteName;
 						icon.GetComponent<UIWidget>().SetDimensions(56, 80);
 						// The label shows the rolled amount, not the template's text, because this
 						// amount is random.
-						icon.transform.Find("Label").GetComponent<UILabel>().text = "X "+tempf;
-						SaveInfo.endcoin = tempf;
+						icon.transform.Find("Label").GetComponent<UILabel>().text = "X "+coin;
+						SaveInfo.endcoin = coin;
 						SaveInfo.endscore = 0;
 						FixRoleInfo._instance.updateplayerexp("41");
 						Gamemanager._instance.Coinnum.text=LoadInfos._instance.getXmlcoin("41").ToString();
@@ -336,15 +336,15 @@ public class RolerStart : MonoBehaviour
 		}
 		if (n == 2)
 		{
-			int tempf;
+			int coin;
 				// The lottery coin prize is 2000..2999, a different range from the wheel's own
 				// coin sector.
-				tempf = Random.Range(2000, 3000);
+				coin = Random.Range(2000, 3000);
 			tempicon.GetComponent<UISprite>().atlas = icons[0].GetComponent<UISprite>().atlas;
 			tempicon.GetComponent<UISprite>().spriteName = icons[0].GetComponent<UISprite>().spriteName;
 			tempicon.GetComponent<UIWidget>().SetDimensions(56, 80);
-			tempicon.transform.Find("Label").GetComponent<UILabel>().text = "X "+tempf;
-			SaveInfo.endcoin = tempf;
+			tempicon.transform.Find("Label").GetComponent<UILabel>().text = "X "+coin;
+			SaveInfo.endcoin = coin;
 			SaveInfo.endscore = 0;
 			FixRoleInfo._instance.updateplayerexp("41");
 			Gamemanager._instance.Coinnum.text=LoadInfos._instance.getXmlcoin("41").ToString();

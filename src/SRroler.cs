@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SRroler : MonoBehaviour
 {
-    private float tempf;
+    private float speed;
     public int gorom;
     private GameObject player;
     public HitPlayer npc;
@@ -18,7 +18,7 @@ public class SRroler : MonoBehaviour
         player = GameObject.Find("Player");
         // Start speed 150 to 299 degrees per second, reduced by 1.6 every frame, so the stop time
         // depends on frame rate.
-        tempf = Random.Range(150, 300);
+        speed = Random.Range(150, 300);
         isstart = true;
     }
 
@@ -27,9 +27,9 @@ public class SRroler : MonoBehaviour
     {
         if (GameInfoManager._instance.SLskillisstart)
         {
-            transform.Rotate(new Vector3(0, 0, tempf * Time.deltaTime));
-            tempf -= 1.6f;
-            if (tempf < 0)
+            transform.Rotate(new Vector3(0, 0, speed * Time.deltaTime));
+            speed -= 1.6f;
+            if (speed < 0)
             {
                 // A stop angle strictly between 0 and 94 degrees grants the revive.
                 if (transform.eulerAngles.z > 0)

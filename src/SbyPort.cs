@@ -8,7 +8,7 @@ public class SbyPort : MonoBehaviour
     public static SbyPort port;
 
     private bool debug = true;
-    public static SbyPort getDistance()
+    public static SbyPort getInstance()
     {
         if (port == null)
         {

@@ -5,7 +5,7 @@ using UnityEngine;
 /// to skip rooms or scale the player.
 /// </summary>
 public class Skillroler1 : MonoBehaviour {
-	private float tempf;
+	private float speed;
 	public int gorom;
 	private bool isstart;
 	private GameObject player;
@@ -18,7 +18,7 @@ public class Skillroler1 : MonoBehaviour {
 			// the wheel is active.
 			player.tag = "player";
 		}
-		tempf = Random.Range (150, 300);
+		speed = Random.Range (150, 300);
 		isstart = true;
 	}
 	
@@ -27,9 +27,9 @@ public class Skillroler1 : MonoBehaviour {
 		if (isstart) {
 						// Speed decreases by 0.8 every frame, so a start of 300 stops after about
 						// 375 frames, a time that depends on frame rate.
-						transform.Rotate (new Vector3 (0, 0, tempf * Time.deltaTime));
-						tempf -= 0.8f;
-						if (tempf < 0) {
+						transform.Rotate (new Vector3 (0, 0, speed * Time.deltaTime));
+						speed -= 0.8f;
+						if (speed < 0) {
 								// Sector bounds: 0 to 125.8 degrees gives 2, 125.8 to 180 gives 3,
 								// 180 to 360 gives 1; an angle exactly on a bound leaves gorom
 								// unchanged.

@@ -8,7 +8,7 @@ public class TriggerLeftRom4 : MonoBehaviour {
     public GameObject rom4;
     public GameObject enter;
     public GameObject R4;
-    private float scaleaa;
+    private float scale;
      public GameObject entertrigger;
 	// Use this for initialization
 	void Start () {
@@ -22,7 +22,7 @@ public class TriggerLeftRom4 : MonoBehaviour {
         // player leaves the cask.
         if (player.GetComponent<SkeletonAnimation>().skeletonDataAsset.name == "FLKBB")
         {
-            scaleaa = player.transform.localScale.x;
+            scale = player.transform.localScale.x;
         }
         if (player.GetComponent<Rigidbody2D>().velocity.y == 0&&isleft)
         {
@@ -49,7 +49,7 @@ public class TriggerLeftRom4 : MonoBehaviour {
             {
                 // Other skeletons return to scale 1, but FLKBB keeps the scale it had before
                 // leaving.
-                other.transform.localScale = new Vector3(scaleaa, scaleaa,1);
+                other.transform.localScale = new Vector3(scale, scale,1);
             }
             else other.transform.localScale = new Vector3(1, 1, 1);
             isleft = true;
