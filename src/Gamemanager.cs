@@ -409,8 +409,8 @@ public class Gamemanager : MonoBehaviour {
 				int probaliy = Random.Range(0, 2);
 			if (probaliy == 1) {
 				int coin;
-				int cc = Random.Range (0, 5);
-				if (cc == 0) {
+				int roll = Random.Range (0, 5);
+				if (roll == 0) {
 					coin = Random.Range (3500, 4000);
 				} else {
 					coin = Random.Range (2000, 2500);

@@ -260,20 +260,20 @@ public class RolerStart : MonoBehaviour
 	/// </summary>
 	public int Randem0_7()
 	{
-		int ten =Random.Range(0,100);
-		if (ten<70)
+		int roll =Random.Range(0,100);
+		if (roll<70)
 		{
 			return 2;
 		}
-		if (ten<85)
+		if (roll<85)
 		{
 			return 1;
 		}
-		if (ten<90)
+		if (roll<90)
 		{
 			return 3;
 		}
-		if (ten<95)
+		if (roll<95)
 		{
 			return 4;
 		}
